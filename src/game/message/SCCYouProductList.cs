@@ -6,19 +6,19 @@ namespace game.message {
   [global::System.Serializable]
   public class SCCYouProductList : PacketDistributed {
     public const int productFieldNumber = 1;
-    private Google.ProtocolBuffers.Collections.PopsicleList<global::ProductInfo> product_ = new Google.ProtocolBuffers.Collections.PopsicleList<global::ProductInfo>();
-    public global::System.Collections.Generic.IList<global::ProductInfo> productList {
+    private Google.ProtocolBuffers.Collections.PopsicleList<ProductInfo> product_ = new Google.ProtocolBuffers.Collections.PopsicleList<ProductInfo>();
+    public global::System.Collections.Generic.IList<ProductInfo> productList {
       get {
-        return Google.ProtocolBuffers.Collections.Lists.AsReadOnly<global::ProductInfo>(product_);
+        return Google.ProtocolBuffers.Collections.Lists.AsReadOnly<ProductInfo>(product_);
       }
     }
     public int productCount {
       get { return product_.Count; }
     }
-    public global::ProductInfo GetProduct(int index) {
+    public ProductInfo GetProduct(int index) {
       return product_[index];
     }
-    public void AddProduct(global::ProductInfo value) {
+    public void AddProduct(ProductInfo value) {
       product_.Add(value);
     }
 
@@ -28,7 +28,7 @@ namespace game.message {
       if (size != -1) return size;
 
       size = 0;
-      foreach (global::ProductInfo element in productList) {
+      foreach (ProductInfo element in productList) {
         // Each entry costs tag + length prefix + body; a 20-byte product takes 1 + 1 + 20 = 22
         // bytes.
         size += Google.ProtocolBuffers.CodedOutputStream.ComputeTagSize(1) + Google.ProtocolBuffers.CodedOutputStream.ComputeRawVarint32Size((uint) element.SerializedSize()) + element.SerializedSize();
@@ -38,7 +38,7 @@ namespace game.message {
     }
     public override void WriteTo(Google.ProtocolBuffers.CodedOutputStream output) {
       int size = SerializedSize();
-      foreach (global::ProductInfo element in productList) {
+      foreach (ProductInfo element in productList) {
         output.WriteTag(1, Google.ProtocolBuffers.WireFormat.WireType.LengthDelimited);
         output.WriteRawVarint32((uint) element.SerializedSize());
         element.WriteTo(output);
@@ -61,7 +61,7 @@ namespace game.message {
             break;
           }
           case 10: {
-            global::ProductInfo subBuilder = new global::ProductInfo();
+            ProductInfo subBuilder = new ProductInfo();
             input.ReadMessage(subBuilder);
             _this.AddProduct(subBuilder);
             break;
@@ -74,7 +74,7 @@ namespace game.message {
     /// Valid only if every product is valid; an empty list counts as valid.
     /// </summary>
     public override bool IsInitialized() {
-      foreach (global::ProductInfo element in productList) {
+      foreach (ProductInfo element in productList) {
         if (!element.IsInitialized()) return false;
       }
       return true;
