@@ -53,5 +53,37 @@ namespace Game.Tests {
       Assert.False(back.HasGoodsNumber);
       Assert.Equal(0, back.GoodsNumber);
     }
+      [Fact]
+    public void LoginReplyKeepsBaseBagAndCopyData() {
+      PBUserBaseData baseData = new PBUserBaseData();
+      baseData.SetName("Hero");
+      baseData.SetLevel(12);
+      baseData.SetDollar(300);
+      baseData.SetTimeSec(1800000000000L);
+      CardInfo card = new CardInfo();
+      card.SetCardId(77L);
+      card.SetTemplateId(1026);
+      PBUserBagData bagData = new PBUserBagData();
+      bagData.AddCardInfo(card);
+      MissionInfo mission = new MissionInfo();
+      mission.SetBattleId(101);
+      mission.SetStar(3);
+      PBUserCopyData copyData = new PBUserCopyData();
+      copyData.AddNormalCopy(mission);
+      SCAskUserData reply = new SCAskUserData();
+      reply.SetBaseData(baseData);
+      reply.SetBagData(bagData);
+      reply.SetCopyData(copyData);
+
+      SCAskUserData back = new SCAskUserData();
+      back.ParseFrom(reply.ToByteArray());
+      Assert.Equal("Hero", back.BaseData.Name);
+      Assert.Equal(12, back.BaseData.Level);
+      Assert.Equal(300, back.BaseData.Dollar);
+      Assert.Equal(1800000000000L, back.BaseData.TimeSec);
+      Assert.Equal(77L, back.BagData.GetCardInfo(0).CardId);
+      Assert.Equal(1026, back.BagData.GetCardInfo(0).TemplateId);
+      Assert.Equal(3, back.CopyData.GetNormalCopy(0).Star);
+    }
   }
 }

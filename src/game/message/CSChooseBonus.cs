@@ -1,0 +1,44 @@
+using System;
+using Google.ProtocolBuffers;
+namespace game.message {
+  /// <summary>ChooseBonus request: 0 attack, 1 defence, 2 hit points.</summary>
+  [Serializable]
+  public class CSChooseBonus : PacketDistributed {
+    private bool hasBonusType;
+    private int bonusType_;
+    public bool HasBonusType { get { return hasBonusType; } }
+    public int BonusType { get { return bonusType_; } set { SetBonusType(value); } }
+    public void SetBonusType(int value) { hasBonusType = true; bonusType_ = value; }
+    private int memoizedSerializedSize = -1;
+
+    public override int SerializedSize() {
+      int size = memoizedSerializedSize;
+      if (size != -1) return size;
+      size = 0;
+      if (HasBonusType) size += CodedOutputStream.ComputeInt32Size(1, BonusType);
+      memoizedSerializedSize = size;
+      return size;
+    }
+
+    public override void WriteTo(CodedOutputStream output) {
+      int size = SerializedSize();
+      if (HasBonusType) output.WriteInt32(1, BonusType);
+    }
+
+    public override PacketDistributed MergeFrom(CodedInputStream input, PacketDistributed _base) {
+      CSChooseBonus _this = (CSChooseBonus) _base;
+      uint tag;
+      while ((tag = input.ReadTag()) != 0) {
+        switch (tag) {
+          case 8: _this.BonusType = input.ReadInt32(); break;
+        }
+      }
+      return _this;
+    }
+
+    public override bool IsInitialized() {
+      if (!hasBonusType) return false;
+      return true;
+    }
+  }
+}

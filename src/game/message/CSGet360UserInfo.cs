@@ -1,0 +1,44 @@
+using System;
+using Google.ProtocolBuffers;
+namespace game.message {
+  /// <summary>Get360UserInfo request: the 360 auth code.</summary>
+  [Serializable]
+  public class CSGet360UserInfo : PacketDistributed {
+    private bool hasAuthCode;
+    private string authCode_ = string.Empty;
+    public bool HasAuthCode { get { return hasAuthCode; } }
+    public string AuthCode { get { return authCode_; } set { SetAuthCode(value); } }
+    public void SetAuthCode(string value) { hasAuthCode = true; authCode_ = value; }
+    private int memoizedSerializedSize = -1;
+
+    public override int SerializedSize() {
+      int size = memoizedSerializedSize;
+      if (size != -1) return size;
+      size = 0;
+      if (HasAuthCode) size += CodedOutputStream.ComputeStringSize(1, AuthCode);
+      memoizedSerializedSize = size;
+      return size;
+    }
+
+    public override void WriteTo(CodedOutputStream output) {
+      int size = SerializedSize();
+      if (HasAuthCode) output.WriteString(1, AuthCode);
+    }
+
+    public override PacketDistributed MergeFrom(CodedInputStream input, PacketDistributed _base) {
+      CSGet360UserInfo _this = (CSGet360UserInfo) _base;
+      uint tag;
+      while ((tag = input.ReadTag()) != 0) {
+        switch (tag) {
+          case 10: _this.AuthCode = input.ReadString(); break;
+        }
+      }
+      return _this;
+    }
+
+    public override bool IsInitialized() {
+      if (!hasAuthCode) return false;
+      return true;
+    }
+  }
+}
