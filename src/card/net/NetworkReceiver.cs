@@ -1102,12 +1102,12 @@ namespace card.net
 				scVerifyCharge.ParseFrom(data);
 				if(scVerifyCharge.HasResult)
 				{
-					int result = scVerifyCharge.Result;
-					Debug.Log("Result = " + result);
+					int result2 = scVerifyCharge.Result;
+					Debug.Log("Result = " + result2);
 					// Receipts are cleared on 0 (success), -1 (invalid) and -3 (already charged).
 					// They are kept on 1, -2 and -4 and on any other code. The 360 and Ali cases
 					// below follow the same rule.
-					switch(result)
+					switch(result2)
 					{
 						case 0: // success
 						{
@@ -1238,8 +1238,8 @@ namespace card.net
 				scVerifyCharge.ParseFrom(data);
 				if(scVerifyCharge.HasResult)
 				{
-					int result = scVerifyCharge.Result;
-					switch(result)
+					int result2 = scVerifyCharge.Result;
+					switch(result2)
 					{
 						case 0: // success
 						{
@@ -1295,8 +1295,8 @@ namespace card.net
 				scVerifyCharge.ParseFrom(data);
 				if(scVerifyCharge.HasResult)
 				{
-					int result = scVerifyCharge.Result;
-					switch(result)
+					int result2 = scVerifyCharge.Result;
+					switch(result2)
 					{
 						case 0: // success 验证之前把之前的收据都清除
 						{
