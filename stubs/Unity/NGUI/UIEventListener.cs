@@ -1,0 +1,45 @@
+// Stand-in for NGUI's UIEventListener and UICamera (no touch input): the host calls Click() or Press(bool) where a touch would land.
+using UnityEngine;
+
+public class UIEventListener : MonoBehaviour
+{
+    public delegate void VoidDelegate(GameObject go);
+    public delegate void BoolDelegate(GameObject go, bool state);
+
+    public VoidDelegate onClick;
+    public BoolDelegate onPress;
+
+    public static UIEventListener Get(GameObject go)
+    {
+        UIEventListener listener = go.GetComponent<UIEventListener>();
+        if (listener == null) listener = go.AddComponent<UIEventListener>();
+        return listener;
+    }
+
+    public bool Click()
+    {
+        if (!Press(true)) return false;
+        Press(false);
+        gameObject.SendMessage("OnClick");
+        return true;
+    }
+
+    public bool Press(bool isPressed)
+    {
+        if (!gameObject.activeInHierarchy) return false;
+        Collider c = gameObject.collider;
+        if (c != null && !c.enabled) return false;
+        UICamera.lastHit = new RaycastHit(transform);
+        gameObject.SendMessage("OnPress", isPressed);
+        return true;
+    }
+
+    void OnClick() { if (onClick != null) onClick(gameObject); }
+
+    void OnPress(bool isPressed) { if (onPress != null) onPress(gameObject, isPressed); }
+}
+
+public class UICamera : MonoBehaviour
+{
+    public static RaycastHit lastHit;
+}
