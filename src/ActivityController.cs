@@ -2,10 +2,10 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using System;
-using MuGame;
+// using MuGame;
 using Games.GlobeDefine;
-using Games.LogicObj;
-using JaldeLio.Table;
+// using Games.LogicObj;
+using GCGame.Table;
 
 /// <summary>
 /// Screen controller for the level-climbing event: shows bonuses and daily progress, picks one

@@ -299,7 +299,7 @@ public class AndroidHelper360 : MonoBehaviour {
 			if(paymentController != null) {
 				// Popup 129 supplies the success text; if it is missing, FinishPay is never
 				// called.
-				JaldeLio.Table.Tab_Popup popupTab = JaldeLio.Table.TableManager.GetPopupByID(129);
+				GCGame.Table.Tab_Popup popupTab = GCGame.Table.TableManager.GetPopupByID(129);
 				if(popupTab != null) {
 				paymentController.GetComponent<PaymentController>().FinishPay( true, popupTab.Content);
 					

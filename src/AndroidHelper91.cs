@@ -3,7 +3,7 @@ using Games.CharacterLogic;
 using card;
 using card.PlayerAccount;
 using card.net;
-using JaldeLio.Table;
+using GCGame.Table;
 
 /// <summary>
 /// Bridges the game to the 91 platform on Android. Each outgoing call fetches the current Unity

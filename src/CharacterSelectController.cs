@@ -1,9 +1,9 @@
 using UnityEngine;
-using Games.ResourceModule;
+// using Games.ResourceModule;
 using Games.GlobeDefine;
 using Games.LogicObject;
-using Games.Adat;
-using Games.Datas;
+// using Games.Adat;
+// using Games.Datas;
 using Games.CharacterLogic;
 using GCGame.Table;
 using GCGame;

@@ -290,7 +290,7 @@ public class DungeonController : MonoBehaviour
 				// A chapter is shown if it is PASSED, or if it is the first one or directly
 				// follows a PASSED chapter. This reveals at most one unpassed chapter after the
 				// cleared ones.
-				if(normalDungeonCollections[i].dungeonState == DungeonState.NO_PASS)
+				if(normalDungeonCollections[i].dungeonState == DungeonState.OPEN)
 				{
 					if(i == 0)								IsShowDungeon = true;
 					else if(normalDungeonCollections[i-1].dungeonState == DungeonState.PASSED)		IsShowDungeon = true;
@@ -588,7 +588,7 @@ public class DungeonController : MonoBehaviour
 			for(int i = mainDungeon.Dungeons.Count-1; i >= 0; i--)
 			{
 				bool IsShowDungeon = false;
-				if(mainDungeon.Dungeons[i].dungeonState == DungeonState.NO_PASS)
+				if(mainDungeon.Dungeons[i].dungeonState == DungeonState.OPEN)
 				{
 					if(i == 0)												IsShowDungeon = true;	
 					else if(mainDungeon.Dungeons[i-1].dungeonState == DungeonState.PASSED)	IsShowDungeon = true;

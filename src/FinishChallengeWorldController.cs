@@ -3,7 +3,7 @@ using System;
 using Games.GlobeDefine;
 using card;
 using Games.LogicObject;
-using JaldeLio.Table;
+using GCGame.Table;
 using card.net;
 using Games.CharacterLogic;
 using card.PlayerAccount;
@@ -133,7 +133,7 @@ public class FinishChallengeWorldController : MonoBehaviour {
 						UISprite quality = reward[i].transform.FindChild("Frame").GetComponent<UISprite>();
 						// The card's Star value indexes the frame-name array directly, so a star
 						// outside that array's range throws here.
-						quality.spriteName = UserCardItem.spriteSquareFrameName[JaldeLio.Table.TableManager.GetCardByID( _tempId ).Star];
+						quality.spriteName = UserCardItem.spriteSquareFrameName[GCGame.Table.TableManager.GetCardByID( _tempId ).Star];
 					}
 				}
 				else {

@@ -361,7 +361,7 @@ public class GateController : MonoBehaviour {
 			ActivityDominationManager.Instance().ResetActivityInfo();
 			card.PlayerAccount.PlayerAccountManager.Instance().SaveAccount();
 			Debug.Log("GuideManager.Instance.currentStep:"+GuideManager.Instance.currentStep);
-			if(GuideManager.Instance.currentStep == GuideManager.GuideSetup.STEP_START)
+			if((int)GuideManager.Instance.currentStep == (int)GuideManager.GuideSetup.STEP_START)
 			{
 				//统计登陆、启动游戏
 				DeviceHelper.SendTrackLogin();

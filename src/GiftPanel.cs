@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using card.net;
-using JaldeLio.Table;
+using GCGame.Table;
 
 /// <summary>
 /// Scratch-card panel. A round runs: pay or use a free try, fetch the result, scratch all nine

@@ -1,5 +1,5 @@
 using UnityEngine;
-using GameAssets;
+// using GameAssets;
 using game.message;
 using Games.CharacterLogic;
 public class GuideController : MonoBehaviour {

@@ -1,10 +1,10 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-using JaldeLio.Table;
+using GCGame.Table;
 
 using Games.LogicObject;
-using Games.Events;
+// using Games.Events;
 using Games.GlobeDefine;
 using CharacterLogic = Games.CharacterLogic;
 

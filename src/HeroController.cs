@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using Games.GlobeDefine;
 using Games.LogicObject;
 using Games.CharacterLogic;
-using Games.TableData;
+// using Games.TableData;
 using GCGame.Table;
 
 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using JaldeLio.Table;
+using GCGame.Table;
 using Games.LogicObject;
 using Games.CharacterLogic;
 

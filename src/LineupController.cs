@@ -2,7 +2,7 @@ using UnityEngine;
 using System;
 using Games.GlobeDefine;
 using card;
-using JaldeLio.Table;
+using GCGame.Table;
 using Games.LogicObject;
 
 public class LineupController : MonoBehaviour {
@@ -78,7 +78,7 @@ public class LineupController : MonoBehaviour {
 			AtlasManager.Instance.setHeadByTempletID (iconHeader, rankItem.cardTempleteID);
 
 			UISprite quality = prefab.transform.FindChild("CardIcon/Frame").GetComponent<UISprite>();
-			quality.spriteName = UserCardItem.spriteSquareFrameName [JaldeLio.Table.TableManager.GetCardByID(rankItem.cardTempleteID).Star];
+			quality.spriteName = UserCardItem.spriteSquareFrameName [GCGame.Table.TableManager.GetCardByID(rankItem.cardTempleteID).Star];
 
 			// The lineup button is hidden, but the click handler is still attached so it works if
 			// the button is shown again.

@@ -1,8 +1,8 @@
 using UnityEngine;
 using System.Collections;
-using CoderLib4.Net;
+// using CoderLib4.Net;
 using Games.CharacterLogic;
-using JaldeLio.Table;
+using GCGame.Table;
 using card.net;
 using System;
 

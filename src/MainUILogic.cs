@@ -2,16 +2,16 @@ using UnityEngine;
 using System.Collections.Generic;
 using Games.CharacterLogic;
 using Games.GlobeDefine;
-using Games.NetManager;
-using Games.SkillLogic;
-using Games.Sound;
-using Games.Gameplay;
+// using Games.NetManager;
+// using Games.SkillLogic;
+// using Games.Sound;
+// using Games.Gameplay;
 using Games.LogicObject;
-using Games.EntityDef;
-using Games.Scene;
-using Games.Mail;
+// using Games.EntityDef;
+// using Games.Scene;
+// using Games.Mail;
 using card.PlayerAccount;
-using card.service;
+// using card.service;
 
 public class MainUILogic : MonoBehaviour
 {

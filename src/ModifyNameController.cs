@@ -1,9 +1,9 @@
 using UnityEngine;
 using System.Collections;
-using JaldeLio.Table;
+using GCGame.Table;
 using card.net;
 using System;
-using CoderLib4.Net;
+// using CoderLib4.Net;
 
 /// <summary>
 /// Rename dialog: checks the typed name locally, sends it to the server and can build a random name

@@ -3,7 +3,7 @@ using card.net;
 using UnityEngine;
 using System;
 using Games.CharacterLogic;
-using JaldeLio.Table;
+using GCGame.Table;
 
 /// <summary>
 /// Reward task list. The rows are rebuilt on every task-list reply, and the panel tweens in and out

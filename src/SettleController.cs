@@ -1,6 +1,6 @@
 using UnityEngine;
 using Games.LogicObject;
-using JaldeLio.Table;
+using GCGame.Table;
 using Games.CharacterLogic;
 using CharacterLogic = Games.CharacterLogic;
 using Games.GlobeDefine;

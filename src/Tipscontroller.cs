@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using JaldeLio.Table;
+using GCGame.Table;
 using Games.LogicObject;
 
 /// <summary>

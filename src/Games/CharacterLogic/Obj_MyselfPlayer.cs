@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using JaldeLio.Table;
+using GCGame.Table;
 using Games.LogicObject;
 using card.PlayerAccount;
 
@@ -688,7 +688,7 @@ namespace Games.CharacterLogic
                 card.templateID = i.TemplateId;
                 card.level = i.Level;
                 card.fightIndex = i.FightIndex;
-                card.quality = JaldeLio.Table.TableManager.GetCardByID(i.TemplateId).Star;
+                card.quality = GCGame.Table.TableManager.GetCardByID(i.TemplateId).Star;
                 card.addQualityHp = i.Add_quality_hp;
                 card.addQualityAtt = i.Add_quality_att;
                 card.skillLevel = i.Skill_level;

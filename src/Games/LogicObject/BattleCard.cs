@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using JaldeLio.Table;
+using GCGame.Table;
 using Games;
 
 namespace Games.LogicObject
@@ -403,7 +403,7 @@ namespace Games.LogicObject
 
             Disapear();
 
-            if (camp == BattleCamp.Self)
+            if (camp == BattleCamp.SELF)
             {
                 SoundManager.Instance.PlayEffectSound(SoundResource.SoundRes.battle_carddie.ToString(), false, 0f, (float)Games.CharacterLogic.Obj_MyselfPlayer.GetMe().acceleration);
             }
@@ -555,7 +555,7 @@ namespace Games.LogicObject
                         // A target on the Self side is approached from its ATopPos anchor and any
                         // other from ABottomPos; OnDelayActionCompleted must use the same anchor
                         // to return.
-                        if (temp_card.battleSlot.camp == BattleCamp.Self)
+                        if (temp_card.battleSlot.camp == BattleCamp.SELF)
                         {
                             var tts = TweenTransform.Begin(gameObject, 0.3f, gameObject.transform.parent, temp_card.battleSlot.ATopPos.transform);
                             tts.onFinished = PlayActionAnimation;
@@ -603,7 +603,7 @@ namespace Games.LogicObject
         /// </summary>
         public void OnDelayActionCompleted()
         {
-            if (curBeHitBattleCard.battleSlot.camp == BattleCamp.Self)
+            if (curBeHitBattleCard.battleSlot.camp == BattleCamp.SELF)
             {
                 var tts = TweenTransform.Begin(gameObject, 0.3f, curBeHitBattleCard.battleSlot.ATopPos.transform, gameObject.transform.parent);
             }
@@ -640,7 +640,7 @@ namespace Games.LogicObject
                 return;
             }
 
-            if (camp == BattleCamp.Self)
+            if (camp == BattleCamp.SELF)
             {
                 // The hurt animation is not restarted while it is already playing, so several hits
                 // in a row do not keep cutting it off.

@@ -198,7 +198,7 @@ namespace Games.LogicObject
             {
                 // On the self side, only cards in BATTLE state are toggled. The other-side methods
                 // below toggle every card whatever its state.
-                if(selfCard.cardState == BattleCard.CardState.BATTLE)
+                if(selfCard.cardState == BattleCard.CardState.NORMAL)
                     selfCard.SetHpBarVisible(isVisible);
             }
         }
@@ -215,7 +215,7 @@ namespace Games.LogicObject
         {
             foreach (var selfCard in selfCards)
             {
-                if(selfCard.cardState == BattleCard.CardState.BATTLE)
+                if(selfCard.cardState == BattleCard.CardState.NORMAL)
                     selfCard.SetSlotBgVisible(isVisible);
             }
         }
@@ -232,7 +232,7 @@ namespace Games.LogicObject
         {
             foreach (var selfCard in selfCards)
             {
-                if(selfCard.cardState == BattleCard.CardState.BATTLE)
+                if(selfCard.cardState == BattleCard.CardState.NORMAL)
                     selfCard.SetSlotNameVisible(isVisible);
             }
         }
@@ -361,7 +361,7 @@ namespace Games.LogicObject
             bool isOtherAlive = false;
             foreach (var card in selfCards)
             {
-                if (card.cardState == BattleCard.CardState.BATTLE)
+                if (card.cardState == BattleCard.CardState.NORMAL)
                 {
                     isSelfAlive = true;
                     break;
@@ -369,7 +369,7 @@ namespace Games.LogicObject
             }
             foreach (var card in otherCards)
             {
-                if (card.cardState == BattleCard.CardState.BATTLE)
+                if (card.cardState == BattleCard.CardState.NORMAL)
                 {
                     isOtherAlive = true;
                     break;

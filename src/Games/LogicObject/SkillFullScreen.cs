@@ -1,7 +1,6 @@
 using System;
 using Games.CharacterLogic;
 using UnityEngine;
-using JaldeLio;
 
 namespace Games.LogicObject
 {
@@ -24,8 +23,8 @@ namespace Games.LogicObject
         {
             // The skill row only points to a display row; clip names, libraries and sound all come
             // from that display row.
-            int EffectID = JaldeLio.Table.TableManager.GetSkillByID(skillID).Effect;
-            skilldata = JaldeLio.Table.TableManager.GetSkillDisplayByID(EffectID);
+            int EffectID = GCGame.Table.TableManager.GetSkillByID(skillID).Effect;
+            skilldata = GCGame.Table.TableManager.GetSkillDisplayByID(EffectID);
             //加载攻击技能动画资源
             attackAnimLib = Resources.Load("Effect/" + skilldata.AttackLib, typeof(tk2dSpriteAnimation)) as tk2dSpriteAnimation;
 
