@@ -2,9 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using System;
-// using MuGame;
 using Games.GlobeDefine;
-// using Games.LogicObj;
 using GCGame.Table;
 
 /// <summary>
@@ -399,7 +397,7 @@ public class ActivityController : MonoBehaviour
     // Click In Challeng Info
     public void Return()
     {
-        GetDominationCollection().SendMessage("ShowFirstPanel");
+        GetDominationCollection().SendMessage("ShowMainProcess");
     }
 	#endregion
 
@@ -479,7 +477,7 @@ public class ActivityController : MonoBehaviour
 	{
 		if(isSucceed)
 		{
-			GetDominationCollection().SendMessage("ShowActivityLineup");
+			GetDominationCollection().SendMessage("ShowRankProcess");
 		}
 	}
 	#endregion

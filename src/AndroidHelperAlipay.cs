@@ -4,7 +4,6 @@ using Games.CharacterLogic;
 using card.PlayerAccount;
 using card;
 using card.net;
-// using soul.ui;
 
 /// <summary>
 /// Bridges the native payment screen and the game. The setters below pass values from the in-memory

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using Games.LogicObject;
-// using Games.Events;
 using Games.CharacterLogic;
 using System;
 using GCGame.Table;

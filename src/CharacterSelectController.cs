@@ -1,9 +1,6 @@
 using UnityEngine;
-// using Games.ResourceModule;
 using Games.GlobeDefine;
 using Games.LogicObject;
-// using Games.Adat;
-// using Games.Datas;
 using Games.CharacterLogic;
 using GCGame.Table;
 using GCGame;

@@ -6,7 +6,6 @@ using card.net;
 using Games.GlobeDefine;
 using Games.LogicObject;
 using Games.CharacterLogic;
-// using Games.BattleSys;
 using Games;
 
 /// <summary>

@@ -489,7 +489,7 @@ public class DungeonController : MonoBehaviour
 	{
 		if(curActive == DungeonType.NORMAL)
 		{
-			mainLogic.SendMessage("returnToMainUI");
+			mainLogic.SendMessage("OnMainClick");
 		}
 		else
 		{

@@ -4,7 +4,6 @@ using Games.LogicObject;
 using card.PlayerAccount;
 using Games.CharacterLogic;
 using card.net;
-// using Games.ResourceModule;
 using Games.GlobeDefine;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using UnityEngine;
-// using GameAssets;
 using game.message;
 using Games.CharacterLogic;
 public class GuideController : MonoBehaviour {

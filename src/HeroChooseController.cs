@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using GCGame.Table;
 
 using Games.LogicObject;
-// using Games.Events;
 using Games.GlobeDefine;
 using CharacterLogic = Games.CharacterLogic;
 

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using Games.GlobeDefine;
 using Games.LogicObject;
 using Games.CharacterLogic;
-// using Games.TableData;
 using GCGame.Table;
 
 

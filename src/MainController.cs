@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-// using CoderLib4.Net;
 using Games.CharacterLogic;
 using GCGame.Table;
 using card.net;
@@ -497,6 +496,16 @@ public class MainController : MonoBehaviour
 		card.net.NetworkSender.Instance ().GetUserInfo(OnMainClickEnd);
 	}
     
+    private void showNoticeBar()
+    {
+        ScrollNotice.SetActive(true);
+    }
+
+    private void hideNoticeBar()
+    {
+        ScrollNotice.SetActive(false);
+    }
+
     public void SetScrollNoticePosition(bool isHigh)
     {
         if (isHigh)

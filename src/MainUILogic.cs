@@ -2,16 +2,8 @@ using UnityEngine;
 using System.Collections.Generic;
 using Games.CharacterLogic;
 using Games.GlobeDefine;
-// using Games.NetManager;
-// using Games.SkillLogic;
-// using Games.Sound;
-// using Games.Gameplay;
 using Games.LogicObject;
-// using Games.EntityDef;
-// using Games.Scene;
-// using Games.Mail;
 using card.PlayerAccount;
-// using card.service;
 
 public class MainUILogic : MonoBehaviour
 {
@@ -101,6 +93,16 @@ public class MainUILogic : MonoBehaviour
 
 		script.startFlashDungeon ();
 
+	}
+
+	//16级开放论剑：闪烁论剑按钮
+	private void flashLunJian()
+	{
+		TweenScale ts = mainController.GetComponent<MainController>().PVPButton.AddComponent<TweenScale>();
+		ts.style = UITweener.Style.PingPong;
+		ts.duration = 0.5f;
+		ts.to = new Vector3(1.1f, 1.1f, 1.1f);
+		ts.Play(true);
 	}
 
 	/// <summary>

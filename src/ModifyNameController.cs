@@ -3,7 +3,6 @@ using System.Collections;
 using GCGame.Table;
 using card.net;
 using System;
-// using CoderLib4.Net;
 
 /// <summary>
 /// Rename dialog: checks the typed name locally, sends it to the server and can build a random name
@@ -136,7 +135,7 @@ public class ModifyNameController : MonoBehaviour {
 		if(isSuccess)
 		{
 			mainLogic.SendMessage("refreshTopBar");
-			switch(Obj_MyselfPlayer.GetMe().changeNameType)
+			switch(Games.CharacterLogic.Obj_MyselfPlayer.GetMe().changeNameType)
 			{
 			case 1:
 				Debug.Log("更改名称成功!");

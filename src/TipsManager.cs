@@ -559,7 +559,7 @@ public class TipsManager
             case ErrorType.FRIEND_IS_NOT_MINE:
                 showMessageByID(16);
                 // The friend window is opened right after the message is shown.
-                GameObject.Find("MainUILogic").SendMessage("OnFriendWindow");
+                GameObject.Find("MainUILogic").SendMessage("OnFriendWindowClick");
                 break;
             case ErrorType.POWER_TIMES_FULL:
                 showMessageByID(110);

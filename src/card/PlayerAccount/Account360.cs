@@ -2,15 +2,6 @@ using System;
 using UnityEngine;
 using Games.GlobeDefine;
 using Games.CharacterLogic;
-// using Games.ServerEngine;
-// using Games.GameFrame;
-// using Games.ResourceModule;
-// using Games.DataStatistic;
-// using Config;
-// using Team;
-// using CenterEvent;
-// using Games.LogicObj;
-// using GameStorage;
 
 namespace card.PlayerAccount
 {

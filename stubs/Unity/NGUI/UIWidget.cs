@@ -18,6 +18,7 @@ public class UILabel : UIWidget
 
 public class UISprite : UIWidget
 {
+    public UIAtlas atlas;
     public string spriteName;
 }
 
@@ -26,4 +27,5 @@ public class UITexture : UIWidget
     Material mMaterial;
 
     public Material material { get { if (mMaterial == null) mMaterial = new Material(); return mMaterial; } }
+    public Texture mainTexture;
 }

@@ -25,6 +25,10 @@ namespace UnityEngine
         public void Pause() { isPlaying = false; }
     }
 
+    public class Texture : Object { }
+
+    public class Texture2D : Texture { }
+
     public class Material : Object
     {
         readonly Dictionary<string, float> floats = new Dictionary<string, float>();
