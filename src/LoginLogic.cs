@@ -138,8 +138,8 @@ public class LoginLogic : MonoBehaviour
 					AccountManager.Instance().CurrentAccountInfo = accountInfo;
 					m_sAccount = AccountInfo.Base64Decode(m_sAccount);
 					accountLabel.GetComponent<UILabel>().text = m_sAccount;
-					PlayerPrefs.SetString("LastURL", card.net.HTTPClientAPI.uri.ToString());
-					PlayerPrefs.SetString("LastAccount", accountInput.text);
+					PlayerPrefs.SetString("AreaLastURL", card.net.HTTPClientAPI.uri.ToString());
+					PlayerPrefs.SetString("Account", accountInput.text);
 					accountLabel.SetActive(true);
 					zhaohaoxinxi.SetActive(true);
 					dengluButton.SetActive(false);
@@ -206,7 +206,7 @@ public class LoginLogic : MonoBehaviour
 	{
 		curSelectServerItem.GetComponentInChildren<UILabel>().text = info;
 		card.net.HTTPClientAPI.uri = new Uri(url);
-		PlayerPrefs.SetString("LastURL", url);
+		PlayerPrefs.SetString("AreaLastURL", url);
 	}
 	
 	void onStartGame()
@@ -215,7 +215,7 @@ public class LoginLogic : MonoBehaviour
 		if (AccountManager.Instance().CurrentAccountInfo != null)
 		{
 			NetworkSender.Instance().Login(OnStartGameRet, AccountManager.Instance().GetAccountID(),
-			                               PlayerPrefs.GetString("Rmid"), 1);
+			                               PlayerPrefs.GetString("GlobalRmid"), 1);
 			Debug.Log("Normal Login");
 		}
 		else if (AccountManager.Instance().TempAccountInfo != null)

@@ -272,7 +272,7 @@ namespace card.PlayerAccount
             PlayerPrefsX.DeleteByKey("GlobalRmid");
             PlayerPrefsX.DeleteByKey("GlobalAccountName");
             PlayerPrefsX.DeleteByKey("GlobalPassword");
-            PlayerPrefsX.DeleteByKey("AccountID" + this.mLastServerID);
+            PlayerPrefsX.DeleteByKey("AccountID" + this.mLastServerID + CurAccountName);
 
             mAccountInfo = null;
             mAccountID = string.Empty;
@@ -313,6 +313,16 @@ namespace card.PlayerAccount
             }
         }
 
+        // The account id is kept per server and per account name of the platform, as SaveAccount stores it.
+        private string CurAccountName
+        {
+            get
+            {
+                PlatfomDefine.PlatformType platform = PlatfomDefine.Instance().mPlatform;
+                return platform == PlatfomDefine.PlatformType.PLATFORM_COMMON ? mName : platform == PlatfomDefine.PlatformType.PLATFORM_360 ? mName360 : string.Empty;
+            }
+        }
+
         public string LastServerID
         {
             get { return string.IsNullOrEmpty(mLastServerID) ? string.Empty : mLastServerID; }
@@ -322,7 +332,7 @@ namespace card.PlayerAccount
                 {
                     mLastServerID = value;
                     
-                    mAccountID = PlayerPrefsX.GetStringByScope("AccountID", mLastServerID);
+                    mAccountID = PlayerPrefsX.GetStringByScope("AccountID", mLastServerID + CurAccountName);
                     mAccountID = string.IsNullOrEmpty(mAccountID) ? string.Empty : mAccountID;
 
                     this.SaveAccount();
