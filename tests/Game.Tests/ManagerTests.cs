@@ -2,10 +2,8 @@ using System;
 using System.IO;
 using System.IO.Compression;
 using System.Net;
-using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Text;
-using System.Threading.Tasks;
 using card.PlayerAccount;
 using Games.CharacterLogic;
 using game.message;
@@ -116,26 +114,8 @@ namespace Game.Tests {
     // Serves files by path (null = 404) on a free loopback port, or nothing when serve is null,
     // and runs frames until the update reports.
     int RunUpdate(Func<string, byte[]> serve) {
-      TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-      probe.Start();
-      int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-      probe.Stop();
-      HttpListener host = null;
-      if (serve != null) {
-        host = new HttpListener();
-        host.Prefixes.Add("http://127.0.0.1:" + port + "/");
-        host.Start();
-        Task.Run(() => {
-          while (host.IsListening) {
-            HttpListenerContext context;
-            try { context = host.GetContext(); } catch (HttpListenerException) { return; } catch (ObjectDisposedException) { return; }
-            byte[] body = serve(context.Request.Url.AbsolutePath);
-            context.Response.StatusCode = body == null ? 404 : 200;
-            if (body != null) context.Response.OutputStream.Write(body, 0, body.Length);
-            context.Response.Close();
-          }
-        });
-      }
+      int port = Loopback.FreePort();
+      HttpListener host = serve == null ? null : Loopback.Serve(port, request => serve(request.Url.AbsolutePath));
       Environment.SetEnvironmentVariable("UPDATE_SERVER_URL", "http://127.0.0.1:" + port + "/");
       try {
         ResourceUpdateManager update = ResourceUpdateManager.Instance;

@@ -36,11 +36,12 @@ namespace card.net
 		public void Release ()
 		{
 			OnReceive callback = pending;
+			bool result = success;
 			if (!received)
 				return;
 			Listen (null);
 			if (callback != null)
-				callback (success);
+				callback (result);
 		}
 	}
 }
