@@ -13,7 +13,7 @@ namespace UnityEngine
 {
     public class WWW : IDisposable
     {
-        static readonly HttpClient client = new HttpClient(new HttpClientHandler { Proxy = new LoopbackDirect(HttpClient.DefaultProxy) });
+        static readonly HttpClient client = new HttpClient(new HttpClientHandler { Proxy = new LoopbackDirect() });
         readonly string address;
         byte[] data;
         string failure;
@@ -91,10 +91,10 @@ namespace UnityEngine
 
         public void Dispose() { }
 
+        // The process's proxy (HTTP_PROXY, or HttpClient.DefaultProxy as set later), loopback direct.
         sealed class LoopbackDirect : IWebProxy
         {
-            readonly IWebProxy inner;
-            public LoopbackDirect(IWebProxy inner) { this.inner = inner; }
+            IWebProxy inner { get { return HttpClient.DefaultProxy; } }
             public ICredentials Credentials { get { return inner.Credentials; } set { inner.Credentials = value; } }
             public Uri GetProxy(Uri destination) { return inner.GetProxy(destination); }
             public bool IsBypassed(Uri host) { return host.IsLoopback || inner.IsBypassed(host); }
