@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine's GameObject (no engine here): name, tag, active state, components, Find by name/path/tag, SendMessage.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -71,8 +72,10 @@ namespace UnityEngine
                 Component c = go.Find(typeof(T));
                 if (c != null) return (T)c;
             }
-            return null;
+            return placeholder && !typeof(T).IsAbstract ? AddComponent<T>() : null;
         }
+
+        public T[] GetComponents<T>() where T : Component { return components.Where(c => c is T && !c.destroyed).Cast<T>().ToArray(); }
 
         public T[] GetComponentsInChildren<T>() where T : Component
         {

@@ -1,0 +1,135 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Http;
+using System.Net.Sockets;
+using System.Threading;
+using System.Threading.Tasks;
+using card.net;
+using Games.CharacterLogic;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests {
+  // The start, as a user takes it through the host's scenes, against the game-server stand-in run in this process.
+  [Collection("Engine")]
+  public class StartTests : IDisposable {
+    static readonly int port = StartServer();
+    readonly IWebProxy proxy = HttpClient.DefaultProxy;
+    readonly string dir = Path.Combine(Path.GetTempPath(), "starttests-" + Guid.NewGuid().ToString("N"));
+
+    // The stand-in sets its own data folder for the process as it starts; the client's is set after it (port first).
+    static int StartServer() {
+      int free = Loopback.FreePort();
+      Environment.SetEnvironmentVariable("GAME_SERVER_PORT", free.ToString());
+      Task.Run(() => GameServer.Program.Main(new string[0]));
+      for (int i = 0; i < 600; i++) {
+        try {
+          using (new TcpClient("127.0.0.1", free)) return free;
+        } catch (SocketException) {
+          Thread.Sleep(100);
+        }
+      }
+      throw new TimeoutException("the game-server stand-in did not start");
+    }
+
+    public StartTests() {
+      HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + port);
+      Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", dir);
+      EngineHost.Reset();
+      Obj_MyselfPlayer.ReleaseMe();
+      Host.Scenes.Register();
+    }
+
+    public void Dispose() {
+      HttpClient.DefaultProxy = proxy;
+    }
+
+    static GameObject Find(string path) {
+      return Host.Program.Target(path);
+    }
+
+    static void Send(string path, string method) {
+      Find(path).SendMessage(method);
+    }
+
+    static void Type(string path, string text) {
+      Find(path).GetComponent<UIInput>().text = text;
+    }
+
+    static string Label(string path) {
+      return Find(path).GetComponent<UILabel>().text;
+    }
+
+    static bool Exists(string path) {
+      try { return Find(path) != null; } catch (ArgumentException) { return false; }
+    }
+
+    static bool Shown(string path) {
+      return Exists(path) && Find(path).activeInHierarchy;
+    }
+
+    // Then one second more, as a user waits for a screen to settle.
+    static void RunUntil(Func<bool> done, string what, int frames = 300) {
+      for (int i = 0; i < frames && !done(); i++) EngineHost.RunFrame();
+      Assert.True(done(), "not reached: " + what);
+      EngineHost.RunFrames(30);
+    }
+
+    [Fact]
+    public void NewPlayerPlaysTheTutorialAndAnAccountOnTheLoginPanelStartsOnTheMainScene() {
+      EngineHost.LoadScene("LoginScene");
+      RunUntil(() => Exists("ServerListItem(Clone)#2"), "the server list");
+      Assert.True(Shown("StartButton"));
+      Assert.Equal(1f, Find("Progress Bar").GetComponent<UISlider>().sliderValue);
+      Assert.True(File.Exists(Path.Combine(dir, "TableData", "Card.txt")));
+      Assert.StartsWith("[ffffff]Server 1[-]", Label("ServerListItem(Clone)/label"));
+      Assert.StartsWith("[ffffff]Server 2[-]", Label("ServerListItem(Clone)#2/label"));
+
+      Send("GateController(Clone)", "OnShowServerList");
+      Send("ServerListItem(Clone)#2", "OnClickItem");
+      Assert.True(Find("serverList").activeSelf);
+      Send("ServerListItem(Clone)", "OnClickItem");
+      Assert.False(Find("serverList").activeSelf);
+      Assert.StartsWith("[ffffff]Server 1[-]", Label("curSelectServerItem"));
+      Assert.Equal(new Uri("http://127.0.0.1:" + port + "/game"), HTTPClientAPI.uri);
+
+      Send("GateController(Clone)", "onStartGame");
+      for (int i = 0; i < 300 && !Exists("GuideController(Clone)"); i++) EngineHost.RunFrame();
+      Assert.True(Exists("GuideController(Clone)"));
+      EngineHost.RunFrame();
+      Assert.Equal("BattleScene", Application.loadedLevelName);
+      RunUntil(() => Exists("CharacterSelectController(Clone)"), "the hero choice", 3000);
+      Send("CharacterSelectController(Clone)", "OnSelectHeroClick");
+      RunUntil(() => Exists("TeamController(Clone)"), "the main scene");
+
+      Send("MainUILogic", "OnRegisterController");
+      RunUntil(() => Shown("RegisterController(Clone)"), "the register window");
+      Type("RegisterController(Clone)/userNameInput", "hero_one@mail");
+      Type("RegisterController(Clone)/passwordInput_1", "secret1");
+      Type("RegisterController(Clone)/passwordInput_2", "secret1");
+      Send("RegisterController(Clone)", "OnRegisterBtnClick");
+      RunUntil(() => Exists("AccountBindFinishController(Clone)"), "the registration");
+      Send("MainUILogic", "OnSystemSettingClick");
+      RunUntil(() => Shown("SystemSettingController(Clone)"), "the settings window");
+      Send("SystemSettingController(Clone)", "OnReturnToLoginClick");
+      RunUntil(() => Application.loadedLevelName == "LoginScene" && Exists("ServerListItem(Clone)#2"), "the login scene again");
+
+      Send("GameAccount(Clone)", "OnLogout");
+      Send("GameAccount(Clone)", "OnOpenLoginPanel");
+      RunUntil(() => Shown("GameLogin(Clone)"), "the login panel");
+      Type("GameLogin(Clone)/accountInput", "hero_one@mail");
+      Type("GameLogin(Clone)/passwordInput", "secret1");
+      Send("GameLogin(Clone)", "OnLogin");
+      RunUntil(() => Label("GameAccount(Clone)/account") == "hero_one@mail" && Shown("loginFinished"), "the account login");
+      Send("GateController(Clone)", "onStartGame");
+      RunUntil(() => Exists("TeamController(Clone)"), "the main scene after the account login");
+
+      Assert.Equal("我叫无名氏", Label("MainController/userName"));
+      Assert.Equal("1", Label("MainController/userLevel"));
+      Assert.Equal("5000", Label("MainController/userMoney"));
+      Assert.Equal("100", Label("MainController/userDollar"));
+      Assert.Empty(EngineHost.Exceptions);
+    }
+  }
+}
