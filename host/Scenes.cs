@@ -26,6 +26,7 @@ namespace Host
             { "CharacterSelectController.CardIcons", "3" },
             { "CharacterSelectController.CardButtons", "3" },
             { "MainUILogic.mainController", "/MainController" },
+            { "MainController.mainLogic", "/MainUILogic" },
             { "SystemSettingController.buttonSet", "6" },
             { "BattleMovieController.BottomSlots", "6" },
             { "BattleMovieController.TopSlots", "6" },

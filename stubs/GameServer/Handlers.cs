@@ -451,6 +451,7 @@ namespace GameServer
             {
                 store.AddCard(me, m.CardTempletId);
                 if (!string.IsNullOrEmpty(m.Name)) me.Name = m.Name;
+                store.NewMail(me, 1, null);
             }
             SendUserData();
         }
@@ -896,7 +897,7 @@ namespace GameServer
             Send(MessageID.SCTaskList, r);
         }
 
-        /// <summary>Pays a finished task's Tab_Quest reward: gold, diamonds, card RewardID, stamina, attack (item 1) and health (item 3) items.</summary>
+        /// <summary>Pays a finished task's Tab_Quest reward (-1 none): gold, diamonds, card RewardID, stamina, attack (item 1) and health (item 3) items.</summary>
         void SendFinishTask(byte[] data)
         {
             int id = Parse<CSSendFinishTask>(data).Templet_id;
@@ -909,9 +910,9 @@ namespace GameServer
             }
             if (q.QuestType == 5) me.SigninDay = me.Day;
             else me.Claimed.Add(id);
-            me.Money += q.RewardGold;
-            me.Dollar += q.RewardDollar;
-            me.Power += q.RewardPower;
+            me.Money += Math.Max(0, q.RewardGold);
+            me.Dollar += Math.Max(0, q.RewardDollar);
+            me.Power += Math.Max(0, q.RewardPower);
             if (q.RewardID > 0 && TableManager.GetCardByID(q.RewardID) != null) store.AddCard(me, q.RewardID);
             AddItem(1, q.AttitemNUM);
             AddItem(3, q.HpitemNUM);
