@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 
 namespace Host
@@ -10,7 +11,7 @@ namespace Host
     public static class Program
     {
         const string Usage = "commands: send <path> <method> [arg] | click <path> | press <path> true|false | type <path> <text>"
-            + " | run <n> | show [path] | key Escape|Home | quit   (a path: names joined by '/', \"quoted\" when it has spaces;"
+            + " | run <n> | show [path] | key Escape|Home | java <method> <answer> | quit   (a path: names joined by '/', \"quoted\" when it has spaces;"
             + " the first name may be any object's; name#2 is the second of that name)";
 
         static int frames;
@@ -20,7 +21,7 @@ namespace Host
             for (int i = 0; i + 1 < args.Length; i++)
                 if (args[i] == "--platform") Environment.SetEnvironmentVariable("GAME_PLATFORM", args[++i]);
             Console.WriteLine("platform " + PlatfomDefine.Instance().mPlatform + "; " + Usage);
-            Scenes.Register();
+            Scenes.Register(args.Contains("--legacy-login"));
             EngineHost.LoadScene("LoginScene");
             string line;
             while (!EngineHost.QuitRequested && (line = Console.ReadLine()) != null)
@@ -58,7 +59,7 @@ namespace Host
                     Target(w[1]).SendMessage(w[2]);
                     return "= sent";
                 case "send/4":
-                    Target(w[1]).SendMessage(w[2], Arg(w[3]));
+                    Target(w[1]).SendMessage(w[2], Takes(Target(w[1]), w[2]) ? w[3] : Arg(w[3]));
                     return "= sent";
                 case "click/2":
                     return UIEventListener.Get(Target(w[1])).Click() ? "= clicked" : "= not clickable (inactive or collider off)";
@@ -67,6 +68,9 @@ namespace Host
                 case "key/2":
                     EngineHost.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), w[1], true));
                     return "= key down next frame";
+                case "java/3":
+                    EngineHost.AnswerJava(w[1], Arg(w[2]));
+                    return "= the SDK answers " + w[1] + " with " + w[2];
             }
             if (w[0] == "type" && w.Count >= 2)
             {
@@ -85,6 +89,12 @@ namespace Host
             if (float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out f)) return f;
             if (bool.TryParse(s, out b)) return b;
             return s;
+        }
+
+        /// <summary>A receiver of the method taking a string gets the text as typed (an SDK's finish code "0").</summary>
+        static bool Takes(GameObject go, string method)
+        {
+            return go.GetComponents<MonoBehaviour>().Any(b => b.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new[] { typeof(string) }, null) != null);
         }
 
         static List<string> Words(string line)

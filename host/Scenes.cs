@@ -26,6 +26,7 @@ namespace Host
             { "CharacterSelectController.CardIcons", "3" },
             { "CharacterSelectController.CardButtons", "3" },
             { "MainUILogic.mainController", "/MainController" },
+            { "MainController.mainLogic", "/MainUILogic" },
             { "SystemSettingController.buttonSet", "6" },
             { "BattleMovieController.BottomSlots", "6" },
             { "BattleMovieController.TopSlots", "6" },
@@ -33,12 +34,16 @@ namespace Host
             { "BattleMovieController.battleInfo", "/BattleInfo" },
         };
 
-        /// <summary>Build order as in the game: LoginScene 0, BattleScene 1, MainScene 2 (Tipscontroller tests loadedLevel == 2).</summary>
-        public static void Register()
+        /// <summary>
+        /// Build order as in the game: LoginScene 0, BattleScene 1, MainScene 2 (Tipscontroller tests loadedLevel == 2).
+        /// legacyLogin: LoginScene still holds the older LoginLogic screen (nothing else reaches it).
+        /// </summary>
+        public static void Register(bool legacyLogin = false)
         {
             EngineHost.RegisterScene("LoginScene", Scene(() =>
             {
                 Root("LoginUILogic", "LoginUILogic", typeof(LoginUILogic));
+                if (legacyLogin) Root("LoginLogic", null, typeof(LoginLogic));
                 Root("UI Root (2D)", "UIRoot");
                 // The helper keeps itself across scenes (DontDestroyOnLoad): made on the first load only.
                 if (GameObject.Find("AndroidHelper") == null) Root("AndroidHelper", null, Helper());

@@ -1,11 +1,14 @@
-// Stand-in for the Unity engine's Android bridge (no device, no SDK here): calls are logged and return defaults; nothing ever calls back.
+// Stand-in for the Unity engine's Android bridge (no device, no SDK here): calls are logged and return defaults or what the host set as the SDK's answer; nothing ever calls back.
 using System;
+using System.Collections.Generic;
+using System.Globalization;
 
 namespace UnityEngine
 {
     public class AndroidJavaObject : IDisposable
     {
         internal readonly string className;
+        internal static readonly Dictionary<string, object> answers = new Dictionary<string, object>();
 
         public AndroidJavaObject(string className, params object[] args) { this.className = className; }
 
@@ -14,6 +17,8 @@ namespace UnityEngine
         public ReturnType Call<ReturnType>(string methodName, params object[] args)
         {
             Log(methodName, args);
+            object answer;
+            if (answers.TryGetValue(methodName, out answer)) return (ReturnType)Convert.ChangeType(answer, typeof(ReturnType), CultureInfo.InvariantCulture);
             return Make<ReturnType>(className + "." + methodName + "()");
         }
 

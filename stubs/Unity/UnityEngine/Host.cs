@@ -32,8 +32,13 @@ namespace UnityEngine
 
         public static void PressKey(KeyCode key) { Input.keys.Add(key); }
 
+        /// <summary>What the device's SDK answers the Java method from now on (as after a sign-in the host delivered).</summary>
+        public static void AnswerJava(string method, object value) { AndroidJavaObject.answers[method] = value; }
+
+        /// <summary>A new start: the last run quits first, destroying what it made (static references to it read as null).</summary>
         public static void Reset()
         {
+            foreach (GameObject root in Engine.roots.ToArray()) Engine.DestroyNow(root);
             Engine.roots.Clear();
             Engine.behaviours.Clear();
             Engine.routines.Clear();
@@ -52,6 +57,7 @@ namespace UnityEngine
             Time.scale = 1f;
             Time.frames = 0;
             Input.keys.Clear();
+            AndroidJavaObject.answers.Clear();
             Application.quit = false;
             PlayerPrefs.values = null;
             Random.rng = new System.Random(0);
