@@ -264,7 +264,8 @@ public class LoginLogic : MonoBehaviour
 	
 	private void OnCreateNewUserDone(bool isSuccess)
 	{
-
+		if (isSuccess)
+			OnGetUserInfo();
 	}
 	
 	private void OnFinishGuideCardChooseDone(bool isSuccess)

@@ -126,12 +126,15 @@ namespace Game.Tests {
 
     // The older screen: only a scene that still holds LoginLogic reaches it.
     [Fact]
-    public void LegacyLoginScreenSignsUpLogsInAndBinds() {
+    public void LegacyLoginScreenStartsSignsUpLogsInAndBinds() {
       Host.Scenes.Register(true);
       EngineHost.LoadScene("LoginScene");
       RunUntil(() => Exists("ServerListItem(Clone)#2"), "the server list");
       Send("LoginLogic", "onStartGame");
-      RunUntil(() => Obj_MyselfPlayer.GetMe().cardBagList.Count == 1, "the guest player");
+      RunUntil(() => Application.loadedLevelName == "MainScene", "the game");
+      Assert.Single(Obj_MyselfPlayer.GetMe().cardBagList);
+      EngineHost.LoadScene("LoginScene");
+      RunUntil(() => Exists("ServerListItem(Clone)#2"), "the login scene again");
 
       Send("LoginLogic", "OnSignUp");
       Type("LoginLogic/registerAccountInput", "old_one@mail");
