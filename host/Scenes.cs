@@ -31,6 +31,9 @@ namespace Host
             { "BattleMovieController.TopSlots", "6" },
             { "BattleMovieController.battleScenario", "/Scenarios" },
             { "BattleMovieController.battleInfo", "/BattleInfo" },
+            { "LineupController.dominationConllection", "." },
+            { "FinishChallengeWorldController.reward", "3" },
+            { "GongFuResultController.TrophyItems", "1" },
         };
 
         /// <summary>Build order as in the game: LoginScene 0, BattleScene 1, MainScene 2 (Tipscontroller tests loadedLevel == 2).</summary>
@@ -71,6 +74,9 @@ namespace Host
             Prefab("Widget/GameLogin", () => Root("GameLogin", "GameLogin", typeof(GameLogin)));
             Prefab("Window/CharacterSelectController", () => Root("CharacterSelectController", null, typeof(CharacterSelectController)));
             Prefab("Window/SystemSettingController", () => Root("SystemSettingController", null, typeof(SystemSettingController)));
+            Prefab("Window/FinishChallengeWorldController", () => Root("FinishChallengeWorldController", null, typeof(FinishChallengeWorldController)));
+            Prefab("Window/GongFuResultController", () => Root("GongFuResultController", null, typeof(GongFuResultController)));
+            Prefab("Activity/DominationCollection", () => Put(Root("DominationCollection", null, typeof(DominationCollection)), "RankProcess", typeof(LineupController)));
             Prefab("Atlas/CardAtlas", () => Root("CardAtlas", null, typeof(CardAtlas)));
         }
 
