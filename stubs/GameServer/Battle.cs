@@ -88,31 +88,7 @@ namespace GameServer
                 else if (share > 0) f.Drop = Player.Drop(Money, boss ? 2 * share : share);
                 other.Add(f);
             }
-            foreach (Fighter f in self.Concat(other))
-            {
-                DataTroopMember m = new DataTroopMember();
-                m.SetSlotIndex(f.Slot);
-                m.SetGuid(f.Guid);
-                m.SetCardId(f.Template);
-                m.SetState(f.Dead ? 1 : 0);
-                m.SetInitHp(f.MaxHp);
-                m.SetCommSkillId(f.Skill);
-                if (f.Drop != null) m.SetBag(Player.Drop(f.Drop.Type, f.Drop.Value));
-                if (f.Slot < 6) data.AddSelfMember(m);
-                else data.AddOtherMember(m);
-            }
-
-            for (int turn = 0; turn < MaxTurns && self.Any(f => !f.Dead) && other.Any(f => !f.Dead); turn++)
-            {
-                DataBattleTurn t = new DataBattleTurn();
-                for (int slot = 0; slot < 6; slot++)
-                {
-                    Strike(self.Find(f => f.Slot == slot), other, t);
-                    Strike(other.Find(f => f.Slot == slot + 6), self, t);
-                }
-                data.AddTurn(t);
-            }
-            bool won = other.All(f => f.Dead);
+            bool won = Fight(self, other, data);
             foreach (Fighter f in self.Where(f => f.Dead)) b.Dead.Add(f.Slot);
             b.Before = b.Drops.ToList();
             if (won) b.Drops.AddRange(other.Where(f => f.Drop != null).Select(f => f.Drop));
@@ -140,6 +116,63 @@ namespace GameServer
             }
             b.Last = data.ToByteArray();
             return b.LastRound();
+        }
+
+        /// <summary>
+        /// A one-round fight of the team, its cards raised by the bonus percentages (attack,
+        /// defence, health), against the foe templates at level 1 and the factor; lost counts the
+        /// team's fallen cards.
+        /// </summary>
+        public static DataBattle Duel(Player p, IEnumerable<int> foes, double factor, int[] bonus, out int lost)
+        {
+            List<Fighter> self = new List<Fighter>();
+            foreach (Card c in p.Team)
+            {
+                Fighter f = Make(c.Member, c.Template, c.Level, 1, c.AddAtt, c.AddHp);
+                f.Guid = c.Guid;
+                f.Atk += f.Atk * bonus[0] / 100;
+                f.Def += f.Def * bonus[1] / 100;
+                f.MaxHp = f.Hp += f.Hp * bonus[2] / 100;
+                self.Add(f);
+            }
+            List<Fighter> other = foes.Select((t, i) => Make(6 + i, t, 1, factor, 0, 0)).ToList();
+            DataBattle data = new DataBattle();
+            data.SetIsWin(Fight(self, other, data) ? 1 : 0);
+            data.SetRoundCount(1);
+            lost = self.Count(f => f.Dead);
+            return data;
+        }
+
+        /// <summary>
+        /// The troops into the battle, then turns until one side has fallen: each turn every living
+        /// card, slot by slot, hits the first living foe. True when the foes have fallen.
+        /// </summary>
+        static bool Fight(List<Fighter> self, List<Fighter> other, DataBattle data)
+        {
+            foreach (Fighter f in self.Concat(other))
+            {
+                DataTroopMember m = new DataTroopMember();
+                m.SetSlotIndex(f.Slot);
+                m.SetGuid(f.Guid);
+                m.SetCardId(f.Template);
+                m.SetState(f.Dead ? 1 : 0);
+                m.SetInitHp(f.MaxHp);
+                m.SetCommSkillId(f.Skill);
+                if (f.Drop != null) m.SetBag(Player.Drop(f.Drop.Type, f.Drop.Value));
+                if (f.Slot < 6) data.AddSelfMember(m);
+                else data.AddOtherMember(m);
+            }
+            for (int turn = 0; turn < MaxTurns && self.Any(f => !f.Dead) && other.Any(f => !f.Dead); turn++)
+            {
+                DataBattleTurn t = new DataBattleTurn();
+                for (int slot = 0; slot < 6; slot++)
+                {
+                    Strike(self.Find(f => f.Slot == slot), other, t);
+                    Strike(other.Find(f => f.Slot == slot + 6), self, t);
+                }
+                data.AddTurn(t);
+            }
+            return other.All(f => f.Dead);
         }
 
         static void Strike(Fighter attacker, List<Fighter> foes, DataBattleTurn turn)

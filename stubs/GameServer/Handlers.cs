@@ -18,7 +18,8 @@ namespace GameServer
 
     public class Handlers
     {
-        const int GuideFinished = 108, FirstBonus = 10, BonusRate = 10, BonusStars = 3, NamePrice = 20, ScratchPrice = 20, MaxRequests = 20;
+        const int GuideFinished = 108, FirstBonus = 10, BonusRate = 10, NamePrice = 20, ScratchPrice = 20, MaxRequests = 20;
+        static readonly int[] BonusStars = { 5, 10, 15 };
         static readonly int[] ScratchPrizes = { 0, 8, 28, 58, 188, 588 };
         static readonly int[] ScratchWeights = { 30, 30, 20, 12, 6, 2 };
         static readonly string[] Blocked = { "gm", "admin", "system" };
@@ -931,7 +932,7 @@ namespace GameServer
 
         // ---- domination and PVP ----
 
-        /// <summary>Each day's first run offers a first bonus; choosing it starts a run (three a day).</summary>
+        /// <summary>Each day's first run offers a first bonus; choosing it, or a battle outside a run, starts a run (three a day).</summary>
         void RequestEnterDomination(byte[] data)
         {
             SCDominnation r = new SCDominnation();
@@ -955,14 +956,67 @@ namespace GameServer
             else if (me.DomCount >= 3) Error(ErrorType.DOM_DAY_TIMES_LIMIT);
             else
             {
-                me.DomCount++;
+                StartRun();
                 me.DomFirstChosen = true;
-                me.DomLevels = 0;
-                me.DomStars = 0;
-                me.DomBonus = new int[3];
                 me.DomBonus[kind] = FirstBonus;
                 Send(MessageID.SCChooseBonus, new SCChooseBonus());
             }
+        }
+
+        void StartRun()
+        {
+            me.DomCount++;
+            me.DomRun = true;
+            me.DomLevels = me.DomStars = me.DomRunStars = me.DomFive = 0;
+            me.DomBonus = new int[3];
+        }
+
+        /// <summary>
+        /// A battle against a Tab_DominationLocation team (the client names no request for it: the GM
+        /// command stands in for the formation window's). A won level earns the team's star times
+        /// 3 less the cards lost (at least 1); a lost one ends the run.
+        /// </summary>
+        void DominationBattle(int team)
+        {
+            if (!me.DomRun && me.DomCount >= 3)
+            {
+                Error(ErrorType.DOM_DAY_TIMES_LIMIT);
+                return;
+            }
+            if (!me.DomRun) StartRun();
+            Tab_DominationLocation row = TableManager.GetDominationLocationByID(team);
+            int lost;
+            DataBattle battle = Battle.Duel(me, Enumerable.Range(0, 5).Select(row.GetTeambyIndex).Where(t => t > 0), 0.5 * row.Star, me.DomBonus, out lost);
+            if (battle.IsWin == 1)
+            {
+                int stars = row.Star * (3 - Math.Min(2, lost));
+                me.DomLevels++;
+                me.DomStars += stars;
+                me.DomRunStars += stars;
+                me.DomFive += stars;
+                me.DomLeader = row.GetTeambyIndex(row.Leader);
+                me.DomBestLevels = Math.Max(me.DomBestLevels, me.DomLevels);
+                me.DomBestStars = Math.Max(me.DomBestStars, me.DomRunStars);
+            }
+            SCDominnationBattle r = new SCDominnationBattle();
+            r.SetBattle(battle);
+            r.SetGodStar(me.DomRunStars);
+            r.SetBattleCount(me.DomLevels);
+            r.SetRemainStar(me.DomStars);
+            Send(MessageID.SCDominnationBattle, r);
+            if (battle.IsWin == 1) return;
+            me.DomRun = false;
+            me.DomLevels = me.DomStars = 0;
+            me.DomBonus = new int[3];
+        }
+
+        /// <summary>A gongfu battle against one card (the client names no request for it: the GM command stands in for the gongfu page's).</summary>
+        void GongfuBattle(int card)
+        {
+            int lost;
+            SCGongfuBattle r = new SCGongfuBattle();
+            r.SetBattle(Battle.Duel(me, new[] { card }, 1, new int[3], out lost));
+            Send(MessageID.SCGongfuBattle, r);
         }
 
         /// <summary>One Tab_DominationLocation row of each star, picked at random.</summary>
@@ -985,11 +1039,11 @@ namespace GameServer
         {
             SCBattleBonusShow r = new SCBattleBonusShow();
             r.SetGong(BonusRate);
-            r.SetGongStar(BonusStars);
+            r.SetGongStar(BonusStars[0]);
             r.SetFang(BonusRate);
-            r.SetFangStar(BonusStars);
+            r.SetFangStar(BonusStars[1]);
             r.SetXue(BonusRate);
-            r.SetXueStar(BonusStars);
+            r.SetXueStar(BonusStars[2]);
             r.SetRemainStar(me.DomStars);
             r.SetDomMaxBattleCount(me.DomBestLevels);
             r.SetDomMaxBattleStar(me.DomBestStars);
@@ -1002,28 +1056,37 @@ namespace GameServer
         void BattleAddBonus(byte[] data)
         {
             int kind = Parse<CSBattleAddBonus>(data).BonusType;
-            if (kind < 0 || kind > 2 || me.DomStars < BonusStars)
+            if (kind < 0 || kind > 2 || me.DomStars < BonusStars[kind])
             {
                 Error(ErrorType.BATTLE_ERR);
                 return;
             }
-            me.DomStars -= BonusStars;
+            me.DomStars -= BonusStars[kind];
             me.DomBonus[kind] += BonusRate;
             Send(MessageID.SCBattleAddBonus, null);
         }
 
-        /// <summary>Stars of the run beyond today's best pay 100 gold and 1 diamond each.</summary>
+        /// <summary>
+        /// Stars of the last five levels beyond today's best five pay 100 gold and 1 diamond each,
+        /// and the leader card of the last team beaten when the bag has room.
+        /// </summary>
         void BattleReward(byte[] data)
         {
-            int extra = Math.Max(0, me.DomStars - me.DomBestStars);
+            int extra = Math.Max(0, me.DomFive - me.DomBestFive);
             SCBattleReward r = new SCBattleReward();
             r.SetMoney(100 * extra);
             r.SetYuanbao(extra);
-            r.SetGodStar(me.DomStars);
-            r.SetLastStar(me.DomBestStars);
+            r.SetGodStar(me.DomFive);
+            r.SetLastStar(me.DomBestFive);
             me.Money += 100 * extra;
             me.Dollar += extra;
-            me.DomBestStars = Math.Max(me.DomBestStars, me.DomStars);
+            if (extra > 0 && me.Cards.Count < me.BagCapacity && TableManager.GetCardByID(me.DomLeader) != null)
+            {
+                store.AddCard(me, me.DomLeader);
+                r.AddCardIds(me.DomLeader);
+            }
+            me.DomBestFive = Math.Max(me.DomBestFive, me.DomFive);
+            me.DomFive = 0;
             r.SetBaseData(me.Base());
             r.SetBagData(me.Bag());
             Send(MessageID.SCBattleReward, r);
@@ -1121,6 +1184,8 @@ namespace GameServer
                 case "card": return TableManager.GetCardByID(v) == null ? null : (Action)(() => store.AddCard(me, v));
                 case "pass": return TableManager.GetDungeonByID(v) == null ? null : (Action)(() => me.Cleared[v] = new int[] { me.Cleared.ContainsKey(v) ? me.Cleared[v][0] : 1, Battle.Rounds });
                 case "guide": return () => me.GuideStep = v;
+                case "domination": return TableManager.GetDominationLocationByID(v) == null ? null : (Action)(() => DominationBattle(v));
+                case "gongfu": return TableManager.GetCardByID(v) == null ? null : (Action)(() => GongfuBattle(v));
                 case "battle":
                     if (v == 0) return () => me.Battle = null;
                     if (TableManager.GetDungeonByID(v) == null) return null;

@@ -52,9 +52,9 @@ namespace GameServer
         public Account Account;
         public int Level = 1, Exp, Money = 5000, Dollar = 100, FriendPoint = 200, Power, BagCapacity = 30, FriendMax = 20;
         public int GuideStep, Day, LoginDays = 1, PowerBuys, GuaguaFree = 1, GuaguaPending = -1, SigninDay = -1;
-        public int DomCount, DomLevels, DomStars, DomBestLevels, DomBestStars, DomDays;
+        public int DomCount, DomLevels, DomStars, DomBestLevels, DomBestStars, DomDays, DomRunStars, DomFive, DomBestFive, DomLeader;
         public int[] DomBonus = new int[3];
-        public bool DomFirstChosen, Bot;
+        public bool DomFirstChosen, DomRun, Bot;
         public DateTime Created, LastLogin, PowerTick, FreeLow, FreeHigh;
         public readonly List<Card> Cards = new List<Card>();
         public readonly SortedDictionary<int, int> Items = new SortedDictionary<int, int>();
@@ -130,6 +130,7 @@ namespace GameServer
                 DomDays = DomBestLevels > 0 ? DomDays + 1 : 0;
                 DomBestLevels = 0;
                 DomBestStars = 0;
+                DomBestFive = 0;
             }
         }
 
