@@ -1,5 +1,6 @@
-// Stand-in for the Unity engine's Android bridge (no device, no SDK here): calls are logged and return defaults; nothing ever calls back.
+// Stand-in for the Unity engine's Android bridge (no device, no SDK here): calls are logged and return defaults; a payment ends unpaid.
 using System;
+using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -7,9 +8,23 @@ namespace UnityEngine
     {
         internal readonly string className;
 
+        /// <summary>The platforms' pay calls and the "payment failed" answer their SDK sends to the helper object.</summary>
+        static readonly Dictionary<string, string[]> unpaid = new Dictionary<string, string[]>
+        {
+            { "ndPayfor", new[] { "PayResultDiamond", "-18003" } },
+            { "doSdkPay", new[] { "Android360PayforDiamondResult", "1" } },
+            { "payforDiamond", new[] { "AndroidAlipaysFinishPay", "resultStatus={4006};memo={};result={}" } },
+        };
+
         public AndroidJavaObject(string className, params object[] args) { this.className = className; }
 
-        public void Call(string methodName, params object[] args) { Log(methodName, args); }
+        public void Call(string methodName, params object[] args)
+        {
+            Log(methodName, args);
+            string[] answer;
+            GameObject helper = GameObject.Find("AndroidHelper");
+            if (unpaid.TryGetValue(methodName, out answer) && helper != null) helper.SendMessage(answer[0], answer[1]);
+        }
 
         public ReturnType Call<ReturnType>(string methodName, params object[] args)
         {
