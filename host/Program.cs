@@ -136,6 +136,7 @@ namespace Host
                 else if (c is UIInput) line += " input=\"" + ((UIInput)c).text + "\"";
                 else if (c is UISlider) line += " slider=" + ((UISlider)c).sliderValue.ToString("0.##", CultureInfo.InvariantCulture);
                 else if (c is tk2dTextMesh) line += " text=\"" + ((tk2dTextMesh)c).text + "\"";
+                else if (c is AudioSource) line += ((AudioSource)c).mute ? " muted" : " audible";
                 else if (c is MonoBehaviour && c.GetType().Assembly != typeof(GameObject).Assembly) line += " [" + c.GetType().Name + "]";
             }
             return string.Join("\n", new[] { line }.Concat(t.Cast<Transform>().Select(c => Show(c, indent + "  "))));

@@ -2,6 +2,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Reflection;
 using System.Threading.Tasks;
 
@@ -288,7 +289,9 @@ namespace UnityEngine
         {
             Task[] tasks;
             lock (inflight) { tasks = inflight.ToArray(); inflight.Clear(); }
-            try { Task.WaitAll(tasks, TimeSpan.FromSeconds(60)); } catch (AggregateException) { }
+            double wait;
+            if (!double.TryParse(Environment.GetEnvironmentVariable("UNITY_REQUEST_WAIT"), NumberStyles.Float, CultureInfo.InvariantCulture, out wait)) wait = 60;
+            try { Task.WaitAll(tasks, TimeSpan.FromSeconds(wait)); } catch (AggregateException) { }
         }
 
         internal static void LoadLevel(string name)

@@ -32,8 +32,14 @@ namespace UnityEngine
 
         public static void PressKey(KeyCode key) { Input.keys.Add(key); }
 
+        /// <summary>A scene object whose children and components are all there: Find/FindChild and GetComponent make none up on it.</summary>
+        public static GameObject Known(GameObject go) { go.placeholder = false; return go; }
+
+        /// <summary>A new run: what the last one made is gone (destroyed, so references kept in statics read null).</summary>
         public static void Reset()
         {
+            foreach (GameObject root in Engine.roots)
+                foreach (GameObject g in Engine.Collect(root, false)) { g.destroyed = true; g.components.ForEach(c => c.destroyed = true); }
             Engine.roots.Clear();
             Engine.behaviours.Clear();
             Engine.routines.Clear();
