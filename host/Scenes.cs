@@ -27,6 +27,7 @@ namespace Host
             { "CharacterSelectController.CardButtons", "3" },
             { "MainUILogic.mainController", "/MainController" },
             { "SystemSettingController.buttonSet", "6" },
+            { "GiftPanel.CardIconList", "9" },
             { "BattleMovieController.BottomSlots", "6" },
             { "BattleMovieController.TopSlots", "6" },
             { "BattleMovieController.battleScenario", "/Scenarios" },
@@ -39,7 +40,7 @@ namespace Host
             EngineHost.RegisterScene("LoginScene", Scene(() =>
             {
                 Root("LoginUILogic", "LoginUILogic", typeof(LoginUILogic));
-                Root("UI Root (2D)", "UIRoot");
+                EngineHost.Known(Root("UI Root (2D)", "UIRoot"));
                 // The helper keeps itself across scenes (DontDestroyOnLoad): made on the first load only.
                 if (GameObject.Find("AndroidHelper") == null) Root("AndroidHelper", null, Helper());
             }));
@@ -52,7 +53,7 @@ namespace Host
             }));
             EngineHost.RegisterScene("MainScene", Scene(() =>
             {
-                Root("UI Root (2D)", "UIRoot");
+                EngineHost.Known(Root("UI Root (2D)", "UIRoot"));
                 Root("MainController", "MainController", typeof(MainController));
                 Root("MainUILogic", null, typeof(MainUILogic));
             }));
@@ -71,6 +72,7 @@ namespace Host
             Prefab("Widget/GameLogin", () => Root("GameLogin", "GameLogin", typeof(GameLogin)));
             Prefab("Window/CharacterSelectController", () => Root("CharacterSelectController", null, typeof(CharacterSelectController)));
             Prefab("Window/SystemSettingController", () => Root("SystemSettingController", null, typeof(SystemSettingController)));
+            Prefab("PopUp/GiftPanel", () => Root("GiftPanel", null, typeof(GiftPanel)));
             Prefab("Atlas/CardAtlas", () => Root("CardAtlas", null, typeof(CardAtlas)));
         }
 
