@@ -74,15 +74,15 @@ public class PurchaseHelper
 
     /// <summary>
     /// Stores the receipt of a new order and hands it to the platform's payment. The platform's
-    /// answer reaches the helper object; onFinish is called here only when no payment starts.
+    /// answer reaches the helper object; onFinish is called here only when no payment starts. While
+    /// an earlier receipt is stored, that order is checked instead and onFinish gets its result.
     /// </summary>
     public void MakePurchase(PurchaseInfo item, PurchaseCallback onFinish)
     {
         Obj_MyselfPlayer me = Obj_MyselfPlayer.GetMe();
         GameObject helper = GameObject.Find("AndroidHelper");
-        if (!me.CanBuy())
+        if (!me.CanBuy() && BeginCheckOrder(onFinish))
         {
-            onFinish(false, "上一笔订单尚未完成");
             return;
         }
         if (helper == null || string.IsNullOrEmpty(item.productId))
