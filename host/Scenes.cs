@@ -28,6 +28,7 @@ namespace Host
             { "MainUILogic.mainController", "/MainController" },
             { "MainController.mainLogic", "/MainUILogic" },
             { "SystemSettingController.buttonSet", "6" },
+            { "GiftPanel.CardIconList", "9" },
             { "BattleMovieController.BottomSlots", "6" },
             { "BattleMovieController.TopSlots", "6" },
             { "BattleMovieController.battleScenario", "/Scenarios" },
@@ -47,7 +48,7 @@ namespace Host
             {
                 Root("LoginUILogic", "LoginUILogic", typeof(LoginUILogic));
                 if (legacyLogin) Root("LoginLogic", null, typeof(LoginLogic));
-                Root("UI Root (2D)", "UIRoot");
+                EngineHost.Known(Root("UI Root (2D)", "UIRoot"));
                 // The helper keeps itself across scenes (DontDestroyOnLoad): made on the first load only.
                 if (GameObject.Find("AndroidHelper") == null) Root("AndroidHelper", null, Helper());
             }));
@@ -60,7 +61,7 @@ namespace Host
             }));
             EngineHost.RegisterScene("MainScene", Scene(() =>
             {
-                Root("UI Root (2D)", "UIRoot");
+                EngineHost.Known(Root("UI Root (2D)", "UIRoot"));
                 Root("MainController", "MainController", typeof(MainController));
                 Root("MainUILogic", null, typeof(MainUILogic));
             }));
@@ -82,6 +83,7 @@ namespace Host
             Prefab("Window/FinishChallengeWorldController", () => Root("FinishChallengeWorldController", null, typeof(FinishChallengeWorldController)));
             Prefab("Window/GongFuResultController", () => Root("GongFuResultController", null, typeof(GongFuResultController)));
             Prefab("Activity/DominationCollection", () => Put(Root("DominationCollection", null, typeof(DominationCollection)), "RankProcess", typeof(LineupController)));
+            Prefab("PopUp/GiftPanel", () => Root("GiftPanel", null, typeof(GiftPanel)));
             Prefab("Atlas/CardAtlas", () => Root("CardAtlas", null, typeof(CardAtlas)));
         }
 

@@ -35,6 +35,9 @@ namespace UnityEngine
         /// <summary>What the device's SDK answers the Java method from now on (as after a sign-in the host delivered).</summary>
         public static void AnswerJava(string method, object value) { AndroidJavaObject.answers[method] = value; }
 
+        /// <summary>A scene object whose children and components are all there: Find/FindChild and GetComponent make none up on it.</summary>
+        public static GameObject Known(GameObject go) { go.placeholder = false; return go; }
+
         /// <summary>A new start: the last run quits first, destroying what it made (static references to it read as null).</summary>
         public static void Reset()
         {
