@@ -31,6 +31,8 @@ namespace Host
             { "BattleMovieController.TopSlots", "6" },
             { "BattleMovieController.battleScenario", "/Scenarios" },
             { "BattleMovieController.battleInfo", "/BattleInfo" },
+            { "DungeonController.GridNormal", "DungeonSelectPanel/DungeonGrid" },
+            { "SettleController.TrophyItems", "5" },
         };
 
         /// <summary>Build order as in the game: LoginScene 0, BattleScene 1, MainScene 2 (Tipscontroller tests loadedLevel == 2).</summary>
@@ -48,7 +50,24 @@ namespace Host
                 Put(Root("UI Root (2D)", "UIRoot"), "BattleController", typeof(ShakeCamera));
                 Root("BattleInfo", null, typeof(BattleInfo));
                 Root("Scenarios", null, typeof(BattleScenario));
-                Root("BattleLogic", null, typeof(BattleLogic), typeof(BattleMovieController));
+                GameObject logic = Root("BattleLogic", null, typeof(BattleLogic), typeof(BattleMovieController));
+                // The slots as the scene sets them: the player's 0-5 and the enemy's 6-11, each side two rows of three frames.
+                for (int i = 0; i < 12; i++)
+                {
+                    BattleSlot slot = logic.transform.Find((i < 6 ? "BottomSlots/" : "TopSlots/") + i % 6).gameObject.AddComponent<BattleSlot>();
+                    slot.slotindex = i;
+                    slot.slotFrame.transform.localPosition = new Vector3(150 * (i % 3), -200 * (i % 6 / 3), 0);
+                }
+                // The card prefab: draggable, the melee clip's events (the hit, then the way back) and the fade that ends in a tomb or a drop.
+                GameObject card = logic.GetComponent<BattleMovieController>().BattleCard;
+                card.AddComponent<DraggableCard>();
+                AnimationClip melee = new AnimationClip { length = 0.6f };
+                melee.AddEvent(new AnimationEvent { functionName = "OnDelayEffectBegin", time = 0.2f });
+                melee.AddEvent(new AnimationEvent { functionName = "OnDelayActionCompleted", time = 0.4f });
+                card.GetComponent<Animation>().AddClip(melee, "CardAttackMelee");
+                TweenAlpha fade = card.transform.Find("cardIcon").gameObject.AddComponent<TweenAlpha>();
+                fade.eventReceiver = card;
+                fade.callWhenFinished = "OnTweenFinished";
             }));
             EngineHost.RegisterScene("MainScene", Scene(() =>
             {
@@ -72,6 +91,8 @@ namespace Host
             Prefab("Window/CharacterSelectController", () => Root("CharacterSelectController", null, typeof(CharacterSelectController)));
             Prefab("Window/SystemSettingController", () => Root("SystemSettingController", null, typeof(SystemSettingController)));
             Prefab("Atlas/CardAtlas", () => Root("CardAtlas", null, typeof(CardAtlas)));
+            Prefab("Window/DungeonController", () => Root("DungeonController", null, typeof(DungeonController)));
+            Prefab("Window/SettleController", () => Root("SettleController", null, typeof(SettleController)));
         }
 
         static Type Helper()

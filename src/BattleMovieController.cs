@@ -394,6 +394,7 @@ public class BattleMovieController : MonoBehaviour
         if (battleData.isLastBattle)   // 如果是最后一场战斗，要设置setrahscore关卡的属性
         {
             this.roundCount = battleData.roundCount;
+            Obj_MyselfPlayer.GetMe().SetBattleBeforeDate();
 
             // 根据错误信息set Obj_MyselfPlayer.GetMe().curDungeonCollection 和 Obj_MyselfPlayer.GetMe().curDungeon
             int main_copy_id = TableManager.GetDungeonByID(battleData.missionID).Dungeonparent;

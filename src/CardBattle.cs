@@ -448,7 +448,7 @@ public class CardBattle : MonoBehaviour
 	private void ReviveComfirmHandler(GameObject obj)
 	{
 		// Unsubscribing first lets one confirmation perform at most one revive.
-		UIEventListener.Get(TipsManager.buttonYes).onClick 	-= 	ReviveComfirmHandler;
+		UIEventListener.Get(obj).onClick 	-= 	ReviveComfirmHandler;
 		
 		// Recomputed from the current reviveCount with the same formula as the price shown in the
 		// tip.

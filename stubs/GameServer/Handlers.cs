@@ -736,8 +736,24 @@ namespace GameServer
                 Error(ErrorType.ERR_NOT_IN_SAME_STAGE);
                 return;
             }
-            else b.Round = m.Round;
+            else
+            {
+                b.Round = m.Round;
+                Revive(b, m.cardStateList);
+            }
             SendBattle(Battle.Play(store, me, b));
+        }
+
+        /// <summary>A dead card that the client reports alive was revived for gold, the n-th of the round at n*1000 as the client prices it.</summary>
+        void Revive(PendingBattle b, IList<int> states)
+        {
+            int n = 0;
+            for (int slot = 0; slot < states.Count; slot++)
+            {
+                if (states[slot] != 0 || !b.Dead.Contains(slot) || me.Money < (n + 1) * 1000) continue;
+                me.Money -= ++n * 1000;
+                b.Dead.Remove(slot);
+            }
         }
 
         ErrorType? Refuse(int id, Tab_Dungeon stage)

@@ -76,6 +76,8 @@ namespace card.net
 			CSAskBattleData msg = new CSAskBattleData ();
 			msg.SetRound (round);
 			msg.SetDungeonId (dungeonId);
+			foreach (int state in Games.CharacterLogic.Obj_MyselfPlayer.GetMe ().cardStates)
+				msg.AddCardState (state);
 			Send (cb, MessageID.CSAskBattleData, msg);
 		}
 

@@ -1,7 +1,7 @@
 using System;
 using Google.ProtocolBuffers;
 namespace game.message {
-  /// <summary>AskBattleData request: the round asked for and the dungeon.</summary>
+  /// <summary>AskBattleData request: the round asked for, the dungeon, and the state of each own slot (0 alive, 1 dead).</summary>
   [Serializable]
   public class CSAskBattleData : PacketDistributed {
     private bool hasRound;
@@ -14,6 +14,9 @@ namespace game.message {
     public bool HasDungeonId { get { return hasDungeonId; } }
     public int DungeonId { get { return dungeonId_; } set { SetDungeonId(value); } }
     public void SetDungeonId(int value) { hasDungeonId = true; dungeonId_ = value; }
+    private Google.ProtocolBuffers.Collections.PopsicleList<int> cardState_ = new Google.ProtocolBuffers.Collections.PopsicleList<int>();
+    public System.Collections.Generic.IList<int> cardStateList { get { return Google.ProtocolBuffers.Collections.Lists.AsReadOnly<int>(cardState_); } }
+    public void AddCardState(int value) { cardState_.Add(value); }
     private int memoizedSerializedSize = -1;
 
     public override int SerializedSize() {
@@ -22,6 +25,7 @@ namespace game.message {
       size = 0;
       if (HasRound) size += CodedOutputStream.ComputeInt32Size(1, Round);
       if (HasDungeonId) size += CodedOutputStream.ComputeInt32Size(2, DungeonId);
+      foreach (int element in cardState_) size += CodedOutputStream.ComputeInt32Size(3, element);
       memoizedSerializedSize = size;
       return size;
     }
@@ -30,6 +34,7 @@ namespace game.message {
       int size = SerializedSize();
       if (HasRound) output.WriteInt32(1, Round);
       if (HasDungeonId) output.WriteInt32(2, DungeonId);
+      foreach (int element in cardState_) output.WriteInt32(3, element);
     }
 
     public override PacketDistributed MergeFrom(CodedInputStream input, PacketDistributed _base) {
@@ -39,6 +44,7 @@ namespace game.message {
         switch (tag) {
           case 8: _this.Round = input.ReadInt32(); break;
           case 16: _this.DungeonId = input.ReadInt32(); break;
+          case 24: _this.AddCardState(input.ReadInt32()); break;
         }
       }
       return _this;
