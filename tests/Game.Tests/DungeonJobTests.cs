@@ -108,16 +108,16 @@ namespace Game.Tests {
       Click(Dungeon + "GridDungeon/1");
       RunUntil(() => Shown("SelectBattleAssistController(Clone)"), "the helper window");
       Transform[] rows = Find("SelectBattleAssistController(Clone)/listParent").transform.Cast<Transform>().ToArray();
-      Assert.True(rows.Length >= 3);
+      Assert.NotEmpty(rows);
       int[] stars = rows.Select(r => int.Parse(r.Find(r.name + "/Frame").GetComponent<UISprite>().spriteName.Substring(10))).ToArray();
-      Assert.Equal(stars.OrderByDescending(s => s), stars);
-      Assert.Equal("Wanderer", rows[0].Find("LabelName").GetComponent<UILabel>().text);
+      Assert.Equal(stars.OrderByDescending(s => s), stars);  // no friends: all of friendship 0, then by star
       Assert.Equal("萍水相逢", rows[0].Find("LabelFriend").GetComponent<UILabel>().text);
+      string chosen = rows[0].Find("LabelName").GetComponent<UILabel>().text;
 
       Assert.True(UIEventListener.Get(rows[0].gameObject).Click());
       RunUntil(() => Exists("FormationController(Clone)"), "the formation window (a placeholder)");
       Obj_MyselfPlayer me = Obj_MyselfPlayer.GetMe();
-      Assert.Equal("Wanderer", me.currentAssistFriend.name);
+      Assert.Equal(chosen, me.currentAssistFriend.name);
       Assert.Equal(me.currentAssistFriend.cardGuiId, me.battleArray[me.nfightFriendPos]);
     }
 

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's Animation, audio, Material, Collider and RaycastHit (no engine here): values kept, nothing audible or visible.
+// Stand-in for the Unity engine's Animation (a clip added to it runs its events), audio, Material, Collider and RaycastHit (no engine here): values kept, nothing audible or visible.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -21,7 +21,7 @@ namespace UnityEngine
         public bool Play(string animation, PlayMode mode) { return Play(animation); }
         public bool IsPlaying(string name) { return isPlaying && Player().clip.name == name; }
         public void Stop() { if (Player() != null) Player().clip = null; }
-        ClipPlayer Player() { return go.GetComponent<ClipPlayer>(); }
+        ClipPlayer Player() { return (ClipPlayer)go.components.Find(c => c is ClipPlayer && !c.destroyed); }
     }
 
     public sealed class AnimationClip : Object
