@@ -26,7 +26,16 @@ namespace Host
             { "CharacterSelectController.CardIcons", "3" },
             { "CharacterSelectController.CardButtons", "3" },
             { "MainUILogic.mainController", "/MainController" },
+            { "MainController.mainLogic", "/MainUILogic" },
             { "SystemSettingController.buttonSet", "6" },
+            { "HeroInfoController.FateList", "5" },
+            { "TipsController.FateList", "5" },
+            { "TipsController.startManager", "6" },
+            { "LotteryController.FreeLabels", "3" },
+            { "LotteryController.OneIcons", "3" },
+            { "LotteryController.TenIcons", "3" },
+            { "LotteryResultController.cardTen", "10" },
+            { "LotteryResultController.lotteryEffect", "." },
             { "BattleMovieController.BottomSlots", "6" },
             { "BattleMovieController.TopSlots", "6" },
             { "BattleMovieController.battleScenario", "/Scenarios" },
@@ -72,6 +81,28 @@ namespace Host
             Prefab("Window/CharacterSelectController", () => Root("CharacterSelectController", null, typeof(CharacterSelectController)));
             Prefab("Window/SystemSettingController", () => Root("SystemSettingController", null, typeof(SystemSettingController)));
             Prefab("Atlas/CardAtlas", () => Root("CardAtlas", null, typeof(CardAtlas)));
+            foreach (Type window in new[] { typeof(HeroInfoController), typeof(LotteryController) })
+                Prefab("Window/" + window.Name, () => Root(window.Name, null, window));
+            Prefab("PopUp/HeroInfoTips", () => Root("HeroInfoTips", null, typeof(TipsController)));
+            Prefab("Window/AllPictureShowController", () =>
+            {
+                // The gallery's grid holds only the rows the code adds.
+                GameObject window = Root("AllPictureShowController", null, typeof(AllPictureShowController));
+                EngineHost.Solid(window.transform.Find("mClipeView/UIGrid").gameObject);
+                return window;
+            });
+            Prefab("Window/LotteryResultController", () =>
+            {
+                // The draw clips end with an event that shows the cards.
+                GameObject window = Root("LotteryResultController", null, typeof(LotteryResultController));
+                foreach (string name in new[] { "lotteryShowAnimation", "lotteryShowTenAnimation" })
+                {
+                    AnimationClip clip = new AnimationClip { length = 0.5f };
+                    clip.AddEvent(new AnimationEvent { functionName = "ShowCardAnimtion", time = 0.4f });
+                    window.GetComponent<Animation>().AddClip(clip, name);
+                }
+                return window;
+            });
         }
 
         static Type Helper()

@@ -28,7 +28,7 @@ public class UIEventListener : MonoBehaviour
     {
         if (!gameObject.activeInHierarchy) return false;
         Collider c = gameObject.collider;
-        if (c != null && !c.enabled) return false;
+        if (c != null && (!c.enabled || c is BoxCollider && ((BoxCollider)c).size.x * ((BoxCollider)c).size.y == 0f)) return false;
         UICamera.lastHit = new RaycastHit(transform);
         gameObject.SendMessage("OnPress", isPressed);
         return true;

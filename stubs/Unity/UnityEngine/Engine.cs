@@ -76,7 +76,8 @@ namespace UnityEngine
                         if (b.awoken) StopRoutines(b);
                         continue;
                     }
-                    if (!b.awoken) { b.awoken = true; Call(b, "Awake"); }
+                    if (b.waking) continue;
+                    if (!b.awoken) { b.awoken = b.waking = true; Call(b, "Awake"); b.waking = false; }
                     bool on = b.enabledFlag && !b.destroyed && g.activeInHierarchy;
                     if (on != b.isOn) { b.isOn = on; Call(b, on ? "OnEnable" : "OnDisable"); }
                 }

@@ -24,6 +24,9 @@ namespace UnityEngine
 
         public static void RegisterPrefab(string path, Func<GameObject> make) { Engine.prefabMakers[path] = make; }
 
+        /// <summary>Makes a placeholder part a real one: a child looked up on it is found only if the code added it.</summary>
+        public static void Solid(GameObject go) { go.placeholder = false; }
+
         public static void LoadScene(string name) { Engine.LoadNow(name); }
 
         public static void RunFrame() { Engine.Frame(); }

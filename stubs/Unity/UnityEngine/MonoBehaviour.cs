@@ -6,7 +6,7 @@ namespace UnityEngine
 {
     public class MonoBehaviour : Behaviour
     {
-        internal bool awoken, started, isOn;
+        internal bool awoken, started, isOn, waking;
 
         public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartRoutine(this, routine); }
 
