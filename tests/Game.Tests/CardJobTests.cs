@@ -55,7 +55,7 @@ namespace Game.Tests {
       Obj_MyselfPlayer.GetMe().curCultivateType = type;
       Obj_MyselfPlayer.GetMe().isSelectHero = selectHero;
       Send("MainUILogic", "OnHeroChooseWindowClick");
-      RunUntil(() => Exists(grid) && Shown(grid) && Items(grid).Length > 0, "the picker " + grid);
+      RunUntil(() => Shown(grid) && Items(grid).Length > 0, "the picker " + grid);
     }
 
     [Fact]
