@@ -29,6 +29,14 @@ namespace Host
             { "MainController.mainLogic", "/MainUILogic" },
             { "SystemSettingController.buttonSet", "6" },
             { "GiftPanel.CardIconList", "9" },
+            { "HeroInfoController.FateList", "5" },
+            { "TipsController.FateList", "5" },
+            { "TipsController.startManager", "6" },
+            { "LotteryController.FreeLabels", "3" },
+            { "LotteryController.OneIcons", "3" },
+            { "LotteryController.TenIcons", "3" },
+            { "LotteryResultController.cardTen", "10" },
+            { "LotteryResultController.lotteryEffect", "." },
             { "BattleMovieController.BottomSlots", "6" },
             { "BattleMovieController.TopSlots", "6" },
             { "BattleMovieController.battleScenario", "/Scenarios" },
@@ -97,15 +105,32 @@ namespace Host
                 return panel;
             });
             Prefab("Widget/GameLogin", () => Root("GameLogin", "GameLogin", typeof(GameLogin)));
-            Prefab("Window/CharacterSelectController", () => Root("CharacterSelectController", null, typeof(CharacterSelectController)));
-            Prefab("Window/SystemSettingController", () => Root("SystemSettingController", null, typeof(SystemSettingController)));
-            Prefab("Window/FinishChallengeWorldController", () => Root("FinishChallengeWorldController", null, typeof(FinishChallengeWorldController)));
-            Prefab("Window/GongFuResultController", () => Root("GongFuResultController", null, typeof(GongFuResultController)));
             Prefab("Activity/DominationCollection", () => Put(Root("DominationCollection", null, typeof(DominationCollection)), "RankProcess", typeof(LineupController)));
             Prefab("PopUp/GiftPanel", () => Root("GiftPanel", null, typeof(GiftPanel)));
             Prefab("Atlas/CardAtlas", () => Root("CardAtlas", null, typeof(CardAtlas)));
-            Prefab("Window/DungeonController", () => Root("DungeonController", null, typeof(DungeonController)));
-            Prefab("Window/SettleController", () => Root("SettleController", null, typeof(SettleController)));
+            foreach (Type window in new[] { typeof(CharacterSelectController), typeof(SystemSettingController), typeof(FinishChallengeWorldController),
+                typeof(GongFuResultController), typeof(DungeonController), typeof(SettleController), typeof(HeroInfoController), typeof(LotteryController) })
+                Prefab("Window/" + window.Name, () => Root(window.Name, null, window));
+            Prefab("PopUp/HeroInfoTips", () => Root("HeroInfoTips", null, typeof(TipsController)));
+            Prefab("Window/AllPictureShowController", () =>
+            {
+                // The gallery's grid holds only the rows the code adds.
+                GameObject window = Root("AllPictureShowController", null, typeof(AllPictureShowController));
+                EngineHost.Known(window.transform.Find("mClipeView/UIGrid").gameObject);
+                return window;
+            });
+            Prefab("Window/LotteryResultController", () =>
+            {
+                // The draw clips end with an event that shows the cards.
+                GameObject window = Root("LotteryResultController", null, typeof(LotteryResultController));
+                foreach (string name in new[] { "lotteryShowAnimation", "lotteryShowTenAnimation" })
+                {
+                    AnimationClip clip = new AnimationClip { length = 0.5f };
+                    clip.AddEvent(new AnimationEvent { functionName = "ShowCardAnimtion", time = 0.4f });
+                    window.GetComponent<Animation>().AddClip(clip, name);
+                }
+                return window;
+            });
         }
 
         static Type Helper()
