@@ -67,7 +67,7 @@ namespace Game.Tests {
       Assert.Equal("5000", Label("MainController/ComplexBar/moneySet/LabelYuanbao"));
       Assert.Equal("100", Label("MainController/ComplexBar/DiamendSet/LabelBaoshi"));
       Assert.False(Shown("MainController/labelTime"));
-      Assert.False(Shown("MainController/mailPrompt"));
+      Assert.True(Shown("MainController/mailPrompt"));
 
       Gm("power:10", () => Label("MainController/userPower") == "10/32");
       Assert.True(Shown("MainController/labelTime"));
