@@ -133,10 +133,12 @@ namespace Game.Tests {
       Assert.Equal("1/40", Label("HeroInfoController(Clone)/cardLevel"));
       Assert.Equal("1100", Label("HeroInfoController(Clone)/cardHP"));
       Assert.Equal("Charge[9d2f07] 1/10", Label("HeroInfoController(Clone)/skillSpecialName"));
-      // The shipped cards have no fate group: the first fate line says so and the fate button opens nothing.
-      Assert.Equal("一个没有人缘的家伙", Label("HeroInfoController(Clone)/FateList/0"));
+      // Monk's fates: with Archer (in the team) met in orange, with General (not in it) unmet in white; the fate window greys General.
+      Assert.Equal(new[] { "[ff9900]Bow and Staff", "[ffffff]Old Comrades", "" }, new[] { 0, 1, 2 }.Select(i => Label("HeroInfoController(Clone)/FateList/" + i)));
       Send("HeroInfoController(Clone)", "OnCombinationClick");
-      Assert.False(Exists("CombinationController(Clone)"));
+      RunUntil(() => Shown("CombinationController(Clone)"), "the fate window");
+      Assert.Equal(new[] { Color.white, Color.gray }, Items("CombinationController(Clone)/fateGrid").Select(g => g.transform.Find("0/Icon").GetComponent<UISprite>().color));
+      Send("CombinationController(Clone)", "OnHeroInfoClick");
       Send("HeroInfoController(Clone)", "OnProtectClick");
       Assert.Equal("zi_quxiaobaohu", Find("HeroInfoController(Clone)/isProtected").GetComponent<UISprite>().spriteName);
       Send("HeroInfoController(Clone)", "OnBackHeroPageClick");

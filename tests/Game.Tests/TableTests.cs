@@ -1,13 +1,17 @@
 using System.Collections;
 using System.IO;
+using System.Reflection;
 using GCGame.Table;
 using UnityEngine;
 using Xunit;
 
 namespace Game.Tests {
-  // Yuan and Fategroup are read only for cards with a fate group, and every shipped card has none,
-  // so these tests are the first to load them and no other test sees the files written here.
   public class TableTests {
+    // Each table is read once per process: a test that writes one drops it before and after, so it is read again.
+    static void Forget(string name) {
+      typeof(TableManager).GetField("g_" + name, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+    }
+
     static string UpdateFile(string name) {
       string dir = Path.Combine(Application.persistentDataPath, "TableData");
       Directory.CreateDirectory(dir);
@@ -45,6 +49,7 @@ namespace Game.Tests {
     [Fact]
     public void AMalformedRowThrowsTableException() {
       string file = UpdateFile("Yuan");
+      Forget("Yuan");
       string header = "ID\tCardId0\tCardId1\tCardId2\tCardId3\tDisplayNameId\tDisplayDisId\tGongji\tFangyu\tXue\n";
       try {
         File.WriteAllText(file, header + "1\t1026\tx\t-1\t-1\t1\t2\t10\t0\t0\n");
@@ -53,19 +58,23 @@ namespace Game.Tests {
         Assert.Throws<TableException>(() => TableManager.GetYuanByID(1));
       } finally {
         File.Delete(file);
+        Forget("Yuan");
       }
     }
 
     [Fact]
     public void AFileUnderTableDataWinsOverTheShippedOne() {
-      // The shipped Fategroup.txt has no rows.
+      // The shipped Fategroup.txt has row 1 with fate 1 first.
       string file = UpdateFile("Fategroup");
+      Forget("Fategroup");
       try {
-        File.WriteAllText(file, "ID\tFateIndex0\tFateIndex1\tFateIndex2\tFateIndex3\tFateIndex4\n7\t3\t-1\t-1\t-1\t-1\n");
-        Assert.Equal(3, TableManager.GetFategroupByID(7).GetFateIndexbyIndex(0));
+        File.WriteAllText(file, "ID\tFateIndex0\tFateIndex1\tFateIndex2\tFateIndex3\tFateIndex4\n1\t3\t-1\t-1\t-1\t-1\n");
+        Assert.Equal(3, TableManager.GetFategroupByID(1).GetFateIndexbyIndex(0));
       } finally {
         File.Delete(file);
+        Forget("Fategroup");
       }
+      Assert.Equal(1, TableManager.GetFategroupByID(1).GetFateIndexbyIndex(0));
     }
   }
 }
