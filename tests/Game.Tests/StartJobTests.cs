@@ -105,7 +105,18 @@ namespace Game.Tests {
       EngineHost.AnswerJava("getAccountName", "nd_hero");
       Find("AndroidHelper").SendMessage("FinishLogin", "0");
       Send("GateController(Clone)", "onStartGame");
-      FirstHero();
+      // The tutorial battle hides the toolbar, the SDK's pause and resume leave it hidden; it shows again after.
+      string battle = Logged(() => {
+        RunUntil(() => Application.loadedLevelName == "BattleScene", "the tutorial battle");
+        EngineHost.PressKey(KeyCode.Home);
+        EngineHost.RunFrames(2);
+        Send("AndroidHelper", "FinishPause");
+        EngineHost.RunFrames(2);
+      });
+      Assert.Contains("ndHideToolbar()", battle);
+      Assert.Contains("ndPause()", battle);
+      Assert.DoesNotContain("ndShowToolbar", battle);
+      Assert.Contains("ndShowToolbar()", Logged(FirstHero));
       Assert.Equal("9100001", PlayerAccountManager.Instance().UIN);
       Assert.Equal("我叫无名氏", Label("MainController/userName"));
     }
