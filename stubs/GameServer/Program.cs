@@ -25,8 +25,8 @@ namespace GameServer
         {
             string setting = Environment.GetEnvironmentVariable("GAME_SERVER_PORT");
             int port = string.IsNullOrEmpty(setting) ? 8090 : int.Parse(setting);
-            // The server reads the tables it ships, never a client's updated copy.
-            Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), "gameserver"));
+            // The server reads the tables it ships, never a client's updated copy: its data folder is new each run.
+            Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), "gameserver-" + Guid.NewGuid().ToString("N")));
             string game = "http://127.0.0.1:" + port + "/game";
             byte[] servers = Encoding.UTF8.GetBytes("1\tServer 1\t" + game + "\t2\n2\tServer 2\t" + game + "/2\t0\n");
             byte[] package = Package(Path.Combine(AppContext.BaseDirectory, "Resources", "Tables"));

@@ -11,8 +11,8 @@ namespace Game.Tests {
       ActivityDominationManager.Instance().ResetActivityInfo();
     }
 
-    // The friend-search box's GM command, as the stand-in takes it.
-    static void Gm(string command) {
+    // The GM command that the friend-search box sends, as a request of the test's own.
+    static void GmRequest(string command) {
       bool done = false;
       NetworkSender.Instance().GMCommand(ok => done = true, command);
       RunUntil(() => done, "the reply to " + command);
@@ -52,7 +52,7 @@ namespace Game.Tests {
       Send("GridActivity/0", challenge);
       RunUntil(() => Exists("FormationController(Clone)"), "the formation window");
       int before = m.GetScore;
-      Gm("domination:" + m.EnmyID);
+      GmRequest("domination:" + m.EnmyID);
       m.IsSucceed = Obj_MyselfPlayer.GetMe().battleData.isWin;
       m.CurrentStarLevel = m.IsSucceed ? (m.GetScore - before) / m.CurrentLevelMutiple : 0;
       if (!play) return;
@@ -179,9 +179,9 @@ namespace Game.Tests {
     [Fact]
     public void DominationRankingListsThePlayersAndReturnGoesBack() {
       StartNewPlayer();
-      Gm("level:3");
+      GmRequest("level:3");
       StartRun();
-      Gm("domination:1");
+      GmRequest("domination:1");
       Send("GridActivity/0", "OnRankButtonClick");
       RunUntil(() => Shown("RankProcess/objGrid/RankingItem(Clone)"), "the ranking");
       // Other tests' players share the stand-in: this one is the only one at level 3.
@@ -208,7 +208,7 @@ namespace Game.Tests {
       Assert.Equal("Opens at level 16.", Label("MessageTips(Clone)/label"));
       Assert.Null(Obj_MyselfPlayer.GetMe().pvpPlayerInfoList);
 
-      Gm("level:16");
+      GmRequest("level:16");
       Send("MainController", "OnPVPClick");
       RunUntil(() => Exists("PVPController(Clone)"), "the PVP window");
       Assert.Contains(Obj_MyselfPlayer.GetMe().pvpPlayerInfoList, p => p.strName == "Wanderer");
@@ -222,7 +222,7 @@ namespace Game.Tests {
     [Fact]
     public void GongfuResultShowsTheEnemyLeaderAndTheRewardCardAndGoesBack() {
       StartNewPlayer();
-      Gm("level:20");
+      GmRequest("level:20");
       Send("MainUILogic", "OnActivityClick");
       RunUntil(() => Exists("GridLimit/1"), "the activity list");
       Click("GridLimit/1");
@@ -234,7 +234,7 @@ namespace Game.Tests {
       me.gongfuDatas.Add(new GongFuData { GongFuProcessID = 7, GongFuReward = 1055 });
       me.gfBattleLeaderID = 1021;
       me.bInGongfu = true;
-      Gm("gongfu:1021");
+      GmRequest("gongfu:1021");
       Find("MainUILogic").GetComponent<MainUILogic>().LoadBattleUIScene();
       RunUntil(() => Shown("GongFuResultController(Clone)"), "the gongfu result", 3000);
       Assert.True(Shown("GongFuResultController(Clone)/SuccessSet"));

@@ -21,15 +21,6 @@ namespace Game.Tests {
       RunUntil(() => Exists("TeamController(Clone)"), "the main scene");
     }
 
-    // A GM command typed into the friend-search box.
-    static void Gm(string command, Func<bool> done) {
-      Send("MainUILogic", "OnAddFriendClick");
-      RunUntil(() => Shown("AddFriendController(Clone)"), "the friend search");
-      Find("AddFriendController(Clone)").transform.Find("Input").GetComponent<UIInput>().text = command;
-      Send("AddFriendController(Clone)", "OnSerachFriendClick");
-      RunUntil(done, command);
-    }
-
     static GameObject[] Items(string grid) {
       return Find(grid).transform.Cast<Transform>().Select(t => t.gameObject).Where(g => g.activeSelf).ToArray();
     }

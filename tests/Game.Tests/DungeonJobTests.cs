@@ -9,14 +9,6 @@ namespace Game.Tests {
   public class DungeonJobTests : GameTest {
     const string Dungeon = "DungeonController(Clone)/", Battle = "BattleLogic/", Settle = "SettleController(Clone)/";
 
-    // A tester's cheat (the stand-in's GM commands) typed into the friend-search box.
-    static void Gm(string command) {
-      Send("MainUILogic", "OnAddFriendClick");
-      RunUntil(() => Shown("AddFriendController(Clone)"), "the add-friend window");
-      Find("AddFriendController(Clone)").transform.Find("Input").GetComponent<UIInput>().text = command;
-      Send("AddFriendController(Clone)", "OnSerachFriendClick");
-    }
-
     // Back to the login screen and in again: the login reply brings what the cheats changed.
     static void Relogin(Func<bool> arrived, string what) {
       Send("MainUILogic", "OnSystemSettingClick");

@@ -11,6 +11,14 @@ using UnityEngine;
 using Xunit;
 
 namespace Game.Tests {
+  static class TestDevice {
+    // Every run of the tests starts as a new device: no PlayerPrefs or updated tables of an earlier run.
+    [System.Runtime.CompilerServices.ModuleInitializer]
+    internal static void NewDevice() {
+      Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), "gametests-" + Guid.NewGuid().ToString("N")));
+    }
+  }
+
   // A game as a user takes it through the host's scenes, against the game-server stand-in run in this process.
   [Collection("Engine")]
   public abstract class GameTest : IDisposable {
@@ -74,6 +82,15 @@ namespace Game.Tests {
       for (int i = 0; i < frames && !done(); i++) EngineHost.RunFrame();
       Assert.True(done(), "not reached: " + what);
       EngineHost.RunFrames(30);
+    }
+
+    // A tester's cheat (the stand-in's GM commands) typed into the friend-search box; then frames until done, if given.
+    protected static void Gm(string command, Func<bool> done = null) {
+      Send("MainUILogic", "OnAddFriendClick");
+      RunUntil(() => Shown("AddFriendController(Clone)"), "the friend search");
+      Find("AddFriendController(Clone)").transform.Find("Input").GetComponent<UIInput>().text = command;
+      Send("AddFriendController(Clone)", "OnSerachFriendClick");
+      if (done != null) RunUntil(done, command);
     }
 
     // A new player: the tutorial battle, the first hero (the first starter card), then the main scene.
