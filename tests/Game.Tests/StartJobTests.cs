@@ -172,6 +172,7 @@ namespace Game.Tests {
       });
       Assert.Contains("Handheld.PlayFullScreenMovie opening.mp4", log);
       Assert.Equal("1700", Label("BottomSlots/0/hpLabel"));
+      RunUntil(() => Label("TopSlots/1/hpLabel") == "380", "the tutorial's third hit on the second enemy", 3000);
       RunUntil(() => Exists("CharacterSelectController(Clone)"), "the hero choice", 3000);
       Assert.Equal("Warrior", Label("CardLabels/2"));
 
@@ -196,8 +197,28 @@ namespace Game.Tests {
       StartNewPlayer();
       Assert.Equal(LanguageManger.GetWords(3001), Label("GuidePlayer(Clone)/label"));
       Send("MainController", "OnMainClick");
-      RunUntil(() => Label("GuidePlayer(Clone)/label") == LanguageManger.GetWords(3004), "the lottery guide");
+      GuideText(3004, "the lottery guide");
+      Send("MainController", "OnShopClick");
+      GuideText(3005, "the draw guide");
+      Send("LotteryController(Clone)", "OnLowLotteryOneClick");
+      GuideText(3007, "the dungeon guide after the card drawn");
+      Assert.True(Shown("LotteryResultController(Clone)"));
 
+      // The lottery step was sent: the next login resumes at the dungeon guide.
+      ReturnToLogin();
+      Send("GateController(Clone)", "onStartGame");
+      RunUntil(() => Exists("TeamController(Clone)"), "the main scene");
+      GuideText(3007, "the dungeon guide at login");
+      Send("MainUILogic", "OnDungeonClick");
+      GuideText(3008, "the chapter guide");
+      Assert.True(UIEventListener.Get(Find("DungeonController(Clone)/DungeonSelectPanel/DungeonGrid/0")).Click());
+      GuideText(3009, "the stage guide");
+      Assert.True(UIEventListener.Get(Find("DungeonController(Clone)/GridDungeon/1")).Click());
+      RunUntil(() => Shown("SelectBattleAssistController(Clone)"), "the helper window");
+      Assert.True(UIEventListener.Get(Find("SelectBattleAssistController(Clone)/listParent").transform.GetChild(0).gameObject).Click());
+      GuideText(3012, "the last dungeon text");
+      // The battle is asked for by the formation window, a blank placeholder: the guide's dungeon battle is jumped.
+      Assert.True(Exists("FormationController(Clone)"));
       Request(cb => NetworkSender.Instance().GMCommand(cb, "guide:" + (int)GuideManager.GUIDE_STEP.COPY_END));
       ReturnToLogin();
       Send("GateController(Clone)", "onStartGame");
@@ -264,6 +285,10 @@ namespace Game.Tests {
       RunUntil(() => Exists("CharacterSelectController(Clone)"), "the hero choice", 3000);
       Send("CharacterSelectController(Clone)", "OnSelectHeroClick");
       RunUntil(() => Exists("TeamController(Clone)"), "the main scene");
+    }
+
+    static void GuideText(int words, string what) {
+      RunUntil(() => Label("GuidePlayer(Clone)/label") == LanguageManger.GetWords(words), what);
     }
 
     static void ReturnToLogin() {
