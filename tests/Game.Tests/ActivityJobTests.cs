@@ -18,22 +18,14 @@ namespace Game.Tests {
       RunUntil(() => done, "the reply to " + command);
     }
 
-    static void Click(string path) {
-      Assert.True(UIEventListener.Get(Find(path)).Click(), "not clickable: " + path);
-    }
-
     static string Text(string path) {
       return Exists(path) ? Label(path) : "";
-    }
-
-    static string Sprite(string path) {
-      return Find(path).GetComponent<UISprite>().spriteName;
     }
 
     static void OpenDomination() {
       Send("MainUILogic", "OnActivityClick");
       RunUntil(() => Exists("GridLimit/1"), "the activity list");
-      Click("GridLimit/0");
+      Tap("GridLimit/0");
       RunUntil(() => Shown("OpenProcess"), "the domination page");
     }
 
@@ -67,17 +59,17 @@ namespace Game.Tests {
       OpenDomination();
       Assert.Equal("Domination", Label("GridLimit/0/Label"));
       Assert.Equal("Gongfu", Label("GridLimit/1/Label"));
-      Assert.Equal("anniu_5", Sprite("GridLimit/0/background"));
+      Assert.Equal("anniu_5", SpriteName("GridLimit/0/background"));
       Assert.Equal("2014.1.1 ~ 2030.12.31", Label("OpenProcess/LabelTime"));
       Assert.Equal("今日单场最高闯关数： 0  得星： 0", Label("OpenProcess/LabelContent"));
       Assert.Equal(10, ActivityDominationManager.Instance().ActivityList.lastBonus);
       Assert.True(Exists("GridActivity/1"));
 
-      Click("GridLimit/1");
+      Tap("GridLimit/1");
       RunUntil(() => Exists("MessageTips(Clone)"), "the tip");
       Assert.Equal("Opens at level 20.", Label("MessageTips(Clone)/label"));
-      Assert.Equal("anniu_5", Sprite("GridLimit/0/background"));
-      Assert.Equal("anniu_4", Sprite("GridLimit/1/background"));
+      Assert.Equal("anniu_5", SpriteName("GridLimit/0/background"));
+      Assert.Equal("anniu_4", SpriteName("GridLimit/1/background"));
       Assert.Equal(2, Obj_MyselfPlayer.GetMe().curLimitClick);
     }
 
@@ -92,8 +84,8 @@ namespace Game.Tests {
       RunUntil(() => Text("ChallengeProcess/CustomInfo/LabelRestStar") != "", "the challenge panel");
       Assert.Equal("第1关", Label("ChallengeProcess/CustomInfo/LabelTitle"));
       Assert.Equal("10%", Label("ChallengeProcess/CustomInfo/LabelAttack"));
-      Assert.Equal("kuang_4", Sprite("ChallengeProcess/Challenge1/Frame"));
-      Assert.Equal("kuang_1", Sprite("ChallengeProcess/Challenge3/Frame"));
+      Assert.Equal("kuang_4", SpriteName("ChallengeProcess/Challenge1/Frame"));
+      Assert.Equal("kuang_1", SpriteName("ChallengeProcess/Challenge3/Frame"));
 
       DominationBattle("ChallengeOneStarEnemy", false);
       Assert.Equal(1, ActivityDominationManager.Instance().EnmyID);
@@ -167,7 +159,7 @@ namespace Game.Tests {
       Assert.Equal("超出今天最高成绩15颗星，获得:", Label(reward + "LabelContent"));
       Assert.Equal("1500", Label(reward + "MoneySet/LabelMoney"));
       Assert.Equal("15", Label(reward + "DiamondSet/LabelDiamond"));
-      Assert.Equal("head_1021", Sprite("reward/0/Icon"));
+      Assert.Equal("head_1021", SpriteName("reward/0/Icon"));
       Assert.False(Shown("reward/1"));
       Send("FinishChallengeWorldController(Clone)", "GetReward");
       Assert.Equal("Reward claimed.", Label("MessageTips(Clone)/label"));
@@ -225,8 +217,8 @@ namespace Game.Tests {
       GmRequest("level:20");
       Send("MainUILogic", "OnActivityClick");
       RunUntil(() => Exists("GridLimit/1"), "the activity list");
-      Click("GridLimit/1");
-      Assert.Equal("anniu_5", Sprite("GridLimit/1/background"));
+      Tap("GridLimit/1");
+      Assert.Equal("anniu_5", SpriteName("GridLimit/1/background"));
       Obj_MyselfPlayer me = Obj_MyselfPlayer.GetMe();
       // The gongfu page is a blank placeholder: its story step, reward, enemy, battle request (the
       // stand-in's GM "gongfu:CARD") and flag, and BattleScene; back in MainScene the result opens.
@@ -240,11 +232,11 @@ namespace Game.Tests {
       Assert.True(Shown("GongFuResultController(Clone)/SuccessSet"));
       Assert.False(Shown("GongFuResultController(Clone)/FailSet"));
       Assert.Equal("Court Lady", Label("GongFuResultController(Clone)/SuccessSet/LabelTitle"));
-      Assert.Equal("head_1055", Sprite("TrophyItems/0/Icon"));
+      Assert.Equal("head_1055", SpriteName("TrophyItems/0/Icon"));
 
       Send("GongFuResultController(Clone)", "OnContinueClick");
       RunUntil(() => Shown("LimitController(Clone)"), "the activity list");
-      Assert.Equal("anniu_5", Sprite("GridLimit/1/background"));
+      Assert.Equal("anniu_5", SpriteName("GridLimit/1/background"));
       Assert.Empty(EngineHost.Exceptions);
     }
   }

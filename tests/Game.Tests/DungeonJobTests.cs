@@ -11,10 +11,7 @@ namespace Game.Tests {
 
     // Back to the login screen and in again: the login reply brings what the cheats changed.
     static void Relogin(Func<bool> arrived, string what) {
-      Send("MainUILogic", "OnSystemSettingClick");
-      RunUntil(() => Shown("SystemSettingController(Clone)"), "the settings window");
-      Send("SystemSettingController(Clone)", "OnReturnToLoginClick");
-      RunUntil(() => Application.loadedLevelName == "LoginScene" && Exists("ServerListItem(Clone)#2"), "the login scene");
+      ReturnToLogin();
       Send("GateController(Clone)", "onStartGame");
       RunUntil(arrived, what, 600);
     }
@@ -30,17 +27,9 @@ namespace Game.Tests {
       RunUntil(() => Shown("DungeonController(Clone)"), "the dungeon window");
     }
 
-    static bool Click(string path) {
-      return UIEventListener.Get(Find(path)).Click();
-    }
-
     static string Tip() {
       return Find("UI Root (2D)").transform.Cast<Transform>().Where(t => t.name.EndsWith("Tips(Clone)"))
         .Select(t => t.Find("label").GetComponent<UILabel>().text).LastOrDefault();
-    }
-
-    static string Sprite(string path) {
-      return Find(path).GetComponent<UISprite>().spriteName;
     }
 
     [Fact]
@@ -50,20 +39,20 @@ namespace Game.Tests {
       string chapters = Dungeon + "DungeonSelectPanel/DungeonGrid/";
       Assert.Equal("Chapter 1", Label(chapters + "0/Label"));
       Assert.Equal("Chapter 2", Label(chapters + "1/Label"));
-      Assert.Equal("anniu_5", Sprite(chapters + "0/DungeonBg"));
-      Assert.Equal("zi_yitongguan", Sprite(Dungeon + "GridDungeon/1/State"));
+      Assert.Equal("anniu_5", SpriteName(chapters + "0/DungeonBg"));
+      Assert.Equal("zi_yitongguan", SpriteName(Dungeon + "GridDungeon/1/State"));
       Assert.True(Shown(Dungeon + "GridDungeon/1/Stars/Star3"));
       Assert.Equal("3", Label(Dungeon + "GridDungeon/1/LabelPower"));
 
       Assert.True(Click(chapters + "1"));
-      Assert.Equal("zi_xinkaiqi", Sprite(Dungeon + "GridDungeon/4/State"));
+      Assert.Equal("zi_xinkaiqi", SpriteName(Dungeon + "GridDungeon/4/State"));
       Assert.False(Shown(Dungeon + "GridDungeon/4/Stars/Star1"));
       Assert.Equal("5", Label(Dungeon + "GridDungeon/4/LabelPower"));
 
       Gm("bag:1");
       Relogin(() => Exists("TeamController(Clone)"), "the main scene");
       OpenDungeons();
-      Assert.Equal("anniu_5", Sprite(chapters + "1/DungeonBg"));
+      Assert.Equal("anniu_5", SpriteName(chapters + "1/DungeonBg"));
       Assert.True(Click(Dungeon + "GridDungeon/4"));
       EngineHost.RunFrames(30);
       Assert.Equal("Your card bag is full.", Tip());
@@ -137,7 +126,7 @@ namespace Game.Tests {
       Send("BattleLogic", "OnAccelerate");
       EngineHost.RunFrame();
       Assert.Equal("Opens at level 5.", Tip());
-      Assert.Equal("1", Sprite(Battle + "accelerate/Num"));
+      Assert.Equal("1", SpriteName(Battle + "accelerate/Num"));
       Assert.Equal(1f, Time.timeScale);
       RunUntil(() => Shown(forward), "the end of round 1", 3000);
       Send("BattleLogic", "OnForwardBtnPressed");

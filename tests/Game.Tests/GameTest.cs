@@ -43,7 +43,12 @@ namespace Game.Tests {
 
     protected GameTest() {
       HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + port);
-      Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", dir);
+      NewDevice(dir);
+    }
+
+    // A device with its own persistent folder and a fresh engine, against the same stand-in.
+    protected static void NewDevice(string folder) {
+      Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", folder);
       EngineHost.Reset();
       Obj_MyselfPlayer.ReleaseMe();
       Host.Scenes.Register();
@@ -69,6 +74,19 @@ namespace Game.Tests {
       return Find(path).GetComponent<UILabel>().text;
     }
 
+    protected static string SpriteName(string path) {
+      return Find(path).GetComponent<UISprite>().spriteName;
+    }
+
+    // A touch on the object's UIEventListener; false when it takes none (inactive, collider off).
+    protected static bool Click(string path) {
+      return UIEventListener.Get(Find(path)).Click();
+    }
+
+    protected static void Tap(string path) {
+      Assert.True(Click(path), "not clickable: " + path);
+    }
+
     protected static bool Exists(string path) {
       try { return Find(path) != null; } catch (ArgumentException) { return false; }
     }
@@ -91,6 +109,18 @@ namespace Game.Tests {
       Find("AddFriendController(Clone)").transform.Find("Input").GetComponent<UIInput>().text = command;
       Send("AddFriendController(Clone)", "OnSerachFriendClick");
       if (done != null) RunUntil(done, command);
+    }
+
+    protected static void OpenSettings() {
+      Send("MainUILogic", "OnSystemSettingClick");
+      RunUntil(() => Shown("SystemSettingController(Clone)"), "the settings window");
+    }
+
+    // Settings, then back to the login screen with its server list.
+    protected static void ReturnToLogin() {
+      OpenSettings();
+      Send("SystemSettingController(Clone)", "OnReturnToLoginClick");
+      RunUntil(() => Application.loadedLevelName == "LoginScene" && Exists("ServerListItem(Clone)#2"), "the login scene");
     }
 
     // A new player: the tutorial battle, the first hero (the first starter card), then the main scene.

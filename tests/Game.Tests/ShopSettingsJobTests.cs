@@ -11,21 +11,12 @@ using Xunit;
 namespace Game.Tests {
   // Shop, recharge, scratch card, gift code, settings, music, name, network tips and the platform shell.
   public class ShopSettingsJobTests : GameTest {
-    static void Click(string path) {
-      Assert.True(UIEventListener.Get(Find(path)).Click(), "not clickable: " + path);
-    }
-
     static string Tip(int id) {
       return TableManager.GetPopupByID(id).Content;
     }
 
     static bool TipShown(string text) {
       return Exists("MessageTips(Clone)/label") && Label("MessageTips(Clone)/label") == text;
-    }
-
-    static void OpenSettings() {
-      Send("MainUILogic", "OnSystemSettingClick");
-      RunUntil(() => Shown("SystemSettingController(Clone)"), "the settings window");
     }
 
     // A receipt no platform confirmed: only the test can store it.
@@ -53,22 +44,20 @@ namespace Game.Tests {
       RunUntil(() => Exists("gridPurchase/diamond1980"), "the product list");
       Assert.Equal("6元", Label("gridPurchase/diamond60/LabePrice"));
       Assert.Equal("icon_chongzhi4", Find("gridPurchase/diamond1980/CardIcon/Icon").GetComponent<UISprite>().spriteName);
-      Click("gridPurchase/diamond300");
+      Tap("gridPurchase/diamond300");
       RunUntil(() => TipShown("订单支付失败"), "the platform's unpaid answer");
       Assert.Equal("100", Label("MainController/userDollar"));
 
       // ★ A pack tapped while an earlier receipt is stored shows that order's result.
       StoreReceipt();
-      Click("gridPurchase/diamond980");
+      Tap("gridPurchase/diamond980");
       RunUntil(() => TipShown("订单未支付成功，已取消"), "the stored order's result");
-      Click("MessageTips(Clone)/buttonYes");
+      Tap("MessageTips(Clone)/buttonYes");
       RunUntil(() => Exists("gridPurchase/diamond60"), "the list again");
 
       // A stored receipt is verified at the next login; the answer is invalid and nothing is credited.
       StoreReceipt();
-      OpenSettings();
-      Send("SystemSettingController(Clone)", "OnReturnToLoginClick");
-      RunUntil(() => Exists("ServerListItem(Clone)#2"), "the login scene");
+      ReturnToLogin();
       Send("GateController(Clone)", "onStartGame");
       RunUntil(() => Exists("TeamController(Clone)"), "the main scene");
       Assert.Equal("100", Label("MainController/userDollar"));
@@ -100,7 +89,7 @@ namespace Game.Tests {
       RunUntil(() => Exists("ConfirmTips(Clone)"), "the confirmation");
       Assert.Equal(Tip(165), Label("ConfirmTips(Clone)/label"));
       Assert.Equal((100 + prize).ToString(), Label("MainController/userDollar"));
-      Click("ConfirmTips(Clone)/buttonYes");
+      Tap("ConfirmTips(Clone)/buttonYes");
       RunUntil(() => Label("MainController/userDollar") == (80 + prize).ToString(), "the paid round");
       Assert.Empty(EngineHost.Exceptions);
     }
@@ -123,7 +112,7 @@ namespace Game.Tests {
       Assert.False(Exists("ActiveCodePanel(Clone)"));
       Assert.Equal("6000", Label("MainController/userMoney"));
       Assert.Equal("150", Label("MainController/userDollar"));
-      Click("MessageTips(Clone)/buttonYes");
+      Tap("MessageTips(Clone)/buttonYes");
       RunUntil(() => TipShown(string.Format(Tip(167), 50)), "the diamonds tip");
     }
 
@@ -144,9 +133,7 @@ namespace Game.Tests {
         Send("SystemSettingController(Clone)", buttons[i, 0]);
         RunUntil(() => Shown(buttons[i, 1]), buttons[i, 1]);
       }
-      OpenSettings();
-      Send("SystemSettingController(Clone)", "OnReturnToLoginClick");
-      RunUntil(() => Application.loadedLevelName == "LoginScene" && Exists("ServerListItem(Clone)#2"), "the login scene");
+      ReturnToLogin();
       Assert.Empty(EngineHost.Exceptions);
     }
 
@@ -209,7 +196,7 @@ namespace Game.Tests {
         RunUntil(() => TipShown(Tip(19)), "the timeout tip", 600);
         Assert.False(Exists("WaitingTips(Clone)"));
         HTTPClientAPI.uri = server;
-        Click("MessageTips(Clone)/buttonYes");
+        Tap("MessageTips(Clone)/buttonYes");
         RunUntil(() => Shown("AllPictureShowController(Clone)"), "the gallery after the request is sent again");
       } finally {
         Environment.SetEnvironmentVariable("UNITY_REQUEST_WAIT", null);

@@ -8,14 +8,6 @@ using Xunit;
 namespace Game.Tests {
   // Friends, mail, notices, tasks and GM commands, each from the main scene to its result.
   public class SocialJobTests : GameTest {
-    // Another device on the same stand-in: its own persistent folder and a fresh engine.
-    static void Device(string folder) {
-      Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", folder);
-      EngineHost.Reset();
-      Obj_MyselfPlayer.ReleaseMe();
-      Host.Scenes.Register();
-    }
-
     static void StartKnownPlayer() {
       EngineHost.LoadScene("LoginScene");
       RunUntil(() => Exists("ServerListItem(Clone)#2"), "the server list");
@@ -55,7 +47,7 @@ namespace Game.Tests {
       Assert.Null(Obj_MyselfPlayer.GetMe().friendSearchResult);
       Assert.Equal(0, Find("AddFriendController(Clone)/gridFriend").transform.childCount);
 
-      Device(dir + "-second");
+      NewDevice(dir + "-second");
       StartNewPlayer();
       string second = PlayerAccountManager.Instance().AccountID;
       OpenAddFriend();
@@ -64,7 +56,7 @@ namespace Game.Tests {
       Assert.True(UIEventListener.Get(Find("gridFriend/" + first + "/ButtonAdd")).Click());
       RunUntil(() => Shown("TeamController(Clone)"), "back to the previous window");
 
-      Device(dir);
+      NewDevice(dir);
       StartKnownPlayer();
       OpenAddFriend();
       Assert.Equal("1/20", Label("AddFriendController(Clone)/labelFriendValue"));
@@ -96,10 +88,7 @@ namespace Game.Tests {
       Assert.False(Exists("Notice(Clone)"));
       OpenAddFriend();
       Search("guide:108");
-      Send("MainUILogic", "OnSystemSettingClick");
-      RunUntil(() => Shown("SystemSettingController(Clone)"), "the settings window");
-      Send("SystemSettingController(Clone)", "OnReturnToLoginClick");
-      RunUntil(() => Application.loadedLevelName == "LoginScene", "the login scene");
+      ReturnToLogin();
       Obj_MyselfPlayer.ShowedPublicNotice = false;
       StartKnownPlayer();
 

@@ -302,13 +302,6 @@ namespace Game.Tests {
       RunUntil(() => Label("GuidePlayer(Clone)/label") == LanguageManger.GetWords(words), what);
     }
 
-    static void ReturnToLogin() {
-      Send("MainUILogic", "OnSystemSettingClick");
-      RunUntil(() => Shown("SystemSettingController(Clone)"), "the settings window");
-      Send("SystemSettingController(Clone)", "OnReturnToLoginClick");
-      RunUntil(() => Application.loadedLevelName == "LoginScene" && Exists("ServerListItem(Clone)#2"), "the login scene");
-    }
-
     // A request of the test's own, answered before the test goes on.
     static void Request(Action<UIListener.OnReceive> send) {
       bool done = false;

@@ -40,10 +40,7 @@ namespace Game.Tests {
       Type("RegisterController(Clone)/passwordInput_2", "secret1");
       Send("RegisterController(Clone)", "OnRegisterBtnClick");
       RunUntil(() => Exists("AccountBindFinishController(Clone)"), "the registration");
-      Send("MainUILogic", "OnSystemSettingClick");
-      RunUntil(() => Shown("SystemSettingController(Clone)"), "the settings window");
-      Send("SystemSettingController(Clone)", "OnReturnToLoginClick");
-      RunUntil(() => Application.loadedLevelName == "LoginScene" && Exists("ServerListItem(Clone)#2"), "the login scene again");
+      ReturnToLogin();
 
       Send("GameAccount(Clone)", "OnLogout");
       Send("GameAccount(Clone)", "OnOpenLoginPanel");
