@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using card.net;
 using game.message;
+using Games.CharacterLogic;
 using GCGame.Table;
 
 namespace GameServer
@@ -227,7 +228,7 @@ namespace GameServer
             Begin(a, a.Player);
             SCAccountLogin r = new SCAccountLogin();
             r.SetUid(a.Uid);
-            r.SetAccountName(Store.Encode(a.Name));
+            r.SetAccountName(AccountInfo.Base64Encode(a.Name));
             r.SetAccountId(a.Player == null ? "-1" : a.Player.Id.ToString());
             Send(MessageID.SCAccountLogin, r);
         }
@@ -254,7 +255,7 @@ namespace GameServer
                 session.Account = a;
             }
             SCAccountRegister r = new SCAccountRegister();
-            r.SetAccountName(Store.Encode(name));
+            r.SetAccountName(AccountInfo.Base64Encode(name));
             r.SetUid(a.Uid);
             if (me != null) r.SetRmid(me.Rmid);
             Send(MessageID.SCAccountRegister, r);

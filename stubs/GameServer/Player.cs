@@ -4,8 +4,8 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Text;
 using game.message;
+using Games.CharacterLogic;
 using GCGame.Table;
 
 namespace GameServer
@@ -455,21 +455,17 @@ namespace GameServer
             return Players.TryGetValue(id, out p) ? p : null;
         }
 
+        /// <summary>The game's Base64 decoding; a text that is not Base64 is taken as it is.</summary>
         public static string Decode(string base64)
         {
             try
             {
-                return Encoding.UTF8.GetString(Convert.FromBase64String(base64 ?? string.Empty));
+                return AccountInfo.Base64Decode(base64 ?? string.Empty);
             }
             catch (FormatException)
             {
                 return base64 ?? string.Empty;
             }
-        }
-
-        public static string Encode(string text)
-        {
-            return Convert.ToBase64String(Encoding.UTF8.GetBytes(text ?? string.Empty));
         }
     }
 }
