@@ -263,7 +263,7 @@ namespace GameServer
 
         void AccountBinding(byte[] data)
         {
-            CSAccountBinding m = Parse<CSAccountBinding>(data);
+            CSAccountLogin m = Parse<CSAccountLogin>(data);
             string name = Store.Decode(m.AccountName), password = Store.Decode(m.Password);
             if (name.Length == 0 || password.Length == 0 || me.Account != null)
             {
@@ -427,7 +427,7 @@ namespace GameServer
 
         void Get360UserInfo(byte[] data)
         {
-            string code = Parse<CSGet360UserInfo>(data).AuthCode;
+            string code = Parse<CSLogin360AuthCode>(data).AuthCode;
             SC360UserInfo r = new SC360UserInfo();
             if (!string.IsNullOrEmpty(code))
             {
@@ -1073,7 +1073,7 @@ namespace GameServer
 
         void BattleAddBonus(byte[] data)
         {
-            int kind = Parse<CSBattleAddBonus>(data).BonusType;
+            int kind = Parse<CSChooseBonus>(data).BonusType;
             if (kind < 0 || kind > 2 || me.DomStars < BonusStars[kind])
             {
                 Error(ErrorType.BATTLE_ERR);

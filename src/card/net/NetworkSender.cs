@@ -100,7 +100,7 @@ namespace card.net
 
 		public void BattleAddBonus (UIListener.OnReceive cb, int bonusType)
 		{
-			CSBattleAddBonus msg = new CSBattleAddBonus ();
+			CSChooseBonus msg = new CSChooseBonus ();
 			msg.SetBonusType (bonusType);
 			Send (cb, MessageID.CSBattleAddBonus, msg);
 		}
@@ -170,7 +170,7 @@ namespace card.net
 
 		public void Get360UserInfo (UIListener.OnReceive cb, string authCode)
 		{
-			CSGet360UserInfo msg = new CSGet360UserInfo ();
+			CSLogin360AuthCode msg = new CSLogin360AuthCode ();
 			msg.SetAuthCode (authCode);
 			Send (cb, MessageID.CSGet360UserInfo, msg);
 		}
@@ -279,38 +279,29 @@ namespace card.net
 
 		public void Verify360Charge (UIListener.OnReceive cb, int goodsId, string productId, int price, string orderId, string userId, int zoneId)
 		{
-			CSVerify360Charge msg = new CSVerify360Charge ();
-			msg.SetGoodsId (goodsId);
-			msg.SetProductId (productId);
-			msg.SetPrice (price);
-			msg.SetOrderId (orderId);
-			msg.SetUserId (userId);
-			msg.SetZoneId (zoneId);
-			Send (cb, MessageID.CSVerify360Charge, msg);
+			VerifyCharge (cb, MessageID.CSVerify360Charge, goodsId, productId, price, orderId, userId, zoneId);
 		}
 
 		public void Verify91Charge (UIListener.OnReceive cb, int goodsId, string productId, int price, string orderId, string userId, int zoneId)
 		{
-			CSVerify91Charge msg = new CSVerify91Charge ();
-			msg.SetGoodsId (goodsId);
-			msg.SetProductId (productId);
-			msg.SetPrice (price);
-			msg.SetOrderId (orderId);
-			msg.SetUserId (userId);
-			msg.SetZoneId (zoneId);
-			Send (cb, MessageID.CSVerify91Charge, msg);
+			VerifyCharge (cb, MessageID.CSVerify91Charge, goodsId, productId, price, orderId, userId, zoneId);
 		}
 
 		public void VerifyAlipayCharge (UIListener.OnReceive cb, int goodsId, string productId, int price, string orderId, string userId, int zoneId)
 		{
-			CSVerifyAlipayCharge msg = new CSVerifyAlipayCharge ();
+			VerifyCharge (cb, MessageID.CSVerifyAlipayCharge, goodsId, productId, price, orderId, userId, zoneId);
+		}
+
+		private void VerifyCharge (UIListener.OnReceive cb, MessageID opcode, int goodsId, string productId, int price, string orderId, string userId, int zoneId)
+		{
+			CSVerifyCharge msg = new CSVerifyCharge ();
 			msg.SetGoodsId (goodsId);
 			msg.SetProductId (productId);
 			msg.SetPrice (price);
 			msg.SetOrderId (orderId);
 			msg.SetUserId (userId);
 			msg.SetZoneId (zoneId);
-			Send (cb, MessageID.CSVerifyAlipayCharge, msg);
+			Send (cb, opcode, msg);
 		}
 
 		public void VertifyActiveCode (UIListener.OnReceive cb, string code)
@@ -322,7 +313,7 @@ namespace card.net
 
 		public void accountBinding (UIListener.OnReceive cb, string account, string password)
 		{
-			CSAccountBinding msg = new CSAccountBinding ();
+			CSAccountLogin msg = new CSAccountLogin ();
 			msg.SetAccountName (account);
 			msg.SetPassword (password);
 			Send (cb, MessageID.CSAccountBinding, msg);

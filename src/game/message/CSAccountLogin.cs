@@ -1,7 +1,7 @@
 using System;
 using Google.ProtocolBuffers;
 namespace game.message {
-  /// <summary>AccountLogin request: Base64 account name and password.</summary>
+  /// <summary>AccountLogin and accountBinding request: Base64 account name and password.</summary>
   [Serializable]
   public class CSAccountLogin : PacketDistributed {
     private bool hasAccountName;

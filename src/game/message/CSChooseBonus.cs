@@ -1,7 +1,7 @@
 using System;
 using Google.ProtocolBuffers;
 namespace game.message {
-  /// <summary>ChooseBonus request: 0 attack, 1 defence, 2 hit points.</summary>
+  /// <summary>ChooseBonus and BattleAddBonus request: 0 attack, 1 defence, 2 hit points.</summary>
   [Serializable]
   public class CSChooseBonus : PacketDistributed {
     private bool hasBonusType;

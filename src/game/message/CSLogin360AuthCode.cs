@@ -1,7 +1,7 @@
 using System;
 using Google.ProtocolBuffers;
 namespace game.message {
-  /// <summary>Login360AuthCode request: the 360 auth code.</summary>
+  /// <summary>Login360AuthCode and Get360UserInfo request: the 360 auth code.</summary>
   [Serializable]
   public class CSLogin360AuthCode : PacketDistributed {
     private bool hasAuthCode;

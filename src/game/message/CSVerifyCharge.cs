@@ -1,9 +1,9 @@
 using System;
 using Google.ProtocolBuffers;
 namespace game.message {
-  /// <summary>Verify360Charge request: the receipt to verify.</summary>
+  /// <summary>Charge verification request of every platform (Verify91Charge, Verify360Charge, VerifyAlipayCharge): the receipt to verify.</summary>
   [Serializable]
-  public class CSVerify360Charge : PacketDistributed {
+  public class CSVerifyCharge : PacketDistributed {
     private bool hasGoodsId;
     private int goodsId_;
     public bool HasGoodsId { get { return hasGoodsId; } }
@@ -61,7 +61,7 @@ namespace game.message {
     }
 
     public override PacketDistributed MergeFrom(CodedInputStream input, PacketDistributed _base) {
-      CSVerify360Charge _this = (CSVerify360Charge) _base;
+      CSVerifyCharge _this = (CSVerifyCharge) _base;
       uint tag;
       while ((tag = input.ReadTag()) != 0) {
         switch (tag) {
