@@ -294,6 +294,11 @@ namespace Game.Tests {
       EngineHost.RunFrames(30);
       Assert.False(Exists("LotteryResultController(Clone)"));
       Assert.Equal("免费抽卡一次", Label("LotteryController(Clone)/FreeLabels/1"));
+      // A client whose bag limit is behind the server's: the server refuses, and no result opens.
+      Obj_MyselfPlayer.GetMe().bagMax = 100;
+      Send("LotteryController(Clone)", "OnLowLotteryOneClick");
+      EngineHost.RunFrames(30);
+      Assert.False(Exists("LotteryResultController(Clone)"));
       Assert.Single(Obj_MyselfPlayer.GetMe().cardBagList);
       Assert.Empty(EngineHost.Exceptions);
     }

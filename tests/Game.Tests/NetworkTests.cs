@@ -46,9 +46,9 @@ namespace Game.Tests {
       result = success;
     }
 
-    bool Wait() {
+    bool? Wait() {
       for (int i = 0; i < 100 && result == null; i++) EngineHost.RunFrame();
-      return result.Value;
+      return result;
     }
 
     [Fact]
@@ -85,18 +85,24 @@ namespace Game.Tests {
     }
 
     [Fact]
-    public void ErrorReplyGivesTheCallbackFalse() {
+    public void ErrorReplyAndUnknownOpcodeCallNoCallback() {
       SCErrorMsg error = new SCErrorMsg();
       error.SetType((int)ErrorType.SHOP_DOLLAR);
       Reply(Packet(MessageID.SCErrorMsg, error));
       NetworkSender.Instance().buySth(Done, 2);
-      Assert.False(Wait());
+      Assert.Null(Wait());
+      Assert.Single(requests);
+      server.Close();
+      Reply(Packet((MessageID)29999, new SCTongji()));
+      NetworkSender.Instance().buySth(Done, 2);
+      Assert.Null(Wait());
+      Assert.Equal(2, requests.Count);
     }
 
     [Fact]
-    public void RefusedConnectionGoesToHandleErrorAndGivesFalse() {
+    public void RefusedConnectionGoesToHandleErrorAndCallsNoCallback() {
       NetworkSender.Instance().GetUserInfo(Done);
-      Assert.False(Wait());
+      Assert.Null(Wait());
       Assert.Equal("ERROR: NETWORK_ERROR", TipsManager.topFrame.GetComponent<TipsController>().label.GetComponent<UILabel>().text);
     }
   }

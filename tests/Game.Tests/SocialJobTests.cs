@@ -70,6 +70,12 @@ namespace Game.Tests {
       RunUntil(() => Shown("FriendController(Clone)"), "the friends window");
       Assert.Equal(long.Parse(second), Obj_MyselfPlayer.GetMe().friendsList.Single().guid);
       Assert.Equal(20, Obj_MyselfPlayer.GetMe().friendNumMax);
+      OpenAddFriend();
+      Search(second);
+      Assert.Equal("This player is already your friend.", Tip());
+      Search("99999");
+      Assert.Equal("Account or player not found.", Tip());
+      Assert.Equal(0, Find("AddFriendController(Clone)/gridFriend").transform.childCount);
       Assert.Empty(EngineHost.Exceptions);
     }
 

@@ -2,7 +2,8 @@ namespace card.net
 {
 	/// <summary>
 	/// Holds the callback of the request in flight. The replies report to it through OnReceiveMsg;
-	/// once the whole reply is handled the callback gets true only if every part succeeded.
+	/// once the whole reply is handled the callback is called (with true) only if every part
+	/// released it. An error reply, a transport error or an unknown opcode calls nothing.
 	/// </summary>
 	public class UIListener
 	{
@@ -40,7 +41,7 @@ namespace card.net
 			if (!received)
 				return;
 			Listen (null);
-			if (callback != null)
+			if (callback != null && result)
 				callback (result);
 		}
 	}
