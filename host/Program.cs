@@ -10,7 +10,7 @@ namespace Host
 {
     public static class Program
     {
-        const string Usage = "commands: send <path> <method> [arg] | click <path> | press <path> true|false | type <path> <text>"
+        const string Usage = "commands: send <path> <method> [arg] | click <path> | press <path> true|false | drag <path> <dx> <dy> | type <path> <text>"
             + " | run <n> | show [path] | key Escape|Home | java <method> <answer> | quit   (a path: names joined by '/', \"quoted\" when it has spaces;"
             + " the first name may be any object's; name#2 is the second of that name)";
 
@@ -65,6 +65,9 @@ namespace Host
                     return UIEventListener.Get(Target(w[1])).Click() ? "= clicked" : "= not clickable (inactive or collider off)";
                 case "press/3":
                     return UIEventListener.Get(Target(w[1])).Press(bool.Parse(w[2])) ? "= pressed" : "= not pressable (inactive or collider off)";
+                case "drag/4":
+                    Vector2 delta = new Vector2(float.Parse(w[2], CultureInfo.InvariantCulture), float.Parse(w[3], CultureInfo.InvariantCulture));
+                    return UIEventListener.Get(Target(w[1])).Drag(delta) ? "= dragged" : "= not draggable (inactive or collider off)";
                 case "key/2":
                     EngineHost.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), w[1], true));
                     return "= key down next frame";

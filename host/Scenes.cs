@@ -46,6 +46,7 @@ namespace Host
             { "GongFuResultController.TrophyItems", "1" },
             { "DungeonController.GridNormal", "DungeonSelectPanel/DungeonGrid" },
             { "SettleController.TrophyItems", "5" },
+            { "LimitController.GridActivity", "ActivityPanel/GridActivity" },
         };
 
         /// <summary>
@@ -105,6 +106,16 @@ namespace Host
                 return panel;
             });
             Prefab("Widget/GameLogin", () => Root("GameLogin", "GameLogin", typeof(GameLogin)));
+            Prefab("Window/LimitController", () =>
+            {
+                // The activity pages lie a window's width apart in a panel that a drag moves sideways.
+                GameObject window = Root("LimitController", null, typeof(LimitController));
+                window.transform.Find("ActivityPanel").gameObject.AddComponent<UIDraggablePanel>().scale = new Vector3(1, 0, 0);
+                UIGrid pages = window.transform.Find("ActivityPanel/GridActivity").gameObject.AddComponent<UIGrid>();
+                pages.cellWidth = 640;
+                pages.repositionNow = true;
+                return window;
+            });
             Prefab("Activity/DominationCollection", () => Put(Root("DominationCollection", null, typeof(DominationCollection)), "RankProcess", typeof(LineupController)));
             Prefab("PopUp/GiftPanel", () => Root("GiftPanel", null, typeof(GiftPanel)));
             Prefab("Atlas/CardAtlas", () => Root("CardAtlas", null, typeof(CardAtlas)));

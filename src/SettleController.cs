@@ -358,6 +358,7 @@ public class SettleController : MonoBehaviour
                     //调用CharacterLogic中的方法判断是否是新的英雄，且使之变为老的
                     if (CharacterLogic.Obj_MyselfPlayer.GetMe().ChangeHeroInfoState(drop[i].val, 2))
                     {
+                        CharacterLogic.Obj_MyselfPlayer.GetMe().newTemplateID.Add(drop[i].val);
                     }
                 }
                 else if (drop[i].type == DropType.TIEM)

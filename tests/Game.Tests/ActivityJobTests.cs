@@ -71,6 +71,11 @@ namespace Game.Tests {
       Assert.Equal("anniu_5", SpriteName("GridLimit/0/background"));
       Assert.Equal("anniu_4", SpriteName("GridLimit/1/background"));
       Assert.Equal(2, Obj_MyselfPlayer.GetMe().curLimitClick);
+
+      // A drag of the pages by a page width selects the next one (a drag takes no level check).
+      Assert.True(UIEventListener.Get(Find("GridActivity/0")).Drag(new Vector2(-640, 0)));
+      Assert.Equal("anniu_5", SpriteName("GridLimit/1/background"));
+      Assert.Equal(3, Obj_MyselfPlayer.GetMe().curLimitClick);
     }
 
     [Fact]

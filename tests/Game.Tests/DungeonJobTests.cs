@@ -139,8 +139,7 @@ namespace Game.Tests {
       Assert.True(UIEventListener.Get(TipsManager.getYesButton()).Click());
       Assert.Equal(4000, Obj_MyselfPlayer.GetMe().money);
       RunUntil(() => Label(Battle + "BottomSlots/0/hpLabel") == "800", "the revived card");
-      Find(own).SendMessage("OnDrag", new Vector2(300, 0));
-      Find(own).SendMessage("OnPress", false);
+      Assert.True(UIEventListener.Get(Find(own)).Drag(new Vector2(300, 0)));
       Assert.True(Exists(Battle + "BottomSlots/2/BattleCard-0"));
       Send("BattleLogic", "OnAutoMoveClick");
       Assert.True(Shown(Battle + "autoMove/AT"));
@@ -175,13 +174,14 @@ namespace Game.Tests {
       Assert.Equal("升级啦", Label(Settle + "trophy"));
       Assert.Equal("32", Label(Settle + "levelUpData/LabelEnergyBefore"));
       Assert.Equal("[44af1d]34[000000]", Label(Settle + "levelUpData/LabelEnergyAfter"));
+      Assert.True(Shown(Settle + "star1") && Shown(Settle + "star2") && Shown(Settle + "star3"));
 
       Assert.True(Click(Settle + "backGround"));
       Assert.False(Shown(Settle + "levelUpData"));
       Assert.Equal("获得战利品", Label(Settle + "trophy"));
       Assert.True(Shown(Settle + "TrophyItems/0"));
       Assert.True(Click(Settle + "backGround"));
-      RunUntil(() => Exists("FriendSettleController(Clone)"), "the friend settlement (a placeholder)");
+      RunUntil(() => Exists("HeroInfoDetailController(Clone)"), "the new hero's window (a placeholder)");
       Assert.Empty(EngineHost.Exceptions);
     }
   }

@@ -31,6 +31,20 @@ namespace Games.LogicObject
         public void SetBattleData(SCBattleData data)
         {
             SetBattle(data.Battle, data.HasBagData ? data.BagData : null, data.HasCopyData ? data.CopyData : null);
+            // The won last round's copy data holds the stage's stars, which the settlement shows.
+            if (isWin && roundCount >= 3 && pbCopyData != null)
+            {
+                List<MissionInfo> stages = new List<MissionInfo>(pbCopyData.normalCopyList);
+                foreach (PBActivityCopy activity in pbCopyData.activityCopyList)
+                {
+                    stages.AddRange(activity.dungeonList);
+                }
+                MissionInfo stage = stages.Find(m => m.BattleId == missionID);
+                if (stage != null)
+                {
+                    Games.CharacterLogic.Obj_MyselfPlayer.GetMe().LevelStar = stage.Star;
+                }
+            }
         }
 
         public void SetPVPBattleData(SCPVPBattleData data)

@@ -1,4 +1,4 @@
-// Stand-in for NGUI's UIPanel, UIDraggablePanel and UICenterOnChild (no clipping or dragging): they keep their values; UICenterOnChild.Recenter() centres the nearest child and reports it.
+// Stand-in for NGUI's UIPanel, UIDraggablePanel and UICenterOnChild (no clipping): they keep their values; a drag moves the UIDraggablePanel, and UICenterOnChild.Recenter() centres the nearest child and reports it.
 using UnityEngine;
 
 public class UIPanel : MonoBehaviour
@@ -12,6 +12,18 @@ public class UIDraggablePanel : MonoBehaviour
     public enum DragonMode { Up, Down }
 
     public Vector3 scale = Vector3.one;
+
+    /// <summary>A drag of its content moves the panel by the delta, along the axes that scale allows.</summary>
+    public void Drag(Vector2 delta)
+    {
+        transform.localPosition = transform.localPosition + new Vector3(delta.x * scale.x, delta.y * scale.y, 0f);
+    }
+
+    /// <summary>The touch lifts: a UICenterOnChild under the panel recenters.</summary>
+    public void Release()
+    {
+        foreach (UICenterOnChild center in gameObject.GetComponentsInChildren<UICenterOnChild>()) center.Recenter();
+    }
 }
 
 public class UICenterOnChild : MonoBehaviour
