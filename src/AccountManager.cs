@@ -46,15 +46,16 @@ public class AccountManager : PlayerAccountManager
     }
 
     /// <summary>
-    /// The guest account of the server picked last; null when that server has no account id.
+    /// The guest account of the server picked last; its id is 0 until a login reply gives one.
     /// </summary>
     public AccountInfo TempAccountInfo
     {
         get
         {
             long accountId;
-            if (mTempAccountInfo == null && long.TryParse(Store.AccountID, out accountId))
+            if (mTempAccountInfo == null)
             {
+                long.TryParse(Store.AccountID, out accountId);
                 mTempAccountInfo = new AccountInfo();
                 mTempAccountInfo.account = string.Empty;
                 mTempAccountInfo.password = string.Empty;

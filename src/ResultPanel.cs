@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// The scratch card's result: resultNum 0 wins nothing, 1 to 5 win 8, 28, 58, 188 or 588 coins
-/// (GiftPanel's reward types). A tap on it closes it.
+/// (GiftPanel's reward types). A tap on it closes it, and the scratch card under it gets ready for
+/// its next round.
 /// </summary>
 public class ResultPanel : MonoBehaviour
 {
@@ -20,6 +21,7 @@ public class ResultPanel : MonoBehaviour
 
 	private void OnClose(GameObject button)
 	{
+		transform.parent.SendMessage("ResetGiftState");
 		Destroy(gameObject);
 	}
 }

@@ -390,30 +390,31 @@ namespace GameServer
             Send(MessageID.SCLoginRet, r);
         }
 
-        /// <summary>Mode 2 signs up a passport for the logged-in player, mode 1 binds an existing one (RetCode as in FirstLogin, 1 for bad input).</summary>
+        /// <summary>
+        /// Mode 2 signs up a passport, mode 1 checks an existing one; either is bound to the logged-in
+        /// player when there is one, and needs none (RetCode as in FirstLogin, 1 for bad input or a
+        /// passport or player bound elsewhere).
+        /// </summary>
         void BindIxriniaAccount(byte[] data)
         {
             CSBindIxriniaAccount m = Parse<CSBindIxriniaAccount>(data);
             string name = Store.Decode(m.AccountName), password = Store.Decode(m.Password);
-            Account a;
+            Account a = null;
             int code;
-            if (me == null || name.Length == 0 || password.Length == 0) code = 1;
+            if (name.Length == 0 || password.Length == 0) code = 1;
             else if (m.Mode == 2)
             {
-                code = store.Accounts.ContainsKey(name) || me.Account != null ? 1 : 0;
-                if (code == 0) store.Bind(store.NewAccount(name, password), me);
+                code = store.Accounts.ContainsKey(name) || (me != null && me.Account != null) ? 1 : 0;
+                if (code == 0) a = store.NewAccount(name, password);
             }
             else if (!store.Accounts.TryGetValue(name, out a)) code = 2;
             else if (a.Password != password) code = 3;
-            else if ((a.Player != null && a.Player != me) || (me.Account != null && me.Account != a)) code = 1;
-            else
-            {
-                store.Bind(a, me);
-                code = 0;
-            }
+            else if (me != null && ((a.Player != null && a.Player != me) || (me.Account != null && me.Account != a))) code = 1;
+            else code = 0;
+            if (code == 0 && me != null) store.Bind(a, me);
             SCBindAccount r = new SCBindAccount();
             r.SetRetCode(code);
-            if (code == 0) r.SetUid(me.Account.Uid);
+            if (code == 0) r.SetUid(a.Uid);
             Send(MessageID.SCBindAccount, r);
         }
 

@@ -80,17 +80,21 @@ namespace Game.Tests {
       int prize = new[] { 0, 8, 28, 58, 188, 588 }[Obj_MyselfPlayer.GetMe().guagualeresult];
       Assert.Equal((100 + prize).ToString(), Label("MainController/userDollar"));
 
-      // ★ No free tries left: starting asks first, and nothing is paid until Yes.
-      Send("GiftPanel(Clone)", "OnCloseGiftPanel");
-      RunUntil(() => !Exists("GiftPanel(Clone)"), "the panel closed");
-      Send("MainController", "OnGiftClick");
-      RunUntil(() => Shown("GiftPanel(Clone)/TouchBegin"), "the scratch card again");
+      // Closing the result readies the next round. ★ No free tries left: it asks first, and nothing is paid until Yes.
+      Tap("ResultPanel(Clone)");
+      RunUntil(() => Shown("GiftPanel(Clone)/TouchBegin") && !Exists("ResultPanel(Clone)"), "the next round");
       Send("GiftPanel(Clone)", "OnPayTips");
       RunUntil(() => Exists("ConfirmTips(Clone)"), "the confirmation");
       Assert.Equal(Tip(165), Label("ConfirmTips(Clone)/label"));
       Assert.Equal((100 + prize).ToString(), Label("MainController/userDollar"));
       Tap("ConfirmTips(Clone)/buttonYes");
-      RunUntil(() => Label("MainController/userDollar") == (80 + prize).ToString(), "the paid round");
+      RunUntil(() => Shown("CardIconList/4/CloseState"), "the paid round's cards");
+      for (int i = 0; i < 9; i++) Assert.True(UIEventListener.Get(Find("CardIconList/" + i)).Press(true));
+      RunUntil(() => Exists("ResultPanel(Clone)"), "the second result");
+      int second = new[] { 0, 8, 28, 58, 188, 588 }[Obj_MyselfPlayer.GetMe().guagualeresult];
+      Assert.Equal((80 + prize + second).ToString(), Label("MainController/userDollar"));
+      Send("GiftPanel(Clone)", "OnCloseGiftPanel");
+      RunUntil(() => !Exists("GiftPanel(Clone)"), "the panel closed");
       Assert.Empty(EngineHost.Exceptions);
     }
 

@@ -113,23 +113,30 @@ namespace Game.Tests {
     [Fact]
     public void AFinishedTaskIsClaimedForItsRewardButAStaminaRewardWaitsWhileStaminaIsFull() {
       StartNewPlayer();
+      Gm("pass:1");
       Send("MainUILogic", "OnRewardClick");
-      RunUntil(() => Exists("gridTask/4"), "the task list");
+      RunUntil(() => Exists("gridTask/6"), "the task list");
       Transform[] rows = Find("gridTask").transform.Cast<Transform>().ToArray();
-      Assert.Equal(new[] { "yiwancheng", "yiwancheng", "jinxingzhong", "jinxingzhong" },
+      Assert.Equal("5", rows[0].name);
+      Assert.Equal(new[] { "yiwancheng", "yiwancheng", "yiwancheng", "jinxingzhong", "jinxingzhong", "jinxingzhong" },
         rows.Select(r => r.Find("SpriteState").GetComponent<UISprite>().spriteName));
+      Assert.Equal("完成关卡", Label("gridTask/5/LabelContent"));
+      Assert.Equal("1/1", Label("gridTask/5/LabelState"));
       Assert.Equal("等级提升至5级", Label("gridTask/3/LabelContent"));
+      Assert.Equal("累计充值300钻石", Label("gridTask/6/LabelContent"));
+      Assert.Equal("0/300", Label("gridTask/6/LabelState"));
 
       Assert.True(UIEventListener.Get(Find("gridTask/2")).Click());
       EngineHost.RunFrames(30);
       Assert.Equal("Stamina is already full.", Tip());
       Assert.Equal("32/32", Label("MainController/userPower"));
 
-      Assert.True(UIEventListener.Get(Find("gridTask/1")).Click());
-      RunUntil(() => Tip() == "You got 500 gold.", "the reward tip");
-      Assert.Equal("5500", Label("MainController/userMoney"));
+      string money = Label("MainController/userMoney");
+      Assert.True(UIEventListener.Get(Find("gridTask/5")).Click());
+      RunUntil(() => Tip() == "You got 300 gold.", "the reward tip");
+      Assert.Equal((int.Parse(money) + 300).ToString(), Label("MainController/userMoney"));
       Assert.True(UIEventListener.Get(Find("MessageTips(Clone)/buttonYes")).Click());
-      RunUntil(() => !Exists("gridTask/1") && Exists("gridTask/2"), "the reloaded task list");
+      RunUntil(() => !Exists("gridTask/5") && Exists("gridTask/2"), "the reloaded task list");
     }
 
     [Fact]

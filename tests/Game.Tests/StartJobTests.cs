@@ -137,16 +137,10 @@ namespace Game.Tests {
 
     // The older screen: only a scene that still holds LoginLogic reaches it.
     [Fact]
-    public void LegacyLoginScreenStartsSignsUpLogsInAndBinds() {
+    public void LegacyLoginScreenSignsUpBindsStartsAndLogsIn() {
       Host.Scenes.Register(true);
       EngineHost.LoadScene("LoginScene");
       RunUntil(() => Exists("ServerListItem(Clone)#2"), "the server list");
-      Send("LoginLogic", "onStartGame");
-      RunUntil(() => Application.loadedLevelName == "MainScene", "the game");
-      Assert.Single(Obj_MyselfPlayer.GetMe().cardBagList);
-      EngineHost.LoadScene("LoginScene");
-      RunUntil(() => Exists("ServerListItem(Clone)#2"), "the login scene again");
-
       Send("LoginLogic", "OnSignUp");
       Type("LoginLogic/registerAccountInput", "old_one@mail");
       Type("LoginLogic/registerPasswordInput", "secret1");
@@ -156,6 +150,14 @@ namespace Game.Tests {
       Type("LoginLogic/registerPasswordInout2", "secret1");
       Send("LoginLogic", "OnSingUpButtonDown");
       RunUntil(() => AccountManager.Instance().CurrentAccountInfo != null, "the sign-up");
+      Obj_MyselfPlayer.GetMe().ixriniaCode = -1;
+      Send("LoginLogic", "OnBindButtonDown");
+      RunUntil(() => Obj_MyselfPlayer.GetMe().ixriniaCode == 0, "the bind");
+      Send("LoginLogic", "onStartGame");
+      RunUntil(() => Application.loadedLevelName == "MainScene", "the game");
+      Assert.Single(Obj_MyselfPlayer.GetMe().cardBagList);
+      EngineHost.LoadScene("LoginScene");
+      RunUntil(() => Exists("ServerListItem(Clone)#2"), "the login scene again");
 
       Send("LoginLogic", "zhuxiao");
       Assert.False(Shown("LoginLogic/accountLabel"));
@@ -166,10 +168,6 @@ namespace Game.Tests {
       RunUntil(() => Shown("LoginLogic/accountLabel") && !Shown("LoginLogic/loginPanel"), "the passport login");
       Assert.Equal("old_one@mail", Label("LoginLogic/accountLabel"));
       Assert.True(Shown("LoginLogic/zhuxiaoButton"));
-
-      Obj_MyselfPlayer.GetMe().ixriniaCode = -1;
-      Send("LoginLogic", "OnBindButtonDown");
-      RunUntil(() => Obj_MyselfPlayer.GetMe().ixriniaCode == 0, "the bind");
     }
 
     // Jobs 6 and 7: the movie and the tutorial battle, then the first hero without the guide.
