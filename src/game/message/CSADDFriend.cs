@@ -1,39 +1,64 @@
-using System;
-using Google.ProtocolBuffers;
 namespace game.message {
   /// <summary>ADDFriend request: the guid of the player to befriend.</summary>
-  [Serializable]
+  [global::System.Serializable]
   public class CSADDFriend : PacketDistributed {
+    public const int playerGuidFieldNumber = 1;
     private bool hasPlayerGuid;
     private long playerGuid_;
-    public bool HasPlayerGuid { get { return hasPlayerGuid; } }
-    public long PlayerGuid { get { return playerGuid_; } set { SetPlayerGuid(value); } }
-    public void SetPlayerGuid(long value) { hasPlayerGuid = true; playerGuid_ = value; }
-    private int memoizedSerializedSize = -1;
+    public bool HasPlayerGuid {
+      get {
+        return hasPlayerGuid;
+      }
+    }
+    public long PlayerGuid {
+      get {
+        return playerGuid_;
+      }
+      set {
+        SetPlayerGuid(value);
+      }
+    }
+    public void SetPlayerGuid(long value) {
+      hasPlayerGuid = true;
+      playerGuid_ = value;
+    }
 
+    private int memoizedSerializedSize = -1;
     public override int SerializedSize() {
       int size = memoizedSerializedSize;
       if (size != -1) return size;
+
       size = 0;
-      if (HasPlayerGuid) size += CodedOutputStream.ComputeInt64Size(1, PlayerGuid);
+      if (HasPlayerGuid) {
+        size += Google.ProtocolBuffers.CodedOutputStream.ComputeInt64Size(1, PlayerGuid);
+      }
       memoizedSerializedSize = size;
       return size;
     }
-
-    public override void WriteTo(CodedOutputStream output) {
+    public override void WriteTo(Google.ProtocolBuffers.CodedOutputStream output) {
       int size = SerializedSize();
-      if (HasPlayerGuid) output.WriteInt64(1, PlayerGuid);
+      if (HasPlayerGuid) {
+        output.WriteInt64(1, PlayerGuid);
+      }
     }
 
-    public override PacketDistributed MergeFrom(CodedInputStream input, PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(Google.ProtocolBuffers.CodedInputStream input, PacketDistributed _base) {
       CSADDFriend _this = (CSADDFriend) _base;
-      uint tag;
-      while ((tag = input.ReadTag()) != 0) {
+      while (true) {
+        uint tag = input.ReadTag();
         switch (tag) {
-          case 8: _this.PlayerGuid = input.ReadInt64(); break;
+          case 0: {
+            return _this;
+          }
+          default: {
+            break;
+          }
+          case 8: {
+            _this.PlayerGuid = input.ReadInt64();
+            break;
+          }
         }
       }
-      return _this;
     }
 
     public override bool IsInitialized() {

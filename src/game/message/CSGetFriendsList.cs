@@ -1,39 +1,64 @@
-using System;
-using Google.ProtocolBuffers;
 namespace game.message {
   /// <summary>getFriendsList request: the account whose friends are listed.</summary>
-  [Serializable]
+  [global::System.Serializable]
   public class CSGetFriendsList : PacketDistributed {
+    public const int accountIdFieldNumber = 1;
     private bool hasAccountId;
     private string accountId_ = string.Empty;
-    public bool HasAccountId { get { return hasAccountId; } }
-    public string AccountId { get { return accountId_; } set { SetAccountId(value); } }
-    public void SetAccountId(string value) { hasAccountId = true; accountId_ = value; }
-    private int memoizedSerializedSize = -1;
+    public bool HasAccountId {
+      get {
+        return hasAccountId;
+      }
+    }
+    public string AccountId {
+      get {
+        return accountId_;
+      }
+      set {
+        SetAccountId(value);
+      }
+    }
+    public void SetAccountId(string value) {
+      hasAccountId = true;
+      accountId_ = value;
+    }
 
+    private int memoizedSerializedSize = -1;
     public override int SerializedSize() {
       int size = memoizedSerializedSize;
       if (size != -1) return size;
+
       size = 0;
-      if (HasAccountId) size += CodedOutputStream.ComputeStringSize(1, AccountId);
+      if (HasAccountId) {
+        size += Google.ProtocolBuffers.CodedOutputStream.ComputeStringSize(1, AccountId);
+      }
       memoizedSerializedSize = size;
       return size;
     }
-
-    public override void WriteTo(CodedOutputStream output) {
+    public override void WriteTo(Google.ProtocolBuffers.CodedOutputStream output) {
       int size = SerializedSize();
-      if (HasAccountId) output.WriteString(1, AccountId);
+      if (HasAccountId) {
+        output.WriteString(1, AccountId);
+      }
     }
 
-    public override PacketDistributed MergeFrom(CodedInputStream input, PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(Google.ProtocolBuffers.CodedInputStream input, PacketDistributed _base) {
       CSGetFriendsList _this = (CSGetFriendsList) _base;
-      uint tag;
-      while ((tag = input.ReadTag()) != 0) {
+      while (true) {
+        uint tag = input.ReadTag();
         switch (tag) {
-          case 10: _this.AccountId = input.ReadString(); break;
+          case 0: {
+            return _this;
+          }
+          default: {
+            break;
+          }
+          case 10: {
+            _this.AccountId = input.ReadString();
+            break;
+          }
         }
       }
-      return _this;
     }
 
     public override bool IsInitialized() {

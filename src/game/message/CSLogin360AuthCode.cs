@@ -1,39 +1,64 @@
-using System;
-using Google.ProtocolBuffers;
 namespace game.message {
   /// <summary>Login360AuthCode and Get360UserInfo request: the 360 auth code.</summary>
-  [Serializable]
+  [global::System.Serializable]
   public class CSLogin360AuthCode : PacketDistributed {
+    public const int authCodeFieldNumber = 1;
     private bool hasAuthCode;
     private string authCode_ = string.Empty;
-    public bool HasAuthCode { get { return hasAuthCode; } }
-    public string AuthCode { get { return authCode_; } set { SetAuthCode(value); } }
-    public void SetAuthCode(string value) { hasAuthCode = true; authCode_ = value; }
-    private int memoizedSerializedSize = -1;
+    public bool HasAuthCode {
+      get {
+        return hasAuthCode;
+      }
+    }
+    public string AuthCode {
+      get {
+        return authCode_;
+      }
+      set {
+        SetAuthCode(value);
+      }
+    }
+    public void SetAuthCode(string value) {
+      hasAuthCode = true;
+      authCode_ = value;
+    }
 
+    private int memoizedSerializedSize = -1;
     public override int SerializedSize() {
       int size = memoizedSerializedSize;
       if (size != -1) return size;
+
       size = 0;
-      if (HasAuthCode) size += CodedOutputStream.ComputeStringSize(1, AuthCode);
+      if (HasAuthCode) {
+        size += Google.ProtocolBuffers.CodedOutputStream.ComputeStringSize(1, AuthCode);
+      }
       memoizedSerializedSize = size;
       return size;
     }
-
-    public override void WriteTo(CodedOutputStream output) {
+    public override void WriteTo(Google.ProtocolBuffers.CodedOutputStream output) {
       int size = SerializedSize();
-      if (HasAuthCode) output.WriteString(1, AuthCode);
+      if (HasAuthCode) {
+        output.WriteString(1, AuthCode);
+      }
     }
 
-    public override PacketDistributed MergeFrom(CodedInputStream input, PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(Google.ProtocolBuffers.CodedInputStream input, PacketDistributed _base) {
       CSLogin360AuthCode _this = (CSLogin360AuthCode) _base;
-      uint tag;
-      while ((tag = input.ReadTag()) != 0) {
+      while (true) {
+        uint tag = input.ReadTag();
         switch (tag) {
-          case 10: _this.AuthCode = input.ReadString(); break;
+          case 0: {
+            return _this;
+          }
+          default: {
+            break;
+          }
+          case 10: {
+            _this.AuthCode = input.ReadString();
+            break;
+          }
         }
       }
-      return _this;
     }
 
     public override bool IsInitialized() {

@@ -1,63 +1,157 @@
-using System;
-using Google.ProtocolBuffers;
 namespace game.message {
   /// <summary>normalLogin request.</summary>
-  [Serializable]
+  [global::System.Serializable]
   public class CSNormalLogin : PacketDistributed {
+    public const int rmidFieldNumber = 1;
     private bool hasRmid;
     private string rmid_ = string.Empty;
-    public bool HasRmid { get { return hasRmid; } }
-    public string Rmid { get { return rmid_; } set { SetRmid(value); } }
-    public void SetRmid(string value) { hasRmid = true; rmid_ = value; }
+    public bool HasRmid {
+      get {
+        return hasRmid;
+      }
+    }
+    public string Rmid {
+      get {
+        return rmid_;
+      }
+      set {
+        SetRmid(value);
+      }
+    }
+    public void SetRmid(string value) {
+      hasRmid = true;
+      rmid_ = value;
+    }
+
+    public const int uidFieldNumber = 2;
     private bool hasUid;
     private string uid_ = string.Empty;
-    public bool HasUid { get { return hasUid; } }
-    public string Uid { get { return uid_; } set { SetUid(value); } }
-    public void SetUid(string value) { hasUid = true; uid_ = value; }
+    public bool HasUid {
+      get {
+        return hasUid;
+      }
+    }
+    public string Uid {
+      get {
+        return uid_;
+      }
+      set {
+        SetUid(value);
+      }
+    }
+    public void SetUid(string value) {
+      hasUid = true;
+      uid_ = value;
+    }
+
+    public const int accountIdFieldNumber = 3;
     private bool hasAccountId;
     private string accountId_ = string.Empty;
-    public bool HasAccountId { get { return hasAccountId; } }
-    public string AccountId { get { return accountId_; } set { SetAccountId(value); } }
-    public void SetAccountId(string value) { hasAccountId = true; accountId_ = value; }
+    public bool HasAccountId {
+      get {
+        return hasAccountId;
+      }
+    }
+    public string AccountId {
+      get {
+        return accountId_;
+      }
+      set {
+        SetAccountId(value);
+      }
+    }
+    public void SetAccountId(string value) {
+      hasAccountId = true;
+      accountId_ = value;
+    }
+
+    public const int platformFieldNumber = 4;
     private bool hasPlatform;
     private string platform_ = string.Empty;
-    public bool HasPlatform { get { return hasPlatform; } }
-    public string Platform { get { return platform_; } set { SetPlatform(value); } }
-    public void SetPlatform(string value) { hasPlatform = true; platform_ = value; }
-    private int memoizedSerializedSize = -1;
+    public bool HasPlatform {
+      get {
+        return hasPlatform;
+      }
+    }
+    public string Platform {
+      get {
+        return platform_;
+      }
+      set {
+        SetPlatform(value);
+      }
+    }
+    public void SetPlatform(string value) {
+      hasPlatform = true;
+      platform_ = value;
+    }
 
+    private int memoizedSerializedSize = -1;
     public override int SerializedSize() {
       int size = memoizedSerializedSize;
       if (size != -1) return size;
+
       size = 0;
-      if (HasRmid) size += CodedOutputStream.ComputeStringSize(1, Rmid);
-      if (HasUid) size += CodedOutputStream.ComputeStringSize(2, Uid);
-      if (HasAccountId) size += CodedOutputStream.ComputeStringSize(3, AccountId);
-      if (HasPlatform) size += CodedOutputStream.ComputeStringSize(4, Platform);
+      if (HasRmid) {
+        size += Google.ProtocolBuffers.CodedOutputStream.ComputeStringSize(1, Rmid);
+      }
+      if (HasUid) {
+        size += Google.ProtocolBuffers.CodedOutputStream.ComputeStringSize(2, Uid);
+      }
+      if (HasAccountId) {
+        size += Google.ProtocolBuffers.CodedOutputStream.ComputeStringSize(3, AccountId);
+      }
+      if (HasPlatform) {
+        size += Google.ProtocolBuffers.CodedOutputStream.ComputeStringSize(4, Platform);
+      }
       memoizedSerializedSize = size;
       return size;
     }
-
-    public override void WriteTo(CodedOutputStream output) {
+    public override void WriteTo(Google.ProtocolBuffers.CodedOutputStream output) {
       int size = SerializedSize();
-      if (HasRmid) output.WriteString(1, Rmid);
-      if (HasUid) output.WriteString(2, Uid);
-      if (HasAccountId) output.WriteString(3, AccountId);
-      if (HasPlatform) output.WriteString(4, Platform);
+      if (HasRmid) {
+        output.WriteString(1, Rmid);
+      }
+      if (HasUid) {
+        output.WriteString(2, Uid);
+      }
+      if (HasAccountId) {
+        output.WriteString(3, AccountId);
+      }
+      if (HasPlatform) {
+        output.WriteString(4, Platform);
+      }
     }
 
-    public override PacketDistributed MergeFrom(CodedInputStream input, PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(Google.ProtocolBuffers.CodedInputStream input, PacketDistributed _base) {
       CSNormalLogin _this = (CSNormalLogin) _base;
-      uint tag;
-      while ((tag = input.ReadTag()) != 0) {
+      while (true) {
+        uint tag = input.ReadTag();
         switch (tag) {
-          case 10: _this.Rmid = input.ReadString(); break;
-          case 18: _this.Uid = input.ReadString(); break;
-          case 26: _this.AccountId = input.ReadString(); break;
-          case 34: _this.Platform = input.ReadString(); break;
+          case 0: {
+            return _this;
+          }
+          default: {
+            break;
+          }
+          case 10: {
+            _this.Rmid = input.ReadString();
+            break;
+          }
+          case 18: {
+            _this.Uid = input.ReadString();
+            break;
+          }
+          case 26: {
+            _this.AccountId = input.ReadString();
+            break;
+          }
+          case 34: {
+            _this.Platform = input.ReadString();
+            break;
+          }
         }
       }
-      return _this;
     }
 
     public override bool IsInitialized() {

@@ -1,39 +1,64 @@
-using System;
-using Google.ProtocolBuffers;
 namespace game.message {
   /// <summary>SearchFriendsList request: the player id searched for.</summary>
-  [Serializable]
+  [global::System.Serializable]
   public class CSSearchFriendsList : PacketDistributed {
+    public const int playerIdFieldNumber = 1;
     private bool hasPlayerId;
     private long playerId_;
-    public bool HasPlayerId { get { return hasPlayerId; } }
-    public long PlayerId { get { return playerId_; } set { SetPlayerId(value); } }
-    public void SetPlayerId(long value) { hasPlayerId = true; playerId_ = value; }
-    private int memoizedSerializedSize = -1;
+    public bool HasPlayerId {
+      get {
+        return hasPlayerId;
+      }
+    }
+    public long PlayerId {
+      get {
+        return playerId_;
+      }
+      set {
+        SetPlayerId(value);
+      }
+    }
+    public void SetPlayerId(long value) {
+      hasPlayerId = true;
+      playerId_ = value;
+    }
 
+    private int memoizedSerializedSize = -1;
     public override int SerializedSize() {
       int size = memoizedSerializedSize;
       if (size != -1) return size;
+
       size = 0;
-      if (HasPlayerId) size += CodedOutputStream.ComputeInt64Size(1, PlayerId);
+      if (HasPlayerId) {
+        size += Google.ProtocolBuffers.CodedOutputStream.ComputeInt64Size(1, PlayerId);
+      }
       memoizedSerializedSize = size;
       return size;
     }
-
-    public override void WriteTo(CodedOutputStream output) {
+    public override void WriteTo(Google.ProtocolBuffers.CodedOutputStream output) {
       int size = SerializedSize();
-      if (HasPlayerId) output.WriteInt64(1, PlayerId);
+      if (HasPlayerId) {
+        output.WriteInt64(1, PlayerId);
+      }
     }
 
-    public override PacketDistributed MergeFrom(CodedInputStream input, PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(Google.ProtocolBuffers.CodedInputStream input, PacketDistributed _base) {
       CSSearchFriendsList _this = (CSSearchFriendsList) _base;
-      uint tag;
-      while ((tag = input.ReadTag()) != 0) {
+      while (true) {
+        uint tag = input.ReadTag();
         switch (tag) {
-          case 8: _this.PlayerId = input.ReadInt64(); break;
+          case 0: {
+            return _this;
+          }
+          default: {
+            break;
+          }
+          case 8: {
+            _this.PlayerId = input.ReadInt64();
+            break;
+          }
         }
       }
-      return _this;
     }
 
     public override bool IsInitialized() {

@@ -1,39 +1,64 @@
-using System;
-using Google.ProtocolBuffers;
 namespace game.message {
   /// <summary>sendFinishTask request: the task template.</summary>
-  [Serializable]
+  [global::System.Serializable]
   public class CSSendFinishTask : PacketDistributed {
+    public const int templet_idFieldNumber = 1;
     private bool hasTemplet_id;
     private int templet_id_;
-    public bool HasTemplet_id { get { return hasTemplet_id; } }
-    public int Templet_id { get { return templet_id_; } set { SetTemplet_id(value); } }
-    public void SetTemplet_id(int value) { hasTemplet_id = true; templet_id_ = value; }
-    private int memoizedSerializedSize = -1;
+    public bool HasTemplet_id {
+      get {
+        return hasTemplet_id;
+      }
+    }
+    public int Templet_id {
+      get {
+        return templet_id_;
+      }
+      set {
+        SetTemplet_id(value);
+      }
+    }
+    public void SetTemplet_id(int value) {
+      hasTemplet_id = true;
+      templet_id_ = value;
+    }
 
+    private int memoizedSerializedSize = -1;
     public override int SerializedSize() {
       int size = memoizedSerializedSize;
       if (size != -1) return size;
+
       size = 0;
-      if (HasTemplet_id) size += CodedOutputStream.ComputeInt32Size(1, Templet_id);
+      if (HasTemplet_id) {
+        size += Google.ProtocolBuffers.CodedOutputStream.ComputeInt32Size(1, Templet_id);
+      }
       memoizedSerializedSize = size;
       return size;
     }
-
-    public override void WriteTo(CodedOutputStream output) {
+    public override void WriteTo(Google.ProtocolBuffers.CodedOutputStream output) {
       int size = SerializedSize();
-      if (HasTemplet_id) output.WriteInt32(1, Templet_id);
+      if (HasTemplet_id) {
+        output.WriteInt32(1, Templet_id);
+      }
     }
 
-    public override PacketDistributed MergeFrom(CodedInputStream input, PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(Google.ProtocolBuffers.CodedInputStream input, PacketDistributed _base) {
       CSSendFinishTask _this = (CSSendFinishTask) _base;
-      uint tag;
-      while ((tag = input.ReadTag()) != 0) {
+      while (true) {
+        uint tag = input.ReadTag();
         switch (tag) {
-          case 8: _this.Templet_id = input.ReadInt32(); break;
+          case 0: {
+            return _this;
+          }
+          default: {
+            break;
+          }
+          case 8: {
+            _this.Templet_id = input.ReadInt32();
+            break;
+          }
         }
       }
-      return _this;
     }
 
     public override bool IsInitialized() {

@@ -1,132 +1,296 @@
-using System;
-using System.Collections.Generic;
-using Google.ProtocolBuffers;
-using Google.ProtocolBuffers.Collections;
 namespace game.message {
   /// <summary>One fought battle round: result, troops, turns and drops (IsWin 1 is a win).</summary>
-  [Serializable]
+  [global::System.Serializable]
   public class DataBattle : PacketDistributed {
+    public const int isWinFieldNumber = 1;
     private bool hasIsWin;
     private int isWin_;
-    public bool HasIsWin { get { return hasIsWin; } }
-    public int IsWin { get { return isWin_; } set { SetIsWin(value); } }
-    public void SetIsWin(int value) { hasIsWin = true; isWin_ = value; }
+    public bool HasIsWin {
+      get {
+        return hasIsWin;
+      }
+    }
+    public int IsWin {
+      get {
+        return isWin_;
+      }
+      set {
+        SetIsWin(value);
+      }
+    }
+    public void SetIsWin(int value) {
+      hasIsWin = true;
+      isWin_ = value;
+    }
+
+    public const int addExpFieldNumber = 2;
     private bool hasAddExp;
     private int addExp_;
-    public bool HasAddExp { get { return hasAddExp; } }
-    public int AddExp { get { return addExp_; } set { SetAddExp(value); } }
-    public void SetAddExp(int value) { hasAddExp = true; addExp_ = value; }
+    public bool HasAddExp {
+      get {
+        return hasAddExp;
+      }
+    }
+    public int AddExp {
+      get {
+        return addExp_;
+      }
+      set {
+        SetAddExp(value);
+      }
+    }
+    public void SetAddExp(int value) {
+      hasAddExp = true;
+      addExp_ = value;
+    }
+
+    public const int missionIdFieldNumber = 3;
     private bool hasMissionId;
     private int missionId_;
-    public bool HasMissionId { get { return hasMissionId; } }
-    public int MissionId { get { return missionId_; } set { SetMissionId(value); } }
-    public void SetMissionId(int value) { hasMissionId = true; missionId_ = value; }
+    public bool HasMissionId {
+      get {
+        return hasMissionId;
+      }
+    }
+    public int MissionId {
+      get {
+        return missionId_;
+      }
+      set {
+        SetMissionId(value);
+      }
+    }
+    public void SetMissionId(int value) {
+      hasMissionId = true;
+      missionId_ = value;
+    }
+
+    public const int roundCountFieldNumber = 4;
     private bool hasRoundCount;
     private int roundCount_;
-    public bool HasRoundCount { get { return hasRoundCount; } }
-    public int RoundCount { get { return roundCount_; } set { SetRoundCount(value); } }
-    public void SetRoundCount(int value) { hasRoundCount = true; roundCount_ = value; }
-    private PopsicleList<DataTroopMember> selfMember_ = new PopsicleList<DataTroopMember>();
-    public IList<DataTroopMember> selfMemberList { get { return Lists.AsReadOnly(selfMember_); } }
-    public int selfMemberCount { get { return selfMember_.Count; } }
-    public DataTroopMember GetSelfMember(int index) { return selfMember_[index]; }
-    public void AddSelfMember(DataTroopMember value) { selfMember_.Add(value); }
-    private PopsicleList<DataTroopMember> otherMember_ = new PopsicleList<DataTroopMember>();
-    public IList<DataTroopMember> otherMemberList { get { return Lists.AsReadOnly(otherMember_); } }
-    public int otherMemberCount { get { return otherMember_.Count; } }
-    public DataTroopMember GetOtherMember(int index) { return otherMember_[index]; }
-    public void AddOtherMember(DataTroopMember value) { otherMember_.Add(value); }
-    private PopsicleList<DataBattleTurn> turn_ = new PopsicleList<DataBattleTurn>();
-    public IList<DataBattleTurn> turnList { get { return Lists.AsReadOnly(turn_); } }
-    public int turnCount { get { return turn_.Count; } }
-    public DataBattleTurn GetTurn(int index) { return turn_[index]; }
-    public void AddTurn(DataBattleTurn value) { turn_.Add(value); }
-    private PopsicleList<DropBag> winDrop_ = new PopsicleList<DropBag>();
-    public IList<DropBag> winDropList { get { return Lists.AsReadOnly(winDrop_); } }
-    public int winDropCount { get { return winDrop_.Count; } }
-    public DropBag GetWinDrop(int index) { return winDrop_[index]; }
-    public void AddWinDrop(DropBag value) { winDrop_.Add(value); }
-    private int memoizedSerializedSize = -1;
+    public bool HasRoundCount {
+      get {
+        return hasRoundCount;
+      }
+    }
+    public int RoundCount {
+      get {
+        return roundCount_;
+      }
+      set {
+        SetRoundCount(value);
+      }
+    }
+    public void SetRoundCount(int value) {
+      hasRoundCount = true;
+      roundCount_ = value;
+    }
 
+    public const int selfMemberFieldNumber = 5;
+    private Google.ProtocolBuffers.Collections.PopsicleList<global::game.message.DataTroopMember> selfMember_ = new Google.ProtocolBuffers.Collections.PopsicleList<global::game.message.DataTroopMember>();
+    public global::System.Collections.Generic.IList<global::game.message.DataTroopMember> selfMemberList {
+      get {
+        return Google.ProtocolBuffers.Collections.Lists.AsReadOnly<global::game.message.DataTroopMember>(selfMember_);
+      }
+    }
+    public int selfMemberCount {
+      get { return selfMember_.Count; }
+    }
+    public global::game.message.DataTroopMember GetSelfMember(int index) {
+      return selfMember_[index];
+    }
+    public void AddSelfMember(global::game.message.DataTroopMember value) {
+      selfMember_.Add(value);
+    }
+
+    public const int otherMemberFieldNumber = 6;
+    private Google.ProtocolBuffers.Collections.PopsicleList<global::game.message.DataTroopMember> otherMember_ = new Google.ProtocolBuffers.Collections.PopsicleList<global::game.message.DataTroopMember>();
+    public global::System.Collections.Generic.IList<global::game.message.DataTroopMember> otherMemberList {
+      get {
+        return Google.ProtocolBuffers.Collections.Lists.AsReadOnly<global::game.message.DataTroopMember>(otherMember_);
+      }
+    }
+    public int otherMemberCount {
+      get { return otherMember_.Count; }
+    }
+    public global::game.message.DataTroopMember GetOtherMember(int index) {
+      return otherMember_[index];
+    }
+    public void AddOtherMember(global::game.message.DataTroopMember value) {
+      otherMember_.Add(value);
+    }
+
+    public const int turnFieldNumber = 7;
+    private Google.ProtocolBuffers.Collections.PopsicleList<global::game.message.DataBattleTurn> turn_ = new Google.ProtocolBuffers.Collections.PopsicleList<global::game.message.DataBattleTurn>();
+    public global::System.Collections.Generic.IList<global::game.message.DataBattleTurn> turnList {
+      get {
+        return Google.ProtocolBuffers.Collections.Lists.AsReadOnly<global::game.message.DataBattleTurn>(turn_);
+      }
+    }
+    public int turnCount {
+      get { return turn_.Count; }
+    }
+    public global::game.message.DataBattleTurn GetTurn(int index) {
+      return turn_[index];
+    }
+    public void AddTurn(global::game.message.DataBattleTurn value) {
+      turn_.Add(value);
+    }
+
+    public const int winDropFieldNumber = 8;
+    private Google.ProtocolBuffers.Collections.PopsicleList<global::game.message.DropBag> winDrop_ = new Google.ProtocolBuffers.Collections.PopsicleList<global::game.message.DropBag>();
+    public global::System.Collections.Generic.IList<global::game.message.DropBag> winDropList {
+      get {
+        return Google.ProtocolBuffers.Collections.Lists.AsReadOnly<global::game.message.DropBag>(winDrop_);
+      }
+    }
+    public int winDropCount {
+      get { return winDrop_.Count; }
+    }
+    public global::game.message.DropBag GetWinDrop(int index) {
+      return winDrop_[index];
+    }
+    public void AddWinDrop(global::game.message.DropBag value) {
+      winDrop_.Add(value);
+    }
+
+    private int memoizedSerializedSize = -1;
     public override int SerializedSize() {
       int size = memoizedSerializedSize;
       if (size != -1) return size;
+
       size = 0;
-      if (HasIsWin) size += CodedOutputStream.ComputeInt32Size(1, IsWin);
-      if (HasAddExp) size += CodedOutputStream.ComputeInt32Size(2, AddExp);
-      if (HasMissionId) size += CodedOutputStream.ComputeInt32Size(3, MissionId);
-      if (HasRoundCount) size += CodedOutputStream.ComputeInt32Size(4, RoundCount);
-      foreach (DataTroopMember element in selfMemberList) {
-        int msgSize = element.SerializedSize();
-        size += CodedOutputStream.ComputeTagSize(5) + CodedOutputStream.ComputeRawVarint32Size((uint) msgSize) + msgSize;
+      if (HasIsWin) {
+        size += Google.ProtocolBuffers.CodedOutputStream.ComputeInt32Size(1, IsWin);
       }
-      foreach (DataTroopMember element in otherMemberList) {
-        int msgSize = element.SerializedSize();
-        size += CodedOutputStream.ComputeTagSize(6) + CodedOutputStream.ComputeRawVarint32Size((uint) msgSize) + msgSize;
+      if (HasAddExp) {
+        size += Google.ProtocolBuffers.CodedOutputStream.ComputeInt32Size(2, AddExp);
       }
-      foreach (DataBattleTurn element in turnList) {
-        int msgSize = element.SerializedSize();
-        size += CodedOutputStream.ComputeTagSize(7) + CodedOutputStream.ComputeRawVarint32Size((uint) msgSize) + msgSize;
+      if (HasMissionId) {
+        size += Google.ProtocolBuffers.CodedOutputStream.ComputeInt32Size(3, MissionId);
       }
-      foreach (DropBag element in winDropList) {
-        int msgSize = element.SerializedSize();
-        size += CodedOutputStream.ComputeTagSize(8) + CodedOutputStream.ComputeRawVarint32Size((uint) msgSize) + msgSize;
+      if (HasRoundCount) {
+        size += Google.ProtocolBuffers.CodedOutputStream.ComputeInt32Size(4, RoundCount);
+      }
+      foreach (global::game.message.DataTroopMember element in selfMemberList) {
+        size += Google.ProtocolBuffers.CodedOutputStream.ComputeTagSize(5) + Google.ProtocolBuffers.CodedOutputStream.ComputeRawVarint32Size((uint) element.SerializedSize()) + element.SerializedSize();
+      }
+      foreach (global::game.message.DataTroopMember element in otherMemberList) {
+        size += Google.ProtocolBuffers.CodedOutputStream.ComputeTagSize(6) + Google.ProtocolBuffers.CodedOutputStream.ComputeRawVarint32Size((uint) element.SerializedSize()) + element.SerializedSize();
+      }
+      foreach (global::game.message.DataBattleTurn element in turnList) {
+        size += Google.ProtocolBuffers.CodedOutputStream.ComputeTagSize(7) + Google.ProtocolBuffers.CodedOutputStream.ComputeRawVarint32Size((uint) element.SerializedSize()) + element.SerializedSize();
+      }
+      foreach (global::game.message.DropBag element in winDropList) {
+        size += Google.ProtocolBuffers.CodedOutputStream.ComputeTagSize(8) + Google.ProtocolBuffers.CodedOutputStream.ComputeRawVarint32Size((uint) element.SerializedSize()) + element.SerializedSize();
       }
       memoizedSerializedSize = size;
       return size;
     }
-
-    public override void WriteTo(CodedOutputStream output) {
+    public override void WriteTo(Google.ProtocolBuffers.CodedOutputStream output) {
       int size = SerializedSize();
-      if (HasIsWin) output.WriteInt32(1, IsWin);
-      if (HasAddExp) output.WriteInt32(2, AddExp);
-      if (HasMissionId) output.WriteInt32(3, MissionId);
-      if (HasRoundCount) output.WriteInt32(4, RoundCount);
-      foreach (DataTroopMember element in selfMemberList) {
-        output.WriteTag(5, WireFormat.WireType.LengthDelimited);
+      if (HasIsWin) {
+        output.WriteInt32(1, IsWin);
+      }
+      if (HasAddExp) {
+        output.WriteInt32(2, AddExp);
+      }
+      if (HasMissionId) {
+        output.WriteInt32(3, MissionId);
+      }
+      if (HasRoundCount) {
+        output.WriteInt32(4, RoundCount);
+      }
+      foreach (global::game.message.DataTroopMember element in selfMemberList) {
+        output.WriteTag(5, Google.ProtocolBuffers.WireFormat.WireType.LengthDelimited);
         output.WriteRawVarint32((uint) element.SerializedSize());
         element.WriteTo(output);
       }
-      foreach (DataTroopMember element in otherMemberList) {
-        output.WriteTag(6, WireFormat.WireType.LengthDelimited);
+      foreach (global::game.message.DataTroopMember element in otherMemberList) {
+        output.WriteTag(6, Google.ProtocolBuffers.WireFormat.WireType.LengthDelimited);
         output.WriteRawVarint32((uint) element.SerializedSize());
         element.WriteTo(output);
       }
-      foreach (DataBattleTurn element in turnList) {
-        output.WriteTag(7, WireFormat.WireType.LengthDelimited);
+      foreach (global::game.message.DataBattleTurn element in turnList) {
+        output.WriteTag(7, Google.ProtocolBuffers.WireFormat.WireType.LengthDelimited);
         output.WriteRawVarint32((uint) element.SerializedSize());
         element.WriteTo(output);
       }
-      foreach (DropBag element in winDropList) {
-        output.WriteTag(8, WireFormat.WireType.LengthDelimited);
+      foreach (global::game.message.DropBag element in winDropList) {
+        output.WriteTag(8, Google.ProtocolBuffers.WireFormat.WireType.LengthDelimited);
         output.WriteRawVarint32((uint) element.SerializedSize());
         element.WriteTo(output);
       }
     }
 
-    public override PacketDistributed MergeFrom(CodedInputStream input, PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(Google.ProtocolBuffers.CodedInputStream input, PacketDistributed _base) {
       DataBattle _this = (DataBattle) _base;
-      uint tag;
-      while ((tag = input.ReadTag()) != 0) {
+      while (true) {
+        uint tag = input.ReadTag();
         switch (tag) {
-          case 8: _this.IsWin = input.ReadInt32(); break;
-          case 16: _this.AddExp = input.ReadInt32(); break;
-          case 24: _this.MissionId = input.ReadInt32(); break;
-          case 32: _this.RoundCount = input.ReadInt32(); break;
-          case 42: { DataTroopMember sub = new DataTroopMember(); input.ReadMessage(sub); _this.AddSelfMember(sub); break; }
-          case 50: { DataTroopMember sub = new DataTroopMember(); input.ReadMessage(sub); _this.AddOtherMember(sub); break; }
-          case 58: { DataBattleTurn sub = new DataBattleTurn(); input.ReadMessage(sub); _this.AddTurn(sub); break; }
-          case 66: { DropBag sub = new DropBag(); input.ReadMessage(sub); _this.AddWinDrop(sub); break; }
+          case 0: {
+            return _this;
+          }
+          default: {
+            break;
+          }
+          case 8: {
+            _this.IsWin = input.ReadInt32();
+            break;
+          }
+          case 16: {
+            _this.AddExp = input.ReadInt32();
+            break;
+          }
+          case 24: {
+            _this.MissionId = input.ReadInt32();
+            break;
+          }
+          case 32: {
+            _this.RoundCount = input.ReadInt32();
+            break;
+          }
+          case 42: {
+            global::game.message.DataTroopMember subBuilder = new global::game.message.DataTroopMember();
+            input.ReadMessage(subBuilder);
+            _this.AddSelfMember(subBuilder);
+            break;
+          }
+          case 50: {
+            global::game.message.DataTroopMember subBuilder = new global::game.message.DataTroopMember();
+            input.ReadMessage(subBuilder);
+            _this.AddOtherMember(subBuilder);
+            break;
+          }
+          case 58: {
+            global::game.message.DataBattleTurn subBuilder = new global::game.message.DataBattleTurn();
+            input.ReadMessage(subBuilder);
+            _this.AddTurn(subBuilder);
+            break;
+          }
+          case 66: {
+            global::game.message.DropBag subBuilder = new global::game.message.DropBag();
+            input.ReadMessage(subBuilder);
+            _this.AddWinDrop(subBuilder);
+            break;
+          }
         }
       }
-      return _this;
     }
 
     public override bool IsInitialized() {
-      foreach (DataTroopMember element in selfMemberList) if (!element.IsInitialized()) return false;
-      foreach (DataTroopMember element in otherMemberList) if (!element.IsInitialized()) return false;
-      foreach (DataBattleTurn element in turnList) if (!element.IsInitialized()) return false;
-      foreach (DropBag element in winDropList) if (!element.IsInitialized()) return false;
+      foreach (global::game.message.DataTroopMember element in selfMemberList) {
+        if (!element.IsInitialized()) return false;
+      }
+      foreach (global::game.message.DataTroopMember element in otherMemberList) {
+        if (!element.IsInitialized()) return false;
+      }
+      foreach (global::game.message.DataBattleTurn element in turnList) {
+        if (!element.IsInitialized()) return false;
+      }
+      foreach (global::game.message.DropBag element in winDropList) {
+        if (!element.IsInitialized()) return false;
+      }
       return true;
     }
   }

@@ -1,52 +1,70 @@
-using System;
-using System.Collections.Generic;
-using Google.ProtocolBuffers;
-using Google.ProtocolBuffers.Collections;
 namespace game.message {
   /// <summary>One battle turn: its steps in order.</summary>
-  [Serializable]
+  [global::System.Serializable]
   public class DataBattleTurn : PacketDistributed {
-    private PopsicleList<DataBattleStep> step_ = new PopsicleList<DataBattleStep>();
-    public IList<DataBattleStep> stepList { get { return Lists.AsReadOnly(step_); } }
-    public int stepCount { get { return step_.Count; } }
-    public DataBattleStep GetStep(int index) { return step_[index]; }
-    public void AddStep(DataBattleStep value) { step_.Add(value); }
-    private int memoizedSerializedSize = -1;
+    public const int stepFieldNumber = 1;
+    private Google.ProtocolBuffers.Collections.PopsicleList<global::game.message.DataBattleStep> step_ = new Google.ProtocolBuffers.Collections.PopsicleList<global::game.message.DataBattleStep>();
+    public global::System.Collections.Generic.IList<global::game.message.DataBattleStep> stepList {
+      get {
+        return Google.ProtocolBuffers.Collections.Lists.AsReadOnly<global::game.message.DataBattleStep>(step_);
+      }
+    }
+    public int stepCount {
+      get { return step_.Count; }
+    }
+    public global::game.message.DataBattleStep GetStep(int index) {
+      return step_[index];
+    }
+    public void AddStep(global::game.message.DataBattleStep value) {
+      step_.Add(value);
+    }
 
+    private int memoizedSerializedSize = -1;
     public override int SerializedSize() {
       int size = memoizedSerializedSize;
       if (size != -1) return size;
+
       size = 0;
-      foreach (DataBattleStep element in stepList) {
-        int msgSize = element.SerializedSize();
-        size += CodedOutputStream.ComputeTagSize(1) + CodedOutputStream.ComputeRawVarint32Size((uint) msgSize) + msgSize;
+      foreach (global::game.message.DataBattleStep element in stepList) {
+        size += Google.ProtocolBuffers.CodedOutputStream.ComputeTagSize(1) + Google.ProtocolBuffers.CodedOutputStream.ComputeRawVarint32Size((uint) element.SerializedSize()) + element.SerializedSize();
       }
       memoizedSerializedSize = size;
       return size;
     }
-
-    public override void WriteTo(CodedOutputStream output) {
+    public override void WriteTo(Google.ProtocolBuffers.CodedOutputStream output) {
       int size = SerializedSize();
-      foreach (DataBattleStep element in stepList) {
-        output.WriteTag(1, WireFormat.WireType.LengthDelimited);
+      foreach (global::game.message.DataBattleStep element in stepList) {
+        output.WriteTag(1, Google.ProtocolBuffers.WireFormat.WireType.LengthDelimited);
         output.WriteRawVarint32((uint) element.SerializedSize());
         element.WriteTo(output);
       }
     }
 
-    public override PacketDistributed MergeFrom(CodedInputStream input, PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(Google.ProtocolBuffers.CodedInputStream input, PacketDistributed _base) {
       DataBattleTurn _this = (DataBattleTurn) _base;
-      uint tag;
-      while ((tag = input.ReadTag()) != 0) {
+      while (true) {
+        uint tag = input.ReadTag();
         switch (tag) {
-          case 10: { DataBattleStep sub = new DataBattleStep(); input.ReadMessage(sub); _this.AddStep(sub); break; }
+          case 0: {
+            return _this;
+          }
+          default: {
+            break;
+          }
+          case 10: {
+            global::game.message.DataBattleStep subBuilder = new global::game.message.DataBattleStep();
+            input.ReadMessage(subBuilder);
+            _this.AddStep(subBuilder);
+            break;
+          }
         }
       }
-      return _this;
     }
 
     public override bool IsInitialized() {
-      foreach (DataBattleStep element in stepList) if (!element.IsInitialized()) return false;
+      foreach (global::game.message.DataBattleStep element in stepList) {
+        if (!element.IsInitialized()) return false;
+      }
       return true;
     }
   }

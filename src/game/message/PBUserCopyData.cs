@@ -1,68 +1,104 @@
-using System;
-using System.Collections.Generic;
-using Google.ProtocolBuffers;
-using Google.ProtocolBuffers.Collections;
 namespace game.message {
   /// <summary>The player's dungeon progress: activity chapters and normal dungeons.</summary>
-  [Serializable]
+  [global::System.Serializable]
   public class PBUserCopyData : PacketDistributed {
-    private PopsicleList<PBActivityCopy> activityCopy_ = new PopsicleList<PBActivityCopy>();
-    public IList<PBActivityCopy> activityCopyList { get { return Lists.AsReadOnly(activityCopy_); } }
-    public int activityCopyCount { get { return activityCopy_.Count; } }
-    public PBActivityCopy GetActivityCopy(int index) { return activityCopy_[index]; }
-    public void AddActivityCopy(PBActivityCopy value) { activityCopy_.Add(value); }
-    private PopsicleList<MissionInfo> normalCopy_ = new PopsicleList<MissionInfo>();
-    public IList<MissionInfo> normalCopyList { get { return Lists.AsReadOnly(normalCopy_); } }
-    public int normalCopyCount { get { return normalCopy_.Count; } }
-    public MissionInfo GetNormalCopy(int index) { return normalCopy_[index]; }
-    public void AddNormalCopy(MissionInfo value) { normalCopy_.Add(value); }
-    private int memoizedSerializedSize = -1;
+    public const int activityCopyFieldNumber = 1;
+    private Google.ProtocolBuffers.Collections.PopsicleList<global::game.message.PBActivityCopy> activityCopy_ = new Google.ProtocolBuffers.Collections.PopsicleList<global::game.message.PBActivityCopy>();
+    public global::System.Collections.Generic.IList<global::game.message.PBActivityCopy> activityCopyList {
+      get {
+        return Google.ProtocolBuffers.Collections.Lists.AsReadOnly<global::game.message.PBActivityCopy>(activityCopy_);
+      }
+    }
+    public int activityCopyCount {
+      get { return activityCopy_.Count; }
+    }
+    public global::game.message.PBActivityCopy GetActivityCopy(int index) {
+      return activityCopy_[index];
+    }
+    public void AddActivityCopy(global::game.message.PBActivityCopy value) {
+      activityCopy_.Add(value);
+    }
 
+    public const int normalCopyFieldNumber = 2;
+    private Google.ProtocolBuffers.Collections.PopsicleList<global::game.message.MissionInfo> normalCopy_ = new Google.ProtocolBuffers.Collections.PopsicleList<global::game.message.MissionInfo>();
+    public global::System.Collections.Generic.IList<global::game.message.MissionInfo> normalCopyList {
+      get {
+        return Google.ProtocolBuffers.Collections.Lists.AsReadOnly<global::game.message.MissionInfo>(normalCopy_);
+      }
+    }
+    public int normalCopyCount {
+      get { return normalCopy_.Count; }
+    }
+    public global::game.message.MissionInfo GetNormalCopy(int index) {
+      return normalCopy_[index];
+    }
+    public void AddNormalCopy(global::game.message.MissionInfo value) {
+      normalCopy_.Add(value);
+    }
+
+    private int memoizedSerializedSize = -1;
     public override int SerializedSize() {
       int size = memoizedSerializedSize;
       if (size != -1) return size;
+
       size = 0;
-      foreach (PBActivityCopy element in activityCopyList) {
-        int msgSize = element.SerializedSize();
-        size += CodedOutputStream.ComputeTagSize(1) + CodedOutputStream.ComputeRawVarint32Size((uint) msgSize) + msgSize;
+      foreach (global::game.message.PBActivityCopy element in activityCopyList) {
+        size += Google.ProtocolBuffers.CodedOutputStream.ComputeTagSize(1) + Google.ProtocolBuffers.CodedOutputStream.ComputeRawVarint32Size((uint) element.SerializedSize()) + element.SerializedSize();
       }
-      foreach (MissionInfo element in normalCopyList) {
-        int msgSize = element.SerializedSize();
-        size += CodedOutputStream.ComputeTagSize(2) + CodedOutputStream.ComputeRawVarint32Size((uint) msgSize) + msgSize;
+      foreach (global::game.message.MissionInfo element in normalCopyList) {
+        size += Google.ProtocolBuffers.CodedOutputStream.ComputeTagSize(2) + Google.ProtocolBuffers.CodedOutputStream.ComputeRawVarint32Size((uint) element.SerializedSize()) + element.SerializedSize();
       }
       memoizedSerializedSize = size;
       return size;
     }
-
-    public override void WriteTo(CodedOutputStream output) {
+    public override void WriteTo(Google.ProtocolBuffers.CodedOutputStream output) {
       int size = SerializedSize();
-      foreach (PBActivityCopy element in activityCopyList) {
-        output.WriteTag(1, WireFormat.WireType.LengthDelimited);
+      foreach (global::game.message.PBActivityCopy element in activityCopyList) {
+        output.WriteTag(1, Google.ProtocolBuffers.WireFormat.WireType.LengthDelimited);
         output.WriteRawVarint32((uint) element.SerializedSize());
         element.WriteTo(output);
       }
-      foreach (MissionInfo element in normalCopyList) {
-        output.WriteTag(2, WireFormat.WireType.LengthDelimited);
+      foreach (global::game.message.MissionInfo element in normalCopyList) {
+        output.WriteTag(2, Google.ProtocolBuffers.WireFormat.WireType.LengthDelimited);
         output.WriteRawVarint32((uint) element.SerializedSize());
         element.WriteTo(output);
       }
     }
 
-    public override PacketDistributed MergeFrom(CodedInputStream input, PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(Google.ProtocolBuffers.CodedInputStream input, PacketDistributed _base) {
       PBUserCopyData _this = (PBUserCopyData) _base;
-      uint tag;
-      while ((tag = input.ReadTag()) != 0) {
+      while (true) {
+        uint tag = input.ReadTag();
         switch (tag) {
-          case 10: { PBActivityCopy sub = new PBActivityCopy(); input.ReadMessage(sub); _this.AddActivityCopy(sub); break; }
-          case 18: { MissionInfo sub = new MissionInfo(); input.ReadMessage(sub); _this.AddNormalCopy(sub); break; }
+          case 0: {
+            return _this;
+          }
+          default: {
+            break;
+          }
+          case 10: {
+            global::game.message.PBActivityCopy subBuilder = new global::game.message.PBActivityCopy();
+            input.ReadMessage(subBuilder);
+            _this.AddActivityCopy(subBuilder);
+            break;
+          }
+          case 18: {
+            global::game.message.MissionInfo subBuilder = new global::game.message.MissionInfo();
+            input.ReadMessage(subBuilder);
+            _this.AddNormalCopy(subBuilder);
+            break;
+          }
         }
       }
-      return _this;
     }
 
     public override bool IsInitialized() {
-      foreach (PBActivityCopy element in activityCopyList) if (!element.IsInitialized()) return false;
-      foreach (MissionInfo element in normalCopyList) if (!element.IsInitialized()) return false;
+      foreach (global::game.message.PBActivityCopy element in activityCopyList) {
+        if (!element.IsInitialized()) return false;
+      }
+      foreach (global::game.message.MissionInfo element in normalCopyList) {
+        if (!element.IsInitialized()) return false;
+      }
       return true;
     }
   }

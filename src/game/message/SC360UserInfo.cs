@@ -1,55 +1,126 @@
-using System;
-using Google.ProtocolBuffers;
 namespace game.message {
   /// <summary>360 user info reply; IsOk 1 is success.</summary>
-  [Serializable]
+  [global::System.Serializable]
   public class SC360UserInfo : PacketDistributed {
+    public const int uidFieldNumber = 1;
     private bool hasUid;
     private string uid_ = string.Empty;
-    public bool HasUid { get { return hasUid; } }
-    public string Uid { get { return uid_; } set { SetUid(value); } }
-    public void SetUid(string value) { hasUid = true; uid_ = value; }
+    public bool HasUid {
+      get {
+        return hasUid;
+      }
+    }
+    public string Uid {
+      get {
+        return uid_;
+      }
+      set {
+        SetUid(value);
+      }
+    }
+    public void SetUid(string value) {
+      hasUid = true;
+      uid_ = value;
+    }
+
+    public const int nickNameFieldNumber = 2;
     private bool hasNickName;
     private string nickName_ = string.Empty;
-    public bool HasNickName { get { return hasNickName; } }
-    public string NickName { get { return nickName_; } set { SetNickName(value); } }
-    public void SetNickName(string value) { hasNickName = true; nickName_ = value; }
+    public bool HasNickName {
+      get {
+        return hasNickName;
+      }
+    }
+    public string NickName {
+      get {
+        return nickName_;
+      }
+      set {
+        SetNickName(value);
+      }
+    }
+    public void SetNickName(string value) {
+      hasNickName = true;
+      nickName_ = value;
+    }
+
+    public const int isOkFieldNumber = 3;
     private bool hasIsOk;
     private int isOk_;
-    public bool HasIsOk { get { return hasIsOk; } }
-    public int IsOk { get { return isOk_; } set { SetIsOk(value); } }
-    public void SetIsOk(int value) { hasIsOk = true; isOk_ = value; }
-    private int memoizedSerializedSize = -1;
+    public bool HasIsOk {
+      get {
+        return hasIsOk;
+      }
+    }
+    public int IsOk {
+      get {
+        return isOk_;
+      }
+      set {
+        SetIsOk(value);
+      }
+    }
+    public void SetIsOk(int value) {
+      hasIsOk = true;
+      isOk_ = value;
+    }
 
+    private int memoizedSerializedSize = -1;
     public override int SerializedSize() {
       int size = memoizedSerializedSize;
       if (size != -1) return size;
+
       size = 0;
-      if (HasUid) size += CodedOutputStream.ComputeStringSize(1, Uid);
-      if (HasNickName) size += CodedOutputStream.ComputeStringSize(2, NickName);
-      if (HasIsOk) size += CodedOutputStream.ComputeInt32Size(3, IsOk);
+      if (HasUid) {
+        size += Google.ProtocolBuffers.CodedOutputStream.ComputeStringSize(1, Uid);
+      }
+      if (HasNickName) {
+        size += Google.ProtocolBuffers.CodedOutputStream.ComputeStringSize(2, NickName);
+      }
+      if (HasIsOk) {
+        size += Google.ProtocolBuffers.CodedOutputStream.ComputeInt32Size(3, IsOk);
+      }
       memoizedSerializedSize = size;
       return size;
     }
-
-    public override void WriteTo(CodedOutputStream output) {
+    public override void WriteTo(Google.ProtocolBuffers.CodedOutputStream output) {
       int size = SerializedSize();
-      if (HasUid) output.WriteString(1, Uid);
-      if (HasNickName) output.WriteString(2, NickName);
-      if (HasIsOk) output.WriteInt32(3, IsOk);
+      if (HasUid) {
+        output.WriteString(1, Uid);
+      }
+      if (HasNickName) {
+        output.WriteString(2, NickName);
+      }
+      if (HasIsOk) {
+        output.WriteInt32(3, IsOk);
+      }
     }
 
-    public override PacketDistributed MergeFrom(CodedInputStream input, PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(Google.ProtocolBuffers.CodedInputStream input, PacketDistributed _base) {
       SC360UserInfo _this = (SC360UserInfo) _base;
-      uint tag;
-      while ((tag = input.ReadTag()) != 0) {
+      while (true) {
+        uint tag = input.ReadTag();
         switch (tag) {
-          case 10: _this.Uid = input.ReadString(); break;
-          case 18: _this.NickName = input.ReadString(); break;
-          case 24: _this.IsOk = input.ReadInt32(); break;
+          case 0: {
+            return _this;
+          }
+          default: {
+            break;
+          }
+          case 10: {
+            _this.Uid = input.ReadString();
+            break;
+          }
+          case 18: {
+            _this.NickName = input.ReadString();
+            break;
+          }
+          case 24: {
+            _this.IsOk = input.ReadInt32();
+            break;
+          }
         }
       }
-      return _this;
     }
 
     public override bool IsInitialized() {

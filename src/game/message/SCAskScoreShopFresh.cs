@@ -1,39 +1,64 @@
-using System;
-using Google.ProtocolBuffers;
 namespace game.message {
   /// <summary>PVP score shop refresh reply.</summary>
-  [Serializable]
+  [global::System.Serializable]
   public class SCAskScoreShopFresh : PacketDistributed {
+    public const int nScoreFieldNumber = 1;
     private bool hasNScore;
     private int nScore_;
-    public bool HasNScore { get { return hasNScore; } }
-    public int NScore { get { return nScore_; } set { SetNScore(value); } }
-    public void SetNScore(int value) { hasNScore = true; nScore_ = value; }
-    private int memoizedSerializedSize = -1;
+    public bool HasNScore {
+      get {
+        return hasNScore;
+      }
+    }
+    public int NScore {
+      get {
+        return nScore_;
+      }
+      set {
+        SetNScore(value);
+      }
+    }
+    public void SetNScore(int value) {
+      hasNScore = true;
+      nScore_ = value;
+    }
 
+    private int memoizedSerializedSize = -1;
     public override int SerializedSize() {
       int size = memoizedSerializedSize;
       if (size != -1) return size;
+
       size = 0;
-      if (HasNScore) size += CodedOutputStream.ComputeInt32Size(1, NScore);
+      if (HasNScore) {
+        size += Google.ProtocolBuffers.CodedOutputStream.ComputeInt32Size(1, NScore);
+      }
       memoizedSerializedSize = size;
       return size;
     }
-
-    public override void WriteTo(CodedOutputStream output) {
+    public override void WriteTo(Google.ProtocolBuffers.CodedOutputStream output) {
       int size = SerializedSize();
-      if (HasNScore) output.WriteInt32(1, NScore);
+      if (HasNScore) {
+        output.WriteInt32(1, NScore);
+      }
     }
 
-    public override PacketDistributed MergeFrom(CodedInputStream input, PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(Google.ProtocolBuffers.CodedInputStream input, PacketDistributed _base) {
       SCAskScoreShopFresh _this = (SCAskScoreShopFresh) _base;
-      uint tag;
-      while ((tag = input.ReadTag()) != 0) {
+      while (true) {
+        uint tag = input.ReadTag();
         switch (tag) {
-          case 8: _this.NScore = input.ReadInt32(); break;
+          case 0: {
+            return _this;
+          }
+          default: {
+            break;
+          }
+          case 8: {
+            _this.NScore = input.ReadInt32();
+            break;
+          }
         }
       }
-      return _this;
     }
 
     public override bool IsInitialized() {

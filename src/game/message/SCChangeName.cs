@@ -1,58 +1,103 @@
-using System;
-using Google.ProtocolBuffers;
 namespace game.message {
   /// <summary>Name change reply: Type 1 done, 2 not enough currency, 3 blocked word.</summary>
-  [Serializable]
+  [global::System.Serializable]
   public class SCChangeName : PacketDistributed {
+    public const int typeFieldNumber = 1;
     private bool hasType;
     private int type_;
-    public bool HasType { get { return hasType; } }
-    public int Type { get { return type_; } set { SetType(value); } }
-    public void SetType(int value) { hasType = true; type_ = value; }
-    private bool hasBaseData;
-    private PBUserBaseData baseData_ = new PBUserBaseData();
-    public bool HasBaseData { get { return hasBaseData; } }
-    public PBUserBaseData BaseData { get { return baseData_; } set { SetBaseData(value); } }
-    public void SetBaseData(PBUserBaseData value) { hasBaseData = true; baseData_ = value; }
-    private int memoizedSerializedSize = -1;
+    public bool HasType {
+      get {
+        return hasType;
+      }
+    }
+    public int Type {
+      get {
+        return type_;
+      }
+      set {
+        SetType(value);
+      }
+    }
+    public void SetType(int value) {
+      hasType = true;
+      type_ = value;
+    }
 
+    public const int baseDataFieldNumber = 2;
+    private bool hasBaseData;
+    private global::game.message.PBUserBaseData baseData_ = new global::game.message.PBUserBaseData();
+    public bool HasBaseData {
+      get {
+        return hasBaseData;
+      }
+    }
+    public global::game.message.PBUserBaseData BaseData {
+      get { return baseData_; }
+      set {
+        SetBaseData(value);
+      }
+    }
+    public void SetBaseData(global::game.message.PBUserBaseData value) {
+      hasBaseData = true;
+      baseData_ = value;
+    }
+
+    private int memoizedSerializedSize = -1;
     public override int SerializedSize() {
       int size = memoizedSerializedSize;
       if (size != -1) return size;
+
       size = 0;
-      if (HasType) size += CodedOutputStream.ComputeInt32Size(1, Type);
+      if (HasType) {
+        size += Google.ProtocolBuffers.CodedOutputStream.ComputeInt32Size(1, Type);
+      }
       if (HasBaseData) {
-        int msgSize = BaseData.SerializedSize();
-        size += CodedOutputStream.ComputeTagSize(2) + CodedOutputStream.ComputeRawVarint32Size((uint) msgSize) + msgSize;
+        size += Google.ProtocolBuffers.CodedOutputStream.ComputeTagSize(2) + Google.ProtocolBuffers.CodedOutputStream.ComputeRawVarint32Size((uint) BaseData.SerializedSize()) + BaseData.SerializedSize();
       }
       memoizedSerializedSize = size;
       return size;
     }
-
-    public override void WriteTo(CodedOutputStream output) {
+    public override void WriteTo(Google.ProtocolBuffers.CodedOutputStream output) {
       int size = SerializedSize();
-      if (HasType) output.WriteInt32(1, Type);
+      if (HasType) {
+        output.WriteInt32(1, Type);
+      }
       if (HasBaseData) {
-        output.WriteTag(2, WireFormat.WireType.LengthDelimited);
+        output.WriteTag(2, Google.ProtocolBuffers.WireFormat.WireType.LengthDelimited);
         output.WriteRawVarint32((uint) BaseData.SerializedSize());
         BaseData.WriteTo(output);
       }
     }
 
-    public override PacketDistributed MergeFrom(CodedInputStream input, PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(Google.ProtocolBuffers.CodedInputStream input, PacketDistributed _base) {
       SCChangeName _this = (SCChangeName) _base;
-      uint tag;
-      while ((tag = input.ReadTag()) != 0) {
+      while (true) {
+        uint tag = input.ReadTag();
         switch (tag) {
-          case 8: _this.Type = input.ReadInt32(); break;
-          case 18: { PBUserBaseData sub = new PBUserBaseData(); input.ReadMessage(sub); _this.BaseData = sub; break; }
+          case 0: {
+            return _this;
+          }
+          default: {
+            break;
+          }
+          case 8: {
+            _this.Type = input.ReadInt32();
+            break;
+          }
+          case 18: {
+            global::game.message.PBUserBaseData subBuilder = new global::game.message.PBUserBaseData();
+            input.ReadMessage(subBuilder);
+            _this.BaseData = subBuilder;
+            break;
+          }
         }
       }
-      return _this;
     }
 
     public override bool IsInitialized() {
-      if (HasBaseData && !BaseData.IsInitialized()) return false;
+      if (HasBaseData) {
+        if (!BaseData.IsInitialized()) return false;
+      }
       return true;
     }
   }

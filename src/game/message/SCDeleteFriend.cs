@@ -1,39 +1,64 @@
-using System;
-using Google.ProtocolBuffers;
 namespace game.message {
   /// <summary>Friend deletion reply.</summary>
-  [Serializable]
+  [global::System.Serializable]
   public class SCDeleteFriend : PacketDistributed {
+    public const int friend_guidFieldNumber = 1;
     private bool hasFriend_guid;
     private long friend_guid_;
-    public bool HasFriend_guid { get { return hasFriend_guid; } }
-    public long Friend_guid { get { return friend_guid_; } set { SetFriend_guid(value); } }
-    public void SetFriend_guid(long value) { hasFriend_guid = true; friend_guid_ = value; }
-    private int memoizedSerializedSize = -1;
+    public bool HasFriend_guid {
+      get {
+        return hasFriend_guid;
+      }
+    }
+    public long Friend_guid {
+      get {
+        return friend_guid_;
+      }
+      set {
+        SetFriend_guid(value);
+      }
+    }
+    public void SetFriend_guid(long value) {
+      hasFriend_guid = true;
+      friend_guid_ = value;
+    }
 
+    private int memoizedSerializedSize = -1;
     public override int SerializedSize() {
       int size = memoizedSerializedSize;
       if (size != -1) return size;
+
       size = 0;
-      if (HasFriend_guid) size += CodedOutputStream.ComputeInt64Size(1, Friend_guid);
+      if (HasFriend_guid) {
+        size += Google.ProtocolBuffers.CodedOutputStream.ComputeInt64Size(1, Friend_guid);
+      }
       memoizedSerializedSize = size;
       return size;
     }
-
-    public override void WriteTo(CodedOutputStream output) {
+    public override void WriteTo(Google.ProtocolBuffers.CodedOutputStream output) {
       int size = SerializedSize();
-      if (HasFriend_guid) output.WriteInt64(1, Friend_guid);
+      if (HasFriend_guid) {
+        output.WriteInt64(1, Friend_guid);
+      }
     }
 
-    public override PacketDistributed MergeFrom(CodedInputStream input, PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(Google.ProtocolBuffers.CodedInputStream input, PacketDistributed _base) {
       SCDeleteFriend _this = (SCDeleteFriend) _base;
-      uint tag;
-      while ((tag = input.ReadTag()) != 0) {
+      while (true) {
+        uint tag = input.ReadTag();
         switch (tag) {
-          case 8: _this.Friend_guid = input.ReadInt64(); break;
+          case 0: {
+            return _this;
+          }
+          default: {
+            break;
+          }
+          case 8: {
+            _this.Friend_guid = input.ReadInt64();
+            break;
+          }
         }
       }
-      return _this;
     }
 
     public override bool IsInitialized() {

@@ -1,52 +1,70 @@
-using System;
-using System.Collections.Generic;
-using Google.ProtocolBuffers;
-using Google.ProtocolBuffers.Collections;
 namespace game.message {
   /// <summary>Domination ranking.</summary>
-  [Serializable]
+  [global::System.Serializable]
   public class SCDomRank : PacketDistributed {
-    private PopsicleList<DomRankUserData> userInfo_ = new PopsicleList<DomRankUserData>();
-    public IList<DomRankUserData> userInfoList { get { return Lists.AsReadOnly(userInfo_); } }
-    public int userInfoCount { get { return userInfo_.Count; } }
-    public DomRankUserData GetUserInfo(int index) { return userInfo_[index]; }
-    public void AddUserInfo(DomRankUserData value) { userInfo_.Add(value); }
-    private int memoizedSerializedSize = -1;
+    public const int userInfoFieldNumber = 1;
+    private Google.ProtocolBuffers.Collections.PopsicleList<global::game.message.DomRankUserData> userInfo_ = new Google.ProtocolBuffers.Collections.PopsicleList<global::game.message.DomRankUserData>();
+    public global::System.Collections.Generic.IList<global::game.message.DomRankUserData> userInfoList {
+      get {
+        return Google.ProtocolBuffers.Collections.Lists.AsReadOnly<global::game.message.DomRankUserData>(userInfo_);
+      }
+    }
+    public int userInfoCount {
+      get { return userInfo_.Count; }
+    }
+    public global::game.message.DomRankUserData GetUserInfo(int index) {
+      return userInfo_[index];
+    }
+    public void AddUserInfo(global::game.message.DomRankUserData value) {
+      userInfo_.Add(value);
+    }
 
+    private int memoizedSerializedSize = -1;
     public override int SerializedSize() {
       int size = memoizedSerializedSize;
       if (size != -1) return size;
+
       size = 0;
-      foreach (DomRankUserData element in userInfoList) {
-        int msgSize = element.SerializedSize();
-        size += CodedOutputStream.ComputeTagSize(1) + CodedOutputStream.ComputeRawVarint32Size((uint) msgSize) + msgSize;
+      foreach (global::game.message.DomRankUserData element in userInfoList) {
+        size += Google.ProtocolBuffers.CodedOutputStream.ComputeTagSize(1) + Google.ProtocolBuffers.CodedOutputStream.ComputeRawVarint32Size((uint) element.SerializedSize()) + element.SerializedSize();
       }
       memoizedSerializedSize = size;
       return size;
     }
-
-    public override void WriteTo(CodedOutputStream output) {
+    public override void WriteTo(Google.ProtocolBuffers.CodedOutputStream output) {
       int size = SerializedSize();
-      foreach (DomRankUserData element in userInfoList) {
-        output.WriteTag(1, WireFormat.WireType.LengthDelimited);
+      foreach (global::game.message.DomRankUserData element in userInfoList) {
+        output.WriteTag(1, Google.ProtocolBuffers.WireFormat.WireType.LengthDelimited);
         output.WriteRawVarint32((uint) element.SerializedSize());
         element.WriteTo(output);
       }
     }
 
-    public override PacketDistributed MergeFrom(CodedInputStream input, PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(Google.ProtocolBuffers.CodedInputStream input, PacketDistributed _base) {
       SCDomRank _this = (SCDomRank) _base;
-      uint tag;
-      while ((tag = input.ReadTag()) != 0) {
+      while (true) {
+        uint tag = input.ReadTag();
         switch (tag) {
-          case 10: { DomRankUserData sub = new DomRankUserData(); input.ReadMessage(sub); _this.AddUserInfo(sub); break; }
+          case 0: {
+            return _this;
+          }
+          default: {
+            break;
+          }
+          case 10: {
+            global::game.message.DomRankUserData subBuilder = new global::game.message.DomRankUserData();
+            input.ReadMessage(subBuilder);
+            _this.AddUserInfo(subBuilder);
+            break;
+          }
         }
       }
-      return _this;
     }
 
     public override bool IsInitialized() {
-      foreach (DomRankUserData element in userInfoList) if (!element.IsInitialized()) return false;
+      foreach (global::game.message.DomRankUserData element in userInfoList) {
+        if (!element.IsInitialized()) return false;
+      }
       return true;
     }
   }

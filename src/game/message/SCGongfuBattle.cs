@@ -1,50 +1,72 @@
-using System;
-using Google.ProtocolBuffers;
 namespace game.message {
   /// <summary>One gongfu battle.</summary>
-  [Serializable]
+  [global::System.Serializable]
   public class SCGongfuBattle : PacketDistributed {
+    public const int battleFieldNumber = 1;
     private bool hasBattle;
-    private DataBattle battle_ = new DataBattle();
-    public bool HasBattle { get { return hasBattle; } }
-    public DataBattle Battle { get { return battle_; } set { SetBattle(value); } }
-    public void SetBattle(DataBattle value) { hasBattle = true; battle_ = value; }
-    private int memoizedSerializedSize = -1;
+    private global::game.message.DataBattle battle_ = new global::game.message.DataBattle();
+    public bool HasBattle {
+      get {
+        return hasBattle;
+      }
+    }
+    public global::game.message.DataBattle Battle {
+      get { return battle_; }
+      set {
+        SetBattle(value);
+      }
+    }
+    public void SetBattle(global::game.message.DataBattle value) {
+      hasBattle = true;
+      battle_ = value;
+    }
 
+    private int memoizedSerializedSize = -1;
     public override int SerializedSize() {
       int size = memoizedSerializedSize;
       if (size != -1) return size;
+
       size = 0;
       if (HasBattle) {
-        int msgSize = Battle.SerializedSize();
-        size += CodedOutputStream.ComputeTagSize(1) + CodedOutputStream.ComputeRawVarint32Size((uint) msgSize) + msgSize;
+        size += Google.ProtocolBuffers.CodedOutputStream.ComputeTagSize(1) + Google.ProtocolBuffers.CodedOutputStream.ComputeRawVarint32Size((uint) Battle.SerializedSize()) + Battle.SerializedSize();
       }
       memoizedSerializedSize = size;
       return size;
     }
-
-    public override void WriteTo(CodedOutputStream output) {
+    public override void WriteTo(Google.ProtocolBuffers.CodedOutputStream output) {
       int size = SerializedSize();
       if (HasBattle) {
-        output.WriteTag(1, WireFormat.WireType.LengthDelimited);
+        output.WriteTag(1, Google.ProtocolBuffers.WireFormat.WireType.LengthDelimited);
         output.WriteRawVarint32((uint) Battle.SerializedSize());
         Battle.WriteTo(output);
       }
     }
 
-    public override PacketDistributed MergeFrom(CodedInputStream input, PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(Google.ProtocolBuffers.CodedInputStream input, PacketDistributed _base) {
       SCGongfuBattle _this = (SCGongfuBattle) _base;
-      uint tag;
-      while ((tag = input.ReadTag()) != 0) {
+      while (true) {
+        uint tag = input.ReadTag();
         switch (tag) {
-          case 10: { DataBattle sub = new DataBattle(); input.ReadMessage(sub); _this.Battle = sub; break; }
+          case 0: {
+            return _this;
+          }
+          default: {
+            break;
+          }
+          case 10: {
+            global::game.message.DataBattle subBuilder = new global::game.message.DataBattle();
+            input.ReadMessage(subBuilder);
+            _this.Battle = subBuilder;
+            break;
+          }
         }
       }
-      return _this;
     }
 
     public override bool IsInitialized() {
-      if (HasBattle && !Battle.IsInitialized()) return false;
+      if (HasBattle) {
+        if (!Battle.IsInitialized()) return false;
+      }
       return true;
     }
   }

@@ -1,52 +1,70 @@
-using System;
-using System.Collections.Generic;
-using Google.ProtocolBuffers;
-using Google.ProtocolBuffers.Collections;
 namespace game.message {
   /// <summary>Gongfu ranking.</summary>
-  [Serializable]
+  [global::System.Serializable]
   public class SCGongfuRank : PacketDistributed {
-    private PopsicleList<GongfuRankUserData> userInfo_ = new PopsicleList<GongfuRankUserData>();
-    public IList<GongfuRankUserData> userInfoList { get { return Lists.AsReadOnly(userInfo_); } }
-    public int userInfoCount { get { return userInfo_.Count; } }
-    public GongfuRankUserData GetUserInfo(int index) { return userInfo_[index]; }
-    public void AddUserInfo(GongfuRankUserData value) { userInfo_.Add(value); }
-    private int memoizedSerializedSize = -1;
+    public const int userInfoFieldNumber = 1;
+    private Google.ProtocolBuffers.Collections.PopsicleList<global::game.message.GongfuRankUserData> userInfo_ = new Google.ProtocolBuffers.Collections.PopsicleList<global::game.message.GongfuRankUserData>();
+    public global::System.Collections.Generic.IList<global::game.message.GongfuRankUserData> userInfoList {
+      get {
+        return Google.ProtocolBuffers.Collections.Lists.AsReadOnly<global::game.message.GongfuRankUserData>(userInfo_);
+      }
+    }
+    public int userInfoCount {
+      get { return userInfo_.Count; }
+    }
+    public global::game.message.GongfuRankUserData GetUserInfo(int index) {
+      return userInfo_[index];
+    }
+    public void AddUserInfo(global::game.message.GongfuRankUserData value) {
+      userInfo_.Add(value);
+    }
 
+    private int memoizedSerializedSize = -1;
     public override int SerializedSize() {
       int size = memoizedSerializedSize;
       if (size != -1) return size;
+
       size = 0;
-      foreach (GongfuRankUserData element in userInfoList) {
-        int msgSize = element.SerializedSize();
-        size += CodedOutputStream.ComputeTagSize(1) + CodedOutputStream.ComputeRawVarint32Size((uint) msgSize) + msgSize;
+      foreach (global::game.message.GongfuRankUserData element in userInfoList) {
+        size += Google.ProtocolBuffers.CodedOutputStream.ComputeTagSize(1) + Google.ProtocolBuffers.CodedOutputStream.ComputeRawVarint32Size((uint) element.SerializedSize()) + element.SerializedSize();
       }
       memoizedSerializedSize = size;
       return size;
     }
-
-    public override void WriteTo(CodedOutputStream output) {
+    public override void WriteTo(Google.ProtocolBuffers.CodedOutputStream output) {
       int size = SerializedSize();
-      foreach (GongfuRankUserData element in userInfoList) {
-        output.WriteTag(1, WireFormat.WireType.LengthDelimited);
+      foreach (global::game.message.GongfuRankUserData element in userInfoList) {
+        output.WriteTag(1, Google.ProtocolBuffers.WireFormat.WireType.LengthDelimited);
         output.WriteRawVarint32((uint) element.SerializedSize());
         element.WriteTo(output);
       }
     }
 
-    public override PacketDistributed MergeFrom(CodedInputStream input, PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(Google.ProtocolBuffers.CodedInputStream input, PacketDistributed _base) {
       SCGongfuRank _this = (SCGongfuRank) _base;
-      uint tag;
-      while ((tag = input.ReadTag()) != 0) {
+      while (true) {
+        uint tag = input.ReadTag();
         switch (tag) {
-          case 10: { GongfuRankUserData sub = new GongfuRankUserData(); input.ReadMessage(sub); _this.AddUserInfo(sub); break; }
+          case 0: {
+            return _this;
+          }
+          default: {
+            break;
+          }
+          case 10: {
+            global::game.message.GongfuRankUserData subBuilder = new global::game.message.GongfuRankUserData();
+            input.ReadMessage(subBuilder);
+            _this.AddUserInfo(subBuilder);
+            break;
+          }
         }
       }
-      return _this;
     }
 
     public override bool IsInitialized() {
-      foreach (GongfuRankUserData element in userInfoList) if (!element.IsInitialized()) return false;
+      foreach (global::game.message.GongfuRankUserData element in userInfoList) {
+        if (!element.IsInitialized()) return false;
+      }
       return true;
     }
   }

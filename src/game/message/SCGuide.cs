@@ -1,66 +1,108 @@
-using System;
-using Google.ProtocolBuffers;
 namespace game.message {
   /// <summary>Guide step reply.</summary>
-  [Serializable]
+  [global::System.Serializable]
   public class SCGuide : PacketDistributed {
+    public const int baseDataFieldNumber = 1;
     private bool hasBaseData;
-    private PBUserBaseData baseData_ = new PBUserBaseData();
-    public bool HasBaseData { get { return hasBaseData; } }
-    public PBUserBaseData BaseData { get { return baseData_; } set { SetBaseData(value); } }
-    public void SetBaseData(PBUserBaseData value) { hasBaseData = true; baseData_ = value; }
-    private bool hasBagData;
-    private PBUserBagData bagData_ = new PBUserBagData();
-    public bool HasBagData { get { return hasBagData; } }
-    public PBUserBagData BagData { get { return bagData_; } set { SetBagData(value); } }
-    public void SetBagData(PBUserBagData value) { hasBagData = true; bagData_ = value; }
-    private int memoizedSerializedSize = -1;
+    private global::game.message.PBUserBaseData baseData_ = new global::game.message.PBUserBaseData();
+    public bool HasBaseData {
+      get {
+        return hasBaseData;
+      }
+    }
+    public global::game.message.PBUserBaseData BaseData {
+      get { return baseData_; }
+      set {
+        SetBaseData(value);
+      }
+    }
+    public void SetBaseData(global::game.message.PBUserBaseData value) {
+      hasBaseData = true;
+      baseData_ = value;
+    }
 
+    public const int bagDataFieldNumber = 2;
+    private bool hasBagData;
+    private global::game.message.PBUserBagData bagData_ = new global::game.message.PBUserBagData();
+    public bool HasBagData {
+      get {
+        return hasBagData;
+      }
+    }
+    public global::game.message.PBUserBagData BagData {
+      get { return bagData_; }
+      set {
+        SetBagData(value);
+      }
+    }
+    public void SetBagData(global::game.message.PBUserBagData value) {
+      hasBagData = true;
+      bagData_ = value;
+    }
+
+    private int memoizedSerializedSize = -1;
     public override int SerializedSize() {
       int size = memoizedSerializedSize;
       if (size != -1) return size;
+
       size = 0;
       if (HasBaseData) {
-        int msgSize = BaseData.SerializedSize();
-        size += CodedOutputStream.ComputeTagSize(1) + CodedOutputStream.ComputeRawVarint32Size((uint) msgSize) + msgSize;
+        size += Google.ProtocolBuffers.CodedOutputStream.ComputeTagSize(1) + Google.ProtocolBuffers.CodedOutputStream.ComputeRawVarint32Size((uint) BaseData.SerializedSize()) + BaseData.SerializedSize();
       }
       if (HasBagData) {
-        int msgSize = BagData.SerializedSize();
-        size += CodedOutputStream.ComputeTagSize(2) + CodedOutputStream.ComputeRawVarint32Size((uint) msgSize) + msgSize;
+        size += Google.ProtocolBuffers.CodedOutputStream.ComputeTagSize(2) + Google.ProtocolBuffers.CodedOutputStream.ComputeRawVarint32Size((uint) BagData.SerializedSize()) + BagData.SerializedSize();
       }
       memoizedSerializedSize = size;
       return size;
     }
-
-    public override void WriteTo(CodedOutputStream output) {
+    public override void WriteTo(Google.ProtocolBuffers.CodedOutputStream output) {
       int size = SerializedSize();
       if (HasBaseData) {
-        output.WriteTag(1, WireFormat.WireType.LengthDelimited);
+        output.WriteTag(1, Google.ProtocolBuffers.WireFormat.WireType.LengthDelimited);
         output.WriteRawVarint32((uint) BaseData.SerializedSize());
         BaseData.WriteTo(output);
       }
       if (HasBagData) {
-        output.WriteTag(2, WireFormat.WireType.LengthDelimited);
+        output.WriteTag(2, Google.ProtocolBuffers.WireFormat.WireType.LengthDelimited);
         output.WriteRawVarint32((uint) BagData.SerializedSize());
         BagData.WriteTo(output);
       }
     }
 
-    public override PacketDistributed MergeFrom(CodedInputStream input, PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(Google.ProtocolBuffers.CodedInputStream input, PacketDistributed _base) {
       SCGuide _this = (SCGuide) _base;
-      uint tag;
-      while ((tag = input.ReadTag()) != 0) {
+      while (true) {
+        uint tag = input.ReadTag();
         switch (tag) {
-          case 10: { PBUserBaseData sub = new PBUserBaseData(); input.ReadMessage(sub); _this.BaseData = sub; break; }
-          case 18: { PBUserBagData sub = new PBUserBagData(); input.ReadMessage(sub); _this.BagData = sub; break; }
+          case 0: {
+            return _this;
+          }
+          default: {
+            break;
+          }
+          case 10: {
+            global::game.message.PBUserBaseData subBuilder = new global::game.message.PBUserBaseData();
+            input.ReadMessage(subBuilder);
+            _this.BaseData = subBuilder;
+            break;
+          }
+          case 18: {
+            global::game.message.PBUserBagData subBuilder = new global::game.message.PBUserBagData();
+            input.ReadMessage(subBuilder);
+            _this.BagData = subBuilder;
+            break;
+          }
         }
       }
-      return _this;
     }
 
     public override bool IsInitialized() {
-      if (HasBaseData && !BaseData.IsInitialized()) return false;
-      if (HasBagData && !BagData.IsInitialized()) return false;
+      if (HasBaseData) {
+        if (!BaseData.IsInitialized()) return false;
+      }
+      if (HasBagData) {
+        if (!BagData.IsInitialized()) return false;
+      }
       return true;
     }
   }

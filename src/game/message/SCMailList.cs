@@ -1,68 +1,132 @@
-using System;
-using System.Collections.Generic;
-using Google.ProtocolBuffers;
-using Google.ProtocolBuffers.Collections;
 namespace game.message {
   /// <summary>The player's mails and whether the mail boxes are full.</summary>
-  [Serializable]
+  [global::System.Serializable]
   public class SCMailList : PacketDistributed {
-    private PopsicleList<PBMail> pbMail_ = new PopsicleList<PBMail>();
-    public IList<PBMail> pbMailList { get { return Lists.AsReadOnly(pbMail_); } }
-    public int pbMailCount { get { return pbMail_.Count; } }
-    public PBMail GetPbMail(int index) { return pbMail_[index]; }
-    public void AddPbMail(PBMail value) { pbMail_.Add(value); }
+    public const int pbMailFieldNumber = 1;
+    private Google.ProtocolBuffers.Collections.PopsicleList<global::game.message.PBMail> pbMail_ = new Google.ProtocolBuffers.Collections.PopsicleList<global::game.message.PBMail>();
+    public global::System.Collections.Generic.IList<global::game.message.PBMail> pbMailList {
+      get {
+        return Google.ProtocolBuffers.Collections.Lists.AsReadOnly<global::game.message.PBMail>(pbMail_);
+      }
+    }
+    public int pbMailCount {
+      get { return pbMail_.Count; }
+    }
+    public global::game.message.PBMail GetPbMail(int index) {
+      return pbMail_[index];
+    }
+    public void AddPbMail(global::game.message.PBMail value) {
+      pbMail_.Add(value);
+    }
+
+    public const int isfullFieldNumber = 2;
     private bool hasIsfull;
     private int isfull_;
-    public bool HasIsfull { get { return hasIsfull; } }
-    public int Isfull { get { return isfull_; } set { SetIsfull(value); } }
-    public void SetIsfull(int value) { hasIsfull = true; isfull_ = value; }
+    public bool HasIsfull {
+      get {
+        return hasIsfull;
+      }
+    }
+    public int Isfull {
+      get {
+        return isfull_;
+      }
+      set {
+        SetIsfull(value);
+      }
+    }
+    public void SetIsfull(int value) {
+      hasIsfull = true;
+      isfull_ = value;
+    }
+
+    public const int friendIsfullFieldNumber = 3;
     private bool hasFriendIsfull;
     private int friendIsfull_;
-    public bool HasFriendIsfull { get { return hasFriendIsfull; } }
-    public int FriendIsfull { get { return friendIsfull_; } set { SetFriendIsfull(value); } }
-    public void SetFriendIsfull(int value) { hasFriendIsfull = true; friendIsfull_ = value; }
-    private int memoizedSerializedSize = -1;
+    public bool HasFriendIsfull {
+      get {
+        return hasFriendIsfull;
+      }
+    }
+    public int FriendIsfull {
+      get {
+        return friendIsfull_;
+      }
+      set {
+        SetFriendIsfull(value);
+      }
+    }
+    public void SetFriendIsfull(int value) {
+      hasFriendIsfull = true;
+      friendIsfull_ = value;
+    }
 
+    private int memoizedSerializedSize = -1;
     public override int SerializedSize() {
       int size = memoizedSerializedSize;
       if (size != -1) return size;
+
       size = 0;
-      foreach (PBMail element in pbMailList) {
-        int msgSize = element.SerializedSize();
-        size += CodedOutputStream.ComputeTagSize(1) + CodedOutputStream.ComputeRawVarint32Size((uint) msgSize) + msgSize;
+      foreach (global::game.message.PBMail element in pbMailList) {
+        size += Google.ProtocolBuffers.CodedOutputStream.ComputeTagSize(1) + Google.ProtocolBuffers.CodedOutputStream.ComputeRawVarint32Size((uint) element.SerializedSize()) + element.SerializedSize();
       }
-      if (HasIsfull) size += CodedOutputStream.ComputeInt32Size(2, Isfull);
-      if (HasFriendIsfull) size += CodedOutputStream.ComputeInt32Size(3, FriendIsfull);
+      if (HasIsfull) {
+        size += Google.ProtocolBuffers.CodedOutputStream.ComputeInt32Size(2, Isfull);
+      }
+      if (HasFriendIsfull) {
+        size += Google.ProtocolBuffers.CodedOutputStream.ComputeInt32Size(3, FriendIsfull);
+      }
       memoizedSerializedSize = size;
       return size;
     }
-
-    public override void WriteTo(CodedOutputStream output) {
+    public override void WriteTo(Google.ProtocolBuffers.CodedOutputStream output) {
       int size = SerializedSize();
-      foreach (PBMail element in pbMailList) {
-        output.WriteTag(1, WireFormat.WireType.LengthDelimited);
+      foreach (global::game.message.PBMail element in pbMailList) {
+        output.WriteTag(1, Google.ProtocolBuffers.WireFormat.WireType.LengthDelimited);
         output.WriteRawVarint32((uint) element.SerializedSize());
         element.WriteTo(output);
       }
-      if (HasIsfull) output.WriteInt32(2, Isfull);
-      if (HasFriendIsfull) output.WriteInt32(3, FriendIsfull);
+      if (HasIsfull) {
+        output.WriteInt32(2, Isfull);
+      }
+      if (HasFriendIsfull) {
+        output.WriteInt32(3, FriendIsfull);
+      }
     }
 
-    public override PacketDistributed MergeFrom(CodedInputStream input, PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(Google.ProtocolBuffers.CodedInputStream input, PacketDistributed _base) {
       SCMailList _this = (SCMailList) _base;
-      uint tag;
-      while ((tag = input.ReadTag()) != 0) {
+      while (true) {
+        uint tag = input.ReadTag();
         switch (tag) {
-          case 10: { PBMail sub = new PBMail(); input.ReadMessage(sub); _this.AddPbMail(sub); break; }
-          case 16: _this.Isfull = input.ReadInt32(); break;
-          case 24: _this.FriendIsfull = input.ReadInt32(); break;
+          case 0: {
+            return _this;
+          }
+          default: {
+            break;
+          }
+          case 10: {
+            global::game.message.PBMail subBuilder = new global::game.message.PBMail();
+            input.ReadMessage(subBuilder);
+            _this.AddPbMail(subBuilder);
+            break;
+          }
+          case 16: {
+            _this.Isfull = input.ReadInt32();
+            break;
+          }
+          case 24: {
+            _this.FriendIsfull = input.ReadInt32();
+            break;
+          }
         }
       }
-      return _this;
     }
 
     public override bool IsInitialized() {
-      foreach (PBMail element in pbMailList) if (!element.IsInitialized()) return false;
+      foreach (global::game.message.PBMail element in pbMailList) {
+        if (!element.IsInitialized()) return false;
+      }
       return true;
     }
   }

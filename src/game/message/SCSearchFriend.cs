@@ -1,50 +1,72 @@
-using System;
-using Google.ProtocolBuffers;
 namespace game.message {
   /// <summary>Friend search result.</summary>
-  [Serializable]
+  [global::System.Serializable]
   public class SCSearchFriend : PacketDistributed {
+    public const int friend_infoFieldNumber = 1;
     private bool hasFriend_info;
-    private PBFriend friend_info_ = new PBFriend();
-    public bool HasFriend_info { get { return hasFriend_info; } }
-    public PBFriend Friend_info { get { return friend_info_; } set { SetFriend_info(value); } }
-    public void SetFriend_info(PBFriend value) { hasFriend_info = true; friend_info_ = value; }
-    private int memoizedSerializedSize = -1;
+    private global::game.message.PBFriend friend_info_ = new global::game.message.PBFriend();
+    public bool HasFriend_info {
+      get {
+        return hasFriend_info;
+      }
+    }
+    public global::game.message.PBFriend Friend_info {
+      get { return friend_info_; }
+      set {
+        SetFriend_info(value);
+      }
+    }
+    public void SetFriend_info(global::game.message.PBFriend value) {
+      hasFriend_info = true;
+      friend_info_ = value;
+    }
 
+    private int memoizedSerializedSize = -1;
     public override int SerializedSize() {
       int size = memoizedSerializedSize;
       if (size != -1) return size;
+
       size = 0;
       if (HasFriend_info) {
-        int msgSize = Friend_info.SerializedSize();
-        size += CodedOutputStream.ComputeTagSize(1) + CodedOutputStream.ComputeRawVarint32Size((uint) msgSize) + msgSize;
+        size += Google.ProtocolBuffers.CodedOutputStream.ComputeTagSize(1) + Google.ProtocolBuffers.CodedOutputStream.ComputeRawVarint32Size((uint) Friend_info.SerializedSize()) + Friend_info.SerializedSize();
       }
       memoizedSerializedSize = size;
       return size;
     }
-
-    public override void WriteTo(CodedOutputStream output) {
+    public override void WriteTo(Google.ProtocolBuffers.CodedOutputStream output) {
       int size = SerializedSize();
       if (HasFriend_info) {
-        output.WriteTag(1, WireFormat.WireType.LengthDelimited);
+        output.WriteTag(1, Google.ProtocolBuffers.WireFormat.WireType.LengthDelimited);
         output.WriteRawVarint32((uint) Friend_info.SerializedSize());
         Friend_info.WriteTo(output);
       }
     }
 
-    public override PacketDistributed MergeFrom(CodedInputStream input, PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(Google.ProtocolBuffers.CodedInputStream input, PacketDistributed _base) {
       SCSearchFriend _this = (SCSearchFriend) _base;
-      uint tag;
-      while ((tag = input.ReadTag()) != 0) {
+      while (true) {
+        uint tag = input.ReadTag();
         switch (tag) {
-          case 10: { PBFriend sub = new PBFriend(); input.ReadMessage(sub); _this.Friend_info = sub; break; }
+          case 0: {
+            return _this;
+          }
+          default: {
+            break;
+          }
+          case 10: {
+            global::game.message.PBFriend subBuilder = new global::game.message.PBFriend();
+            input.ReadMessage(subBuilder);
+            _this.Friend_info = subBuilder;
+            break;
+          }
         }
       }
-      return _this;
     }
 
     public override bool IsInitialized() {
-      if (HasFriend_info && !Friend_info.IsInitialized()) return false;
+      if (HasFriend_info) {
+        if (!Friend_info.IsInitialized()) return false;
+      }
       return true;
     }
   }

@@ -1,100 +1,234 @@
-using System;
-using System.Collections.Generic;
-using Google.ProtocolBuffers;
-using Google.ProtocolBuffers.Collections;
 namespace game.message {
   /// <summary>Gift code reward: dollar, money, cards and a message.</summary>
-  [Serializable]
+  [global::System.Serializable]
   public class SCSgHotScode : PacketDistributed {
+    public const int baseDataFieldNumber = 1;
     private bool hasBaseData;
-    private PBUserBaseData baseData_ = new PBUserBaseData();
-    public bool HasBaseData { get { return hasBaseData; } }
-    public PBUserBaseData BaseData { get { return baseData_; } set { SetBaseData(value); } }
-    public void SetBaseData(PBUserBaseData value) { hasBaseData = true; baseData_ = value; }
+    private global::game.message.PBUserBaseData baseData_ = new global::game.message.PBUserBaseData();
+    public bool HasBaseData {
+      get {
+        return hasBaseData;
+      }
+    }
+    public global::game.message.PBUserBaseData BaseData {
+      get { return baseData_; }
+      set {
+        SetBaseData(value);
+      }
+    }
+    public void SetBaseData(global::game.message.PBUserBaseData value) {
+      hasBaseData = true;
+      baseData_ = value;
+    }
+
+    public const int bagDataFieldNumber = 2;
     private bool hasBagData;
-    private PBUserBagData bagData_ = new PBUserBagData();
-    public bool HasBagData { get { return hasBagData; } }
-    public PBUserBagData BagData { get { return bagData_; } set { SetBagData(value); } }
-    public void SetBagData(PBUserBagData value) { hasBagData = true; bagData_ = value; }
+    private global::game.message.PBUserBagData bagData_ = new global::game.message.PBUserBagData();
+    public bool HasBagData {
+      get {
+        return hasBagData;
+      }
+    }
+    public global::game.message.PBUserBagData BagData {
+      get { return bagData_; }
+      set {
+        SetBagData(value);
+      }
+    }
+    public void SetBagData(global::game.message.PBUserBagData value) {
+      hasBagData = true;
+      bagData_ = value;
+    }
+
+    public const int dollarFieldNumber = 3;
     private bool hasDollar;
     private int dollar_;
-    public bool HasDollar { get { return hasDollar; } }
-    public int Dollar { get { return dollar_; } set { SetDollar(value); } }
-    public void SetDollar(int value) { hasDollar = true; dollar_ = value; }
+    public bool HasDollar {
+      get {
+        return hasDollar;
+      }
+    }
+    public int Dollar {
+      get {
+        return dollar_;
+      }
+      set {
+        SetDollar(value);
+      }
+    }
+    public void SetDollar(int value) {
+      hasDollar = true;
+      dollar_ = value;
+    }
+
+    public const int moneyFieldNumber = 4;
     private bool hasMoney;
     private int money_;
-    public bool HasMoney { get { return hasMoney; } }
-    public int Money { get { return money_; } set { SetMoney(value); } }
-    public void SetMoney(int value) { hasMoney = true; money_ = value; }
-    private PopsicleList<int> cardId_ = new PopsicleList<int>();
-    public IList<int> cardIdList { get { return Lists.AsReadOnly(cardId_); } }
-    public int cardIdCount { get { return cardId_.Count; } }
-    public int GetCardId(int index) { return cardId_[index]; }
-    public void AddCardId(int value) { cardId_.Add(value); }
+    public bool HasMoney {
+      get {
+        return hasMoney;
+      }
+    }
+    public int Money {
+      get {
+        return money_;
+      }
+      set {
+        SetMoney(value);
+      }
+    }
+    public void SetMoney(int value) {
+      hasMoney = true;
+      money_ = value;
+    }
+
+    public const int cardIdFieldNumber = 5;
+    private Google.ProtocolBuffers.Collections.PopsicleList<int> cardId_ = new Google.ProtocolBuffers.Collections.PopsicleList<int>();
+    public global::System.Collections.Generic.IList<int> cardIdList {
+      get {
+        return Google.ProtocolBuffers.Collections.Lists.AsReadOnly<int>(cardId_);
+      }
+    }
+    public int cardIdCount {
+      get { return cardId_.Count; }
+    }
+    public int GetCardId(int index) {
+      return cardId_[index];
+    }
+    public void AddCardId(int value) {
+      cardId_.Add(value);
+    }
+
+    public const int otherMsgFieldNumber = 6;
     private bool hasOtherMsg;
     private string otherMsg_ = string.Empty;
-    public bool HasOtherMsg { get { return hasOtherMsg; } }
-    public string OtherMsg { get { return otherMsg_; } set { SetOtherMsg(value); } }
-    public void SetOtherMsg(string value) { hasOtherMsg = true; otherMsg_ = value; }
-    private int memoizedSerializedSize = -1;
+    public bool HasOtherMsg {
+      get {
+        return hasOtherMsg;
+      }
+    }
+    public string OtherMsg {
+      get {
+        return otherMsg_;
+      }
+      set {
+        SetOtherMsg(value);
+      }
+    }
+    public void SetOtherMsg(string value) {
+      hasOtherMsg = true;
+      otherMsg_ = value;
+    }
 
+    private int memoizedSerializedSize = -1;
     public override int SerializedSize() {
       int size = memoizedSerializedSize;
       if (size != -1) return size;
+
       size = 0;
       if (HasBaseData) {
-        int msgSize = BaseData.SerializedSize();
-        size += CodedOutputStream.ComputeTagSize(1) + CodedOutputStream.ComputeRawVarint32Size((uint) msgSize) + msgSize;
+        size += Google.ProtocolBuffers.CodedOutputStream.ComputeTagSize(1) + Google.ProtocolBuffers.CodedOutputStream.ComputeRawVarint32Size((uint) BaseData.SerializedSize()) + BaseData.SerializedSize();
       }
       if (HasBagData) {
-        int msgSize = BagData.SerializedSize();
-        size += CodedOutputStream.ComputeTagSize(2) + CodedOutputStream.ComputeRawVarint32Size((uint) msgSize) + msgSize;
+        size += Google.ProtocolBuffers.CodedOutputStream.ComputeTagSize(2) + Google.ProtocolBuffers.CodedOutputStream.ComputeRawVarint32Size((uint) BagData.SerializedSize()) + BagData.SerializedSize();
       }
-      if (HasDollar) size += CodedOutputStream.ComputeInt32Size(3, Dollar);
-      if (HasMoney) size += CodedOutputStream.ComputeInt32Size(4, Money);
-      foreach (int element in cardIdList) size += CodedOutputStream.ComputeInt32Size(5, element);
-      if (HasOtherMsg) size += CodedOutputStream.ComputeStringSize(6, OtherMsg);
+      if (HasDollar) {
+        size += Google.ProtocolBuffers.CodedOutputStream.ComputeInt32Size(3, Dollar);
+      }
+      if (HasMoney) {
+        size += Google.ProtocolBuffers.CodedOutputStream.ComputeInt32Size(4, Money);
+      }
+      { int dataSize = 0;
+        foreach (int element in cardIdList) {
+          dataSize += Google.ProtocolBuffers.CodedOutputStream.ComputeInt32SizeNoTag(element);
+        }
+        size += dataSize;
+        size += 1 * cardId_.Count;
+      }
+      if (HasOtherMsg) {
+        size += Google.ProtocolBuffers.CodedOutputStream.ComputeStringSize(6, OtherMsg);
+      }
       memoizedSerializedSize = size;
       return size;
     }
-
-    public override void WriteTo(CodedOutputStream output) {
+    public override void WriteTo(Google.ProtocolBuffers.CodedOutputStream output) {
       int size = SerializedSize();
       if (HasBaseData) {
-        output.WriteTag(1, WireFormat.WireType.LengthDelimited);
+        output.WriteTag(1, Google.ProtocolBuffers.WireFormat.WireType.LengthDelimited);
         output.WriteRawVarint32((uint) BaseData.SerializedSize());
         BaseData.WriteTo(output);
       }
       if (HasBagData) {
-        output.WriteTag(2, WireFormat.WireType.LengthDelimited);
+        output.WriteTag(2, Google.ProtocolBuffers.WireFormat.WireType.LengthDelimited);
         output.WriteRawVarint32((uint) BagData.SerializedSize());
         BagData.WriteTo(output);
       }
-      if (HasDollar) output.WriteInt32(3, Dollar);
-      if (HasMoney) output.WriteInt32(4, Money);
-      foreach (int element in cardIdList) output.WriteInt32(5, element);
-      if (HasOtherMsg) output.WriteString(6, OtherMsg);
-    }
-
-    public override PacketDistributed MergeFrom(CodedInputStream input, PacketDistributed _base) {
-      SCSgHotScode _this = (SCSgHotScode) _base;
-      uint tag;
-      while ((tag = input.ReadTag()) != 0) {
-        switch (tag) {
-          case 10: { PBUserBaseData sub = new PBUserBaseData(); input.ReadMessage(sub); _this.BaseData = sub; break; }
-          case 18: { PBUserBagData sub = new PBUserBagData(); input.ReadMessage(sub); _this.BagData = sub; break; }
-          case 24: _this.Dollar = input.ReadInt32(); break;
-          case 32: _this.Money = input.ReadInt32(); break;
-          case 40: _this.AddCardId(input.ReadInt32()); break;
-          case 50: _this.OtherMsg = input.ReadString(); break;
+      if (HasDollar) {
+        output.WriteInt32(3, Dollar);
+      }
+      if (HasMoney) {
+        output.WriteInt32(4, Money);
+      }
+      if (cardId_.Count > 0) {
+        foreach (int element in cardIdList) {
+          output.WriteInt32(5, element);
         }
       }
-      return _this;
+      if (HasOtherMsg) {
+        output.WriteString(6, OtherMsg);
+      }
+    }
+
+    public override PacketDistributed MergeFrom(Google.ProtocolBuffers.CodedInputStream input, PacketDistributed _base) {
+      SCSgHotScode _this = (SCSgHotScode) _base;
+      while (true) {
+        uint tag = input.ReadTag();
+        switch (tag) {
+          case 0: {
+            return _this;
+          }
+          default: {
+            break;
+          }
+          case 10: {
+            global::game.message.PBUserBaseData subBuilder = new global::game.message.PBUserBaseData();
+            input.ReadMessage(subBuilder);
+            _this.BaseData = subBuilder;
+            break;
+          }
+          case 18: {
+            global::game.message.PBUserBagData subBuilder = new global::game.message.PBUserBagData();
+            input.ReadMessage(subBuilder);
+            _this.BagData = subBuilder;
+            break;
+          }
+          case 24: {
+            _this.Dollar = input.ReadInt32();
+            break;
+          }
+          case 32: {
+            _this.Money = input.ReadInt32();
+            break;
+          }
+          case 40: {
+            _this.AddCardId(input.ReadInt32());
+            break;
+          }
+          case 50: {
+            _this.OtherMsg = input.ReadString();
+            break;
+          }
+        }
+      }
     }
 
     public override bool IsInitialized() {
-      if (HasBaseData && !BaseData.IsInitialized()) return false;
-      if (HasBagData && !BagData.IsInitialized()) return false;
+      if (HasBaseData) {
+        if (!BaseData.IsInitialized()) return false;
+      }
+      if (HasBagData) {
+        if (!BagData.IsInitialized()) return false;
+      }
       return true;
     }
   }

@@ -1,52 +1,70 @@
-using System;
-using System.Collections.Generic;
-using Google.ProtocolBuffers;
-using Google.ProtocolBuffers.Collections;
 namespace game.message {
   /// <summary>The player's tasks.</summary>
-  [Serializable]
+  [global::System.Serializable]
   public class SCTaskList : PacketDistributed {
-    private PopsicleList<PBTask> pbTask_ = new PopsicleList<PBTask>();
-    public IList<PBTask> pbTaskList { get { return Lists.AsReadOnly(pbTask_); } }
-    public int pbTaskCount { get { return pbTask_.Count; } }
-    public PBTask GetPbTask(int index) { return pbTask_[index]; }
-    public void AddPbTask(PBTask value) { pbTask_.Add(value); }
-    private int memoizedSerializedSize = -1;
+    public const int pbTaskFieldNumber = 1;
+    private Google.ProtocolBuffers.Collections.PopsicleList<global::game.message.PBTask> pbTask_ = new Google.ProtocolBuffers.Collections.PopsicleList<global::game.message.PBTask>();
+    public global::System.Collections.Generic.IList<global::game.message.PBTask> pbTaskList {
+      get {
+        return Google.ProtocolBuffers.Collections.Lists.AsReadOnly<global::game.message.PBTask>(pbTask_);
+      }
+    }
+    public int pbTaskCount {
+      get { return pbTask_.Count; }
+    }
+    public global::game.message.PBTask GetPbTask(int index) {
+      return pbTask_[index];
+    }
+    public void AddPbTask(global::game.message.PBTask value) {
+      pbTask_.Add(value);
+    }
 
+    private int memoizedSerializedSize = -1;
     public override int SerializedSize() {
       int size = memoizedSerializedSize;
       if (size != -1) return size;
+
       size = 0;
-      foreach (PBTask element in pbTaskList) {
-        int msgSize = element.SerializedSize();
-        size += CodedOutputStream.ComputeTagSize(1) + CodedOutputStream.ComputeRawVarint32Size((uint) msgSize) + msgSize;
+      foreach (global::game.message.PBTask element in pbTaskList) {
+        size += Google.ProtocolBuffers.CodedOutputStream.ComputeTagSize(1) + Google.ProtocolBuffers.CodedOutputStream.ComputeRawVarint32Size((uint) element.SerializedSize()) + element.SerializedSize();
       }
       memoizedSerializedSize = size;
       return size;
     }
-
-    public override void WriteTo(CodedOutputStream output) {
+    public override void WriteTo(Google.ProtocolBuffers.CodedOutputStream output) {
       int size = SerializedSize();
-      foreach (PBTask element in pbTaskList) {
-        output.WriteTag(1, WireFormat.WireType.LengthDelimited);
+      foreach (global::game.message.PBTask element in pbTaskList) {
+        output.WriteTag(1, Google.ProtocolBuffers.WireFormat.WireType.LengthDelimited);
         output.WriteRawVarint32((uint) element.SerializedSize());
         element.WriteTo(output);
       }
     }
 
-    public override PacketDistributed MergeFrom(CodedInputStream input, PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(Google.ProtocolBuffers.CodedInputStream input, PacketDistributed _base) {
       SCTaskList _this = (SCTaskList) _base;
-      uint tag;
-      while ((tag = input.ReadTag()) != 0) {
+      while (true) {
+        uint tag = input.ReadTag();
         switch (tag) {
-          case 10: { PBTask sub = new PBTask(); input.ReadMessage(sub); _this.AddPbTask(sub); break; }
+          case 0: {
+            return _this;
+          }
+          default: {
+            break;
+          }
+          case 10: {
+            global::game.message.PBTask subBuilder = new global::game.message.PBTask();
+            input.ReadMessage(subBuilder);
+            _this.AddPbTask(subBuilder);
+            break;
+          }
         }
       }
-      return _this;
     }
 
     public override bool IsInitialized() {
-      foreach (PBTask element in pbTaskList) if (!element.IsInitialized()) return false;
+      foreach (global::game.message.PBTask element in pbTaskList) {
+        if (!element.IsInitialized()) return false;
+      }
       return true;
     }
   }

@@ -1,47 +1,95 @@
-using System;
-using Google.ProtocolBuffers;
 namespace game.message {
   /// <summary>Platform uid login reply.</summary>
-  [Serializable]
+  [global::System.Serializable]
   public class SCUIDPlayerRegister : PacketDistributed {
+    public const int rmidFieldNumber = 1;
     private bool hasRmid;
     private string rmid_ = string.Empty;
-    public bool HasRmid { get { return hasRmid; } }
-    public string Rmid { get { return rmid_; } set { SetRmid(value); } }
-    public void SetRmid(string value) { hasRmid = true; rmid_ = value; }
+    public bool HasRmid {
+      get {
+        return hasRmid;
+      }
+    }
+    public string Rmid {
+      get {
+        return rmid_;
+      }
+      set {
+        SetRmid(value);
+      }
+    }
+    public void SetRmid(string value) {
+      hasRmid = true;
+      rmid_ = value;
+    }
+
+    public const int accountIdFieldNumber = 2;
     private bool hasAccountId;
     private string accountId_ = string.Empty;
-    public bool HasAccountId { get { return hasAccountId; } }
-    public string AccountId { get { return accountId_; } set { SetAccountId(value); } }
-    public void SetAccountId(string value) { hasAccountId = true; accountId_ = value; }
-    private int memoizedSerializedSize = -1;
+    public bool HasAccountId {
+      get {
+        return hasAccountId;
+      }
+    }
+    public string AccountId {
+      get {
+        return accountId_;
+      }
+      set {
+        SetAccountId(value);
+      }
+    }
+    public void SetAccountId(string value) {
+      hasAccountId = true;
+      accountId_ = value;
+    }
 
+    private int memoizedSerializedSize = -1;
     public override int SerializedSize() {
       int size = memoizedSerializedSize;
       if (size != -1) return size;
+
       size = 0;
-      if (HasRmid) size += CodedOutputStream.ComputeStringSize(1, Rmid);
-      if (HasAccountId) size += CodedOutputStream.ComputeStringSize(2, AccountId);
+      if (HasRmid) {
+        size += Google.ProtocolBuffers.CodedOutputStream.ComputeStringSize(1, Rmid);
+      }
+      if (HasAccountId) {
+        size += Google.ProtocolBuffers.CodedOutputStream.ComputeStringSize(2, AccountId);
+      }
       memoizedSerializedSize = size;
       return size;
     }
-
-    public override void WriteTo(CodedOutputStream output) {
+    public override void WriteTo(Google.ProtocolBuffers.CodedOutputStream output) {
       int size = SerializedSize();
-      if (HasRmid) output.WriteString(1, Rmid);
-      if (HasAccountId) output.WriteString(2, AccountId);
+      if (HasRmid) {
+        output.WriteString(1, Rmid);
+      }
+      if (HasAccountId) {
+        output.WriteString(2, AccountId);
+      }
     }
 
-    public override PacketDistributed MergeFrom(CodedInputStream input, PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(Google.ProtocolBuffers.CodedInputStream input, PacketDistributed _base) {
       SCUIDPlayerRegister _this = (SCUIDPlayerRegister) _base;
-      uint tag;
-      while ((tag = input.ReadTag()) != 0) {
+      while (true) {
+        uint tag = input.ReadTag();
         switch (tag) {
-          case 10: _this.Rmid = input.ReadString(); break;
-          case 18: _this.AccountId = input.ReadString(); break;
+          case 0: {
+            return _this;
+          }
+          default: {
+            break;
+          }
+          case 10: {
+            _this.Rmid = input.ReadString();
+            break;
+          }
+          case 18: {
+            _this.AccountId = input.ReadString();
+            break;
+          }
         }
       }
-      return _this;
     }
 
     public override bool IsInitialized() {
