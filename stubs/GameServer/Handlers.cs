@@ -1193,8 +1193,7 @@ namespace GameServer
             switch (key)
             {
                 case "money": return v < 0 ? null : (Action)(() => me.Money = v);
-                case "dollar":
-                case "diamond": return v < 0 ? null : (Action)(() => me.Dollar = v);
+                case "dollar": return v < 0 ? null : (Action)(() => me.Dollar = v);
                 case "friendpoint": return v < 0 ? null : (Action)(() => me.FriendPoint = v);
                 case "level": return TableManager.GetIdexperienceByID(v) == null ? null : (Action)(() => { me.Level = v; me.Exp = 0; });
                 case "exp": return v < 0 ? null : (Action)(() => me.AddExp(v));

@@ -8,8 +8,6 @@ namespace Game.Tests {
   // Main screen, cards and lottery (jobs 9-16 and 44). Windows without a class are blank placeholders; where the
   // next step lies in one, the test does what that window's button would do and says so.
   public class CardJobTests : GameTest {
-    const string Tip = "UI Root (2D)/MessageTips(Clone)/label";
-
     // A new player who skips the guide, on the main scene.
     static void StartPlayer() {
       EngineHost.LoadScene("LoginScene");
@@ -80,7 +78,7 @@ namespace Game.Tests {
 
       int windows = Find("MainUILogic/windowPanel").transform.childCount;
       Send("MainController", "OnGuildClick");
-      Assert.Equal("Come sooning", Label(Tip));
+      Assert.Equal("Come sooning", Tip());
       Assert.Equal("I'm sorry!", Label("UI Root (2D)/MessageTips(Clone)/title"));
       Assert.Equal(windows, Find("MainUILogic/windowPanel").transform.childCount);
       Assert.Empty(EngineHost.Exceptions);
@@ -115,7 +113,7 @@ namespace Game.Tests {
       Assert.Equal(new[] { "已上阵", "已上阵", "已上阵", "" }, Items(list).Select(g => Name(g, "LabelIsInTeam")));
 
       Click(Item(list, "Exp Book"));
-      Assert.StartsWith("白字黑字写得这么明白", Label(Tip));
+      Assert.StartsWith("白字黑字写得这么明白", Tip());
       Assert.False(Exists("HeroInfoController(Clone)"));
 
       Click(Item(list, "Monk"));
@@ -175,7 +173,7 @@ namespace Game.Tests {
       Assert.Equal("wujianglan_2", materials[6].transform.Find("Sprite (ban)").GetComponent<UISprite>().spriteName);
 
       Click(materials[6]);
-      Assert.Equal("No more materials can be chosen.", Label(Tip));
+      Assert.Equal("No more materials can be chosen.", Tip());
       Assert.False(materials[6].transform.Find("Checkbox/Checkmark").gameObject.activeSelf);
       Assert.Equal("600", Label("HeroChooseController(Clone)/costMoney"));
       Assert.Empty(EngineHost.Exceptions);
@@ -281,10 +279,10 @@ namespace Game.Tests {
       Send("MainController", "OnShopClick");
       RunUntil(() => Shown("LotteryController(Clone)"), "the lottery");
       Send("LotteryController(Clone)", "OnFriendLotteryTenClick");
-      Assert.Equal("Not enough friend points.", Label(Tip));
+      Assert.Equal("Not enough friend points.", Tip());
       Send("LotteryController(Clone)", "OnLowLotteryTenClick");
       EngineHost.RunFrame();
-      Assert.Equal("Not enough diamonds.", Label(Tip));
+      Assert.Equal("Not enough diamonds.", Tip());
 
       Gm("bag:1", () => Obj_MyselfPlayer.GetMe().bagMax == 1);
       Send("MainController", "OnShopClick");

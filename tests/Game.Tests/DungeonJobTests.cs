@@ -27,11 +27,6 @@ namespace Game.Tests {
       RunUntil(() => Shown("DungeonController(Clone)"), "the dungeon window");
     }
 
-    static string Tip() {
-      return Find("UI Root (2D)").transform.Cast<Transform>().Where(t => t.name.EndsWith("Tips(Clone)"))
-        .Select(t => t.Find("label").GetComponent<UILabel>().text).LastOrDefault();
-    }
-
     [Fact]
     public void ChaptersOpenByProgressTheLastIsRememberedAndStagesShowStarsStateAndCost() {
       PlayerPastTheGuide("pass:1 pass:2 pass:3 level:3");

@@ -95,6 +95,11 @@ namespace Game.Tests {
       return Exists(path) && Find(path).activeInHierarchy;
     }
 
+    // The text of the tip on top (null when none is up).
+    protected static string Tip() {
+      return TipsManager.topFrame ? TipsManager.topFrame.GetComponent<TipsController>().label.GetComponent<UILabel>().text : null;
+    }
+
     // Then one second more, as a user waits for a screen to settle.
     protected static void RunUntil(Func<bool> done, string what, int frames = 300) {
       for (int i = 0; i < frames && !done(); i++) EngineHost.RunFrame();

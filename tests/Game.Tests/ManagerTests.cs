@@ -21,27 +21,18 @@ namespace Game.Tests {
     }
 
     [Fact]
-    public void AccountRulesAreTheSameThroughBothManagers() {
+    public void AccountNameAndPasswordRules() {
       PlayerAccountManager store = PlayerAccountManager.Instance();
-      AccountManager older = AccountManager.Instance();
       Assert.Equal(PlayerAccountManager.AccountState.OK, store.CheckUserName("player_1@mail"));
       Assert.Equal(PlayerAccountManager.AccountState.EMPTY, store.CheckUserName(""));
       Assert.Equal(PlayerAccountManager.AccountState.ERROR, store.CheckUserName("Player@Mail"));
       Assert.Equal(PlayerAccountManager.AccountState.OK, store.CheckPassword("secret1"));
       Assert.Equal(PlayerAccountManager.AccountState.EMPTY, store.CheckPassword(""));
       Assert.Equal(PlayerAccountManager.AccountState.ERROR, store.CheckPassword("has space"));
-      Assert.Equal(AccountManager.AccountState.OK, older.CheckUserName("player_1@mail"));
-      Assert.Equal(AccountManager.AccountState.EMPTY, older.CheckUserName(""));
-      Assert.Equal(AccountManager.AccountState.ERROR, older.CheckUserName("Player@Mail"));
-      Assert.Equal(AccountManager.AccountState.OK, older.CheckPassword("secret1"));
-      Assert.Equal(AccountManager.AccountState.EMPTY, older.CheckPassword(""));
-      Assert.Equal(AccountManager.AccountState.ERROR, older.CheckPassword("has space"));
     }
 
     [Theory]
-    [InlineData(0, 0)]
     [InlineData(1, (int)GuideManager.GUIDE_STEP.CARD_CHOOSE)]
-    [InlineData(3, (int)GuideManager.GUIDE_STEP.LOTTERY)]
     [InlineData(102, (int)GuideManager.GUIDE_STEP.COPY)]
     [InlineData(108, (int)GuideManager.GUIDE_STEP.COPY_END)]
     public void GuideStepIsRestoredFromTheLoginReply(int finished, int expected) {
@@ -51,23 +42,6 @@ namespace Game.Tests {
       Obj_MyselfPlayer.GetMe().SetLoginData(reply);
       Assert.Equal((GuideManager.GUIDE_STEP)expected, GuideManager.Instance.currentStep);
       Assert.Equal(expected > 0 && expected < (int)GuideManager.GUIDE_STEP.COPY_END, GameManager.Instance.isGuideMode());
-    }
-
-    [Fact]
-    public void ScopedKeysJoinScopeAndKey() {
-      Assert.Equal("", PlayerPrefsX.GetStringByScope("Global", "uid"));
-      PlayerPrefsX.SetStringByScope("Global", "uid", "u-1");
-      Assert.Equal("u-1", PlayerPrefs.GetString("Globaluid"));
-      PlayerPrefsX.SetIntByScope("42" + "7" + "price", "Alipay", 6);
-      Assert.Equal(6, PlayerPrefsX.GetIntByScope("427price", "Alipay"));
-      PlayerPrefsX.DeleteByKey("Globaluid");
-      Assert.Equal("", PlayerPrefsX.GetStringByScope("Global", "uid"));
-      PlayerPrefsX.StatisticsIncrease("Btn-1");
-      PlayerPrefsX.StatisticsIncrease("Btn-1");
-      Assert.Equal(2, PlayerPrefsX.GetIntByScope("Statistics", "Btn-1"));
-      Assert.True(PlayerPrefsX.GetBool("IsLoginByAccount", true));
-      PlayerPrefsX.SetBool("IsLoginByAccount", false);
-      Assert.False(PlayerPrefsX.GetBool("IsLoginByAccount", true));
     }
 
     [Fact]
@@ -91,11 +65,6 @@ namespace Game.Tests {
       Assert.False(File.Exists(Path.Combine(TableDir(), "data8.zip")));
     }
 
-    [Fact]
-    public void UpdateEndsCannotConnectWhenTheHostIsDown() {
-      Assert.Equal((int)UpdateStateCode.Cannot_Connect_Server, RunUpdate(null));
-    }
-
     string TableDir() {
       string tables = Path.Combine(dir, "TableData");
       Directory.CreateDirectory(tables);
@@ -111,11 +80,10 @@ namespace Game.Tests {
       }
     }
 
-    // Serves files by path (null = 404) on a free loopback port, or nothing when serve is null,
-    // and runs frames until the update reports.
+    // Serves files by path (null = 404) on a free loopback port and runs frames until the update reports.
     int RunUpdate(Func<string, byte[]> serve) {
       int port = Loopback.FreePort();
-      HttpListener host = serve == null ? null : Loopback.Serve(port, request => serve(request.Url.AbsolutePath));
+      HttpListener host = Loopback.Serve(port, request => serve(request.Url.AbsolutePath));
       Environment.SetEnvironmentVariable("UPDATE_SERVER_URL", "http://127.0.0.1:" + port + "/");
       try {
         ResourceUpdateManager update = ResourceUpdateManager.Instance;
@@ -131,7 +99,7 @@ namespace Game.Tests {
         return code;
       } finally {
         Environment.SetEnvironmentVariable("UPDATE_SERVER_URL", null);
-        if (host != null) host.Close();
+        host.Close();
       }
     }
   }

@@ -27,10 +27,6 @@ namespace Game.Tests {
       EngineHost.RunFrames(30);
     }
 
-    static string Tip() {
-      return Exists("MessageTips(Clone)/label") ? Label("MessageTips(Clone)/label") : null;
-    }
-
     [Fact]
     public void ARequestFromASecondAccountIsAcceptedAndTheFriendsListHoldsIt() {
       StartNewPlayer();

@@ -315,10 +315,6 @@ namespace Game.Tests {
       return TableManager.GetPopupByID(popup).Content;
     }
 
-    static string Tip() {
-      return TipsManager.topFrame ? TipsManager.topFrame.GetComponent<TipsController>().label.GetComponent<UILabel>().text : null;
-    }
-
     static UISprite Sprite(string path) {
       return Find(path).GetComponent<UISprite>();
     }
