@@ -25,6 +25,9 @@ namespace Google.ProtocolBuffers {
     public long ReadInt64() { return input.ReadInt64(); }
     public string ReadString() { return input.ReadString(); }
 
+    /// <summary>Skips the value of the field whose tag was read last.</summary>
+    public void SkipField() { input.SkipLastField(); }
+
     /// <summary>Reads the length prefix and fills the message from exactly that many bytes.</summary>
     public void ReadMessage(IMergeable message) {
       message.MergeFrom(CreateInstance(input.ReadBytes().ToByteArray()));

@@ -1,4 +1,7 @@
+using System.IO;
+using System.Linq;
 using game.message;
+using Google.ProtocolBuffers;
 using Xunit;
 
 namespace Game.Tests {
@@ -35,6 +38,30 @@ namespace Game.Tests {
       Assert.Equal(string.Empty, bare.GoodsName);
       Assert.False(bare.HasGoodsNumber);
       Assert.Equal(0, bare.GoodsNumber);
+    }
+
+    // A newer peer's fields are skipped whole; a setter after sizing is counted in the next size.
+    [Fact]
+    public void UnknownFieldsAreSkippedAndAChangeAfterSizingIsWritten() {
+      MissionInfo mission = new MissionInfo();
+      mission.SetBattleId(40);
+      mission.SetCount(2);
+      MemoryStream stream = new MemoryStream();
+      CodedOutputStream output = CodedOutputStream.CreateInstance(stream);
+      output.WriteString(9, "newer");
+      output.WriteInt64(12, 8L);
+      output.Flush();
+      MissionInfo back = new MissionInfo();
+      back.ParseFrom(stream.ToArray().Concat(mission.ToByteArray()).ToArray());
+      Assert.Equal(40, back.BattleId);
+      Assert.Equal(2, back.Count);
+
+      PBUserCopyData copy = new PBUserCopyData();
+      copy.AddNormalCopy(mission);
+      mission.SetStar(3);
+      PBUserCopyData copyBack = new PBUserCopyData();
+      copyBack.ParseFrom(copy.ToByteArray());
+      Assert.Equal(3, copyBack.GetNormalCopy(0).Star);
     }
   }
 }

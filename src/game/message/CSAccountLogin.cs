@@ -21,6 +21,7 @@ namespace game.message {
     public void SetAccountName(string value) {
       hasAccountName = true;
       accountName_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int passwordFieldNumber = 2;
@@ -42,6 +43,7 @@ namespace game.message {
     public void SetPassword(string value) {
       hasPassword = true;
       password_ = value;
+      memoizedSerializedSize = -1;
     }
 
     private int memoizedSerializedSize = -1;
@@ -78,6 +80,7 @@ namespace game.message {
             return _this;
           }
           default: {
+            input.SkipField();
             break;
           }
           case 10: {

@@ -21,6 +21,7 @@ namespace game.message {
     public void SetRound(int value) {
       hasRound = true;
       round_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int dungeonIdFieldNumber = 2;
@@ -42,6 +43,7 @@ namespace game.message {
     public void SetDungeonId(int value) {
       hasDungeonId = true;
       dungeonId_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int cardStateFieldNumber = 3;
@@ -53,6 +55,7 @@ namespace game.message {
     }
     public void AddCardState(int value) {
       cardState_.Add(value);
+      memoizedSerializedSize = -1;
     }
 
     private int memoizedSerializedSize = -1;
@@ -101,6 +104,7 @@ namespace game.message {
             return _this;
           }
           default: {
+            input.SkipField();
             break;
           }
           case 8: {

@@ -21,6 +21,7 @@ namespace game.message {
     public void SetMode(int value) {
       hasMode = true;
       mode_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int accountNameFieldNumber = 2;
@@ -42,6 +43,7 @@ namespace game.message {
     public void SetAccountName(string value) {
       hasAccountName = true;
       accountName_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int passwordFieldNumber = 3;
@@ -63,6 +65,7 @@ namespace game.message {
     public void SetPassword(string value) {
       hasPassword = true;
       password_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int typeFieldNumber = 4;
@@ -84,6 +87,7 @@ namespace game.message {
     public void SetType(int value) {
       hasType = true;
       type_ = value;
+      memoizedSerializedSize = -1;
     }
 
     private int memoizedSerializedSize = -1;
@@ -132,6 +136,7 @@ namespace game.message {
             return _this;
           }
           default: {
+            input.SkipField();
             break;
           }
           case 8: {

@@ -21,6 +21,7 @@ namespace game.message {
     public void SetName(string value) {
       hasName = true;
       name_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int cardTempletIdFieldNumber = 2;
@@ -42,6 +43,7 @@ namespace game.message {
     public void SetCardTempletId(int value) {
       hasCardTempletId = true;
       cardTempletId_ = value;
+      memoizedSerializedSize = -1;
     }
 
     private int memoizedSerializedSize = -1;
@@ -78,6 +80,7 @@ namespace game.message {
             return _this;
           }
           default: {
+            input.SkipField();
             break;
           }
           case 10: {

@@ -21,6 +21,7 @@ namespace game.message {
     public void SetAccountName(string value) {
       hasAccountName = true;
       accountName_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int passwordFieldNumber = 2;
@@ -42,6 +43,7 @@ namespace game.message {
     public void SetPassword(string value) {
       hasPassword = true;
       password_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int rmidFieldNumber = 3;
@@ -63,6 +65,7 @@ namespace game.message {
     public void SetRmid(string value) {
       hasRmid = true;
       rmid_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int accountIdFieldNumber = 4;
@@ -84,6 +87,7 @@ namespace game.message {
     public void SetAccountId(string value) {
       hasAccountId = true;
       accountId_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int withAccountFieldNumber = 5;
@@ -105,6 +109,7 @@ namespace game.message {
     public void SetWithAccount(int value) {
       hasWithAccount = true;
       withAccount_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int typeFieldNumber = 6;
@@ -126,6 +131,7 @@ namespace game.message {
     public void SetType(int value) {
       hasType = true;
       type_ = value;
+      memoizedSerializedSize = -1;
     }
 
     private int memoizedSerializedSize = -1;
@@ -186,6 +192,7 @@ namespace game.message {
             return _this;
           }
           default: {
+            input.SkipField();
             break;
           }
           case 10: {

@@ -21,6 +21,7 @@ namespace game.message {
     public void SetAccountId(string value) {
       hasAccountId = true;
       accountId_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int rmidFieldNumber = 2;
@@ -42,6 +43,7 @@ namespace game.message {
     public void SetRmid(string value) {
       hasRmid = true;
       rmid_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int typeFieldNumber = 3;
@@ -63,6 +65,7 @@ namespace game.message {
     public void SetType(int value) {
       hasType = true;
       type_ = value;
+      memoizedSerializedSize = -1;
     }
 
     private int memoizedSerializedSize = -1;
@@ -105,6 +108,7 @@ namespace game.message {
             return _this;
           }
           default: {
+            input.SkipField();
             break;
           }
           case 10: {

@@ -21,6 +21,7 @@ namespace game.message {
     public void SetType(int value) {
       hasType = true;
       type_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int timesFieldNumber = 2;
@@ -42,6 +43,7 @@ namespace game.message {
     public void SetTimes(int value) {
       hasTimes = true;
       times_ = value;
+      memoizedSerializedSize = -1;
     }
 
     private int memoizedSerializedSize = -1;
@@ -78,6 +80,7 @@ namespace game.message {
             return _this;
           }
           default: {
+            input.SkipField();
             break;
           }
           case 8: {

@@ -21,6 +21,7 @@ namespace game.message {
     public void SetRmid(string value) {
       hasRmid = true;
       rmid_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int uidFieldNumber = 2;
@@ -42,6 +43,7 @@ namespace game.message {
     public void SetUid(string value) {
       hasUid = true;
       uid_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int accountIdFieldNumber = 3;
@@ -63,6 +65,7 @@ namespace game.message {
     public void SetAccountId(string value) {
       hasAccountId = true;
       accountId_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int platformFieldNumber = 4;
@@ -84,6 +87,7 @@ namespace game.message {
     public void SetPlatform(string value) {
       hasPlatform = true;
       platform_ = value;
+      memoizedSerializedSize = -1;
     }
 
     private int memoizedSerializedSize = -1;
@@ -132,6 +136,7 @@ namespace game.message {
             return _this;
           }
           default: {
+            input.SkipField();
             break;
           }
           case 10: {

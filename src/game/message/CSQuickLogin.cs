@@ -21,6 +21,7 @@ namespace game.message {
     public void SetRmid(string value) {
       hasRmid = true;
       rmid_ = value;
+      memoizedSerializedSize = -1;
     }
 
     private int memoizedSerializedSize = -1;
@@ -51,6 +52,7 @@ namespace game.message {
             return _this;
           }
           default: {
+            input.SkipField();
             break;
           }
           case 10: {

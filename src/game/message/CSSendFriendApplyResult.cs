@@ -21,6 +21,7 @@ namespace game.message {
     public void SetMailId(long value) {
       hasMailId = true;
       mailId_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int answerFieldNumber = 2;
@@ -42,6 +43,7 @@ namespace game.message {
     public void SetAnswer(int value) {
       hasAnswer = true;
       answer_ = value;
+      memoizedSerializedSize = -1;
     }
 
     private int memoizedSerializedSize = -1;
@@ -78,6 +80,7 @@ namespace game.message {
             return _this;
           }
           default: {
+            input.SkipField();
             break;
           }
           case 8: {

@@ -21,6 +21,7 @@ namespace game.message {
     public void SetServerId(int value) {
       hasServerId = true;
       serverId_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int accountIdFieldNumber = 2;
@@ -42,6 +43,7 @@ namespace game.message {
     public void SetAccountId(string value) {
       hasAccountId = true;
       accountId_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int rmidFieldNumber = 3;
@@ -63,6 +65,7 @@ namespace game.message {
     public void SetRmid(string value) {
       hasRmid = true;
       rmid_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int localeFieldNumber = 4;
@@ -84,6 +87,7 @@ namespace game.message {
     public void SetLocale(string value) {
       hasLocale = true;
       locale_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int countryFieldNumber = 5;
@@ -105,6 +109,7 @@ namespace game.message {
     public void SetCountry(string value) {
       hasCountry = true;
       country_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int deviceNameFieldNumber = 6;
@@ -126,6 +131,7 @@ namespace game.message {
     public void SetDeviceName(string value) {
       hasDeviceName = true;
       deviceName_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int systemNameFieldNumber = 7;
@@ -147,6 +153,7 @@ namespace game.message {
     public void SetSystemName(string value) {
       hasSystemName = true;
       systemName_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int extraFieldNumber = 8;
@@ -168,6 +175,7 @@ namespace game.message {
     public void SetExtra(string value) {
       hasExtra = true;
       extra_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int networkStateFieldNumber = 9;
@@ -189,6 +197,7 @@ namespace game.message {
     public void SetNetworkState(string value) {
       hasNetworkState = true;
       networkState_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int networkProviderFieldNumber = 10;
@@ -210,6 +219,7 @@ namespace game.message {
     public void SetNetworkProvider(string value) {
       hasNetworkProvider = true;
       networkProvider_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int rootedFieldNumber = 11;
@@ -231,6 +241,7 @@ namespace game.message {
     public void SetRooted(string value) {
       hasRooted = true;
       rooted_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int clientVersionFieldNumber = 12;
@@ -252,6 +263,7 @@ namespace game.message {
     public void SetClientVersion(string value) {
       hasClientVersion = true;
       clientVersion_ = value;
+      memoizedSerializedSize = -1;
     }
 
     private int memoizedSerializedSize = -1;
@@ -348,6 +360,7 @@ namespace game.message {
             return _this;
           }
           default: {
+            input.SkipField();
             break;
           }
           case 8: {

@@ -54,6 +54,7 @@ namespace game.message
         {
             hasRmid = true;
             rmid_ = value;
+            memoizedSerializedSize = -1;
         }
 
         public bool HasVersion {
@@ -75,6 +76,7 @@ namespace game.message
         {
             hasVersion = true;
             version_ = value;
+            memoizedSerializedSize = -1;
         }
 
         public bool HasUid {
@@ -96,6 +98,7 @@ namespace game.message
         {
             hasUid = true;
             uid_ = value;
+            memoizedSerializedSize = -1;
         }
 
         public bool HasAccountName {
@@ -117,6 +120,7 @@ namespace game.message
         {
             hasAccountName = true;
             accountName_ = value;
+            memoizedSerializedSize = -1;
         }
 
         public bool HasPlatform {
@@ -138,11 +142,12 @@ namespace game.message
         {
             hasPlatform = true;
             platform_ = value;
+            memoizedSerializedSize = -1;
         }
 
         /// <summary>
-        /// -1 means the size is not yet computed. Setters never reset it, so every field must be
-        /// set before the first SerializedSize or WriteTo call, or the cached size goes stale.
+        /// -1 means the size is not yet computed. Setters reset it, so a field set after the
+        /// first SerializedSize or WriteTo call is counted.
         /// </summary>
         private int memoizedSerializedSize = -1;
 
@@ -210,6 +215,7 @@ namespace game.message
                     }
                 default:
                     {
+                        input.SkipField ();
                         break;
                     }
                 // Tag is field number << 3 | wire type 2 (length-delimited), so 1 → 10, 2 → 18, 3

@@ -21,6 +21,7 @@ namespace game.message {
     public void SetGoodsId(int value) {
       hasGoodsId = true;
       goodsId_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int productIdFieldNumber = 2;
@@ -42,6 +43,7 @@ namespace game.message {
     public void SetProductId(string value) {
       hasProductId = true;
       productId_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int priceFieldNumber = 3;
@@ -63,6 +65,7 @@ namespace game.message {
     public void SetPrice(int value) {
       hasPrice = true;
       price_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int orderIdFieldNumber = 4;
@@ -84,6 +87,7 @@ namespace game.message {
     public void SetOrderId(string value) {
       hasOrderId = true;
       orderId_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int userIdFieldNumber = 5;
@@ -105,6 +109,7 @@ namespace game.message {
     public void SetUserId(string value) {
       hasUserId = true;
       userId_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int zoneIdFieldNumber = 6;
@@ -126,6 +131,7 @@ namespace game.message {
     public void SetZoneId(int value) {
       hasZoneId = true;
       zoneId_ = value;
+      memoizedSerializedSize = -1;
     }
 
     private int memoizedSerializedSize = -1;
@@ -186,6 +192,7 @@ namespace game.message {
             return _this;
           }
           default: {
+            input.SkipField();
             break;
           }
           case 8: {

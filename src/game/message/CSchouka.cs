@@ -38,6 +38,7 @@ namespace game.message {
     public void SetType (int value) {
       hasType = true;
       type_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public bool HasTimes {
@@ -58,6 +59,7 @@ namespace game.message {
     public void SetTimes (int value) {
       hasTimes = true;
       times_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public bool HasIsFree {
@@ -78,11 +80,11 @@ namespace game.message {
     public void SetIsFree (int value) {
       hasIsFree = true;
       isFree_ = value;
+      memoizedSerializedSize = -1;
     }
 
     /// <summary>
-    /// Cached after the first call and not cleared by setters, so Type, Times and IsFree must all
-    /// be set before sizing or writing.
+    /// Cached after the first call and cleared by the setters of Type, Times and IsFree.
     /// </summary>
     private int memoizedSerializedSize = -1;
 
@@ -127,6 +129,7 @@ namespace game.message {
             return _this;
           }
           default: {
+            input.SkipField();
             break;
           }
           // Varint tags are field << 3 | 0, so 1 → 8, 2 → 16 and 3 → 24.

@@ -30,11 +30,11 @@ namespace game.message {
     public void SetType (int value) {
       hasType = true;
       type_ = value;
+      memoizedSerializedSize = -1;
     }
 
     /// <summary>
-    /// Cached once, so setting Type after the first SerializedSize call leaves the old size in
-    /// place.
+    /// Cached once; SetType clears it, so the next SerializedSize call computes it again.
     /// </summary>
     private int memoizedSerializedSize = -1;
 
@@ -67,6 +67,7 @@ namespace game.message {
             return _this;
           }
           default: {
+            input.SkipField();
             break;
           }
           // Tag 8 is field 1 with wire type 0 (varint).

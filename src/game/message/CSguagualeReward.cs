@@ -32,10 +32,11 @@ namespace game.message {
     public void SetType (int value) {
       hasType = true;
       type_ = value;
+      memoizedSerializedSize = -1;
     }
 
     /// <summary>
-    /// SetType does not reset this, so a size computed before a later change is stale.
+    /// SetType resets this, so a size computed before a later change is worked out again.
     /// </summary>
     private int memoizedSerializedSize = -1;
 
@@ -70,6 +71,7 @@ namespace game.message {
             return _this;
           }
           default: {
+            input.SkipField();
             break;
           }
           case 8: {

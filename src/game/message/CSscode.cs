@@ -33,6 +33,7 @@ namespace game.message {
     public void SetScode (string value) {
       hasScode = true;
       scode_ = value;
+      memoizedSerializedSize = -1;
     }
 
     private int memoizedSerializedSize = -1;
@@ -68,6 +69,7 @@ namespace game.message {
             return _this;
           }
           default: {
+            input.SkipField();
             break;
           }
           case 10: {

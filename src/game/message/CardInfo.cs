@@ -63,6 +63,7 @@ namespace game.message {
     public void SetCardId (long value) {
       hasCardId = true;
       cardId_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public bool HasTemplateId {
@@ -83,6 +84,7 @@ namespace game.message {
     public void SetTemplateId (int value) {
       hasTemplateId = true;
       templateId_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public bool HasLevel {
@@ -103,6 +105,7 @@ namespace game.message {
     public void SetLevel (int value) {
       hasLevel = true;
       level_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public bool HasSkill_level {
@@ -123,6 +126,7 @@ namespace game.message {
     public void SetSkill_level (int value) {
       hasSkill_level = true;
       skill_level_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public bool HasAdd_quality_att {
@@ -143,6 +147,7 @@ namespace game.message {
     public void SetAdd_quality_att (int value) {
       hasAdd_quality_att = true;
       add_quality_att_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public bool HasAdd_quality_hp {
@@ -163,6 +168,7 @@ namespace game.message {
     public void SetAdd_quality_hp (int value) {
       hasAdd_quality_hp = true;
       add_quality_hp_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public bool HasFightIndex {
@@ -183,6 +189,7 @@ namespace game.message {
     public void SetFightIndex (int value) {
       hasFightIndex = true;
       fightIndex_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public bool HasCurLevExp {
@@ -203,6 +210,7 @@ namespace game.message {
     public void SetCurLevExp (int value) {
       hasCurLevExp = true;
       curLevExp_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public bool HasMemberID {
@@ -223,6 +231,7 @@ namespace game.message {
     public void SetMemberID (int value) {
       hasMemberID = true;
       memberID_ = value;
+      memoizedSerializedSize = -1;
     }
 
     /// <summary>
@@ -308,6 +317,7 @@ namespace game.message {
             return _this;
           }
           default: {
+            input.SkipField();
             break;
           }
           // Tags are field << 3 with varint wire type 0, running from 8 for CardId and 16 for

@@ -21,6 +21,7 @@ namespace game.message {
     public void SetIsWin(int value) {
       hasIsWin = true;
       isWin_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int addExpFieldNumber = 2;
@@ -42,6 +43,7 @@ namespace game.message {
     public void SetAddExp(int value) {
       hasAddExp = true;
       addExp_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int missionIdFieldNumber = 3;
@@ -63,6 +65,7 @@ namespace game.message {
     public void SetMissionId(int value) {
       hasMissionId = true;
       missionId_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int roundCountFieldNumber = 4;
@@ -84,6 +87,7 @@ namespace game.message {
     public void SetRoundCount(int value) {
       hasRoundCount = true;
       roundCount_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int selfMemberFieldNumber = 5;
@@ -101,6 +105,7 @@ namespace game.message {
     }
     public void AddSelfMember(global::game.message.DataTroopMember value) {
       selfMember_.Add(value);
+      memoizedSerializedSize = -1;
     }
 
     public const int otherMemberFieldNumber = 6;
@@ -118,6 +123,7 @@ namespace game.message {
     }
     public void AddOtherMember(global::game.message.DataTroopMember value) {
       otherMember_.Add(value);
+      memoizedSerializedSize = -1;
     }
 
     public const int turnFieldNumber = 7;
@@ -135,6 +141,7 @@ namespace game.message {
     }
     public void AddTurn(global::game.message.DataBattleTurn value) {
       turn_.Add(value);
+      memoizedSerializedSize = -1;
     }
 
     public const int winDropFieldNumber = 8;
@@ -152,6 +159,7 @@ namespace game.message {
     }
     public void AddWinDrop(global::game.message.DropBag value) {
       winDrop_.Add(value);
+      memoizedSerializedSize = -1;
     }
 
     private int memoizedSerializedSize = -1;
@@ -232,6 +240,7 @@ namespace game.message {
             return _this;
           }
           default: {
+            input.SkipField();
             break;
           }
           case 8: {

@@ -17,6 +17,7 @@ namespace game.message {
     }
     public void AddAttack(global::game.message.DataSingleAction value) {
       attack_.Add(value);
+      memoizedSerializedSize = -1;
     }
 
     public const int behitFieldNumber = 2;
@@ -34,6 +35,7 @@ namespace game.message {
     }
     public void AddBehit(global::game.message.DataSingleAction value) {
       behit_.Add(value);
+      memoizedSerializedSize = -1;
     }
 
     private int memoizedSerializedSize = -1;
@@ -74,6 +76,7 @@ namespace game.message {
             return _this;
           }
           default: {
+            input.SkipField();
             break;
           }
           case 10: {

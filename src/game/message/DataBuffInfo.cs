@@ -21,6 +21,7 @@ namespace game.message {
     public void SetBuf_id(int value) {
       hasBuf_id = true;
       buf_id_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int buf_valueFieldNumber = 2;
@@ -42,6 +43,7 @@ namespace game.message {
     public void SetBuf_value(int value) {
       hasBuf_value = true;
       buf_value_ = value;
+      memoizedSerializedSize = -1;
     }
 
     private int memoizedSerializedSize = -1;
@@ -78,6 +80,7 @@ namespace game.message {
             return _this;
           }
           default: {
+            input.SkipField();
             break;
           }
           case 8: {

@@ -68,6 +68,7 @@ namespace game.message {
     public void SetCard_idx(int value) {
       hasCard_idx = true;
       card_idx_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public bool HasSkillid {
@@ -80,6 +81,7 @@ namespace game.message {
     public void SetSkillid(int value) {
       hasSkillid = true;
       skillid_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public bool HasAtt_value {
@@ -92,6 +94,7 @@ namespace game.message {
     public void SetAtt_value(int value) {
       hasAtt_value = true;
       att_value_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public System.Collections.Generic.IList<DataBuffInfo> buffInfoList {
@@ -106,6 +109,7 @@ namespace game.message {
     }
     public void AddBuffInfo(DataBuffInfo value) {
       buffInfo_.Add(value);
+      memoizedSerializedSize = -1;
     }
 
     public bool HasAtt_type {
@@ -118,6 +122,7 @@ namespace game.message {
     public void SetAtt_type(int value) {
       hasAtt_type = true;
       att_type_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public bool HasBeCrit {
@@ -130,6 +135,7 @@ namespace game.message {
     public void SetBeCrit(int value) {
       hasBeCrit = true;
       beCrit_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public bool HasCur_hp {
@@ -142,6 +148,7 @@ namespace game.message {
     public void SetCur_hp(int value) {
       hasCur_hp = true;
       cur_hp_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public bool HasHeti_idx {
@@ -154,6 +161,7 @@ namespace game.message {
     public void SetHeti_idx(int value) {
       hasHeti_idx = true;
       heti_idx_ = value;
+      memoizedSerializedSize = -1;
     }
     #endregion
    
@@ -246,6 +254,7 @@ namespace game.message {
             return thisBase;
           }
           default: {
+            input.SkipField();
             break;
           }
           // A tag is the field number shifted left by 3 plus the wire type, so 8 is field 1 as a

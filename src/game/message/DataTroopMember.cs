@@ -21,6 +21,7 @@ namespace game.message {
     public void SetSlotIndex(int value) {
       hasSlotIndex = true;
       slotIndex_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int guidFieldNumber = 2;
@@ -42,6 +43,7 @@ namespace game.message {
     public void SetGuid(long value) {
       hasGuid = true;
       guid_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int cardIdFieldNumber = 3;
@@ -63,6 +65,7 @@ namespace game.message {
     public void SetCardId(int value) {
       hasCardId = true;
       cardId_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int stateFieldNumber = 4;
@@ -84,6 +87,7 @@ namespace game.message {
     public void SetState(int value) {
       hasState = true;
       state_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int initHpFieldNumber = 5;
@@ -105,6 +109,7 @@ namespace game.message {
     public void SetInitHp(int value) {
       hasInitHp = true;
       initHp_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int commSkillIdFieldNumber = 6;
@@ -126,6 +131,7 @@ namespace game.message {
     public void SetCommSkillId(int value) {
       hasCommSkillId = true;
       commSkillId_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int volSkillIdFieldNumber = 7;
@@ -147,6 +153,7 @@ namespace game.message {
     public void SetVolSkillId(int value) {
       hasVolSkillId = true;
       volSkillId_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int fullscreenSkillIdFieldNumber = 8;
@@ -168,6 +175,7 @@ namespace game.message {
     public void SetFullscreenSkillId(int value) {
       hasFullscreenSkillId = true;
       fullscreenSkillId_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int bagFieldNumber = 9;
@@ -187,6 +195,7 @@ namespace game.message {
     public void SetBag(global::game.message.DropBag value) {
       hasBag = true;
       bag_ = value;
+      memoizedSerializedSize = -1;
     }
 
     private int memoizedSerializedSize = -1;
@@ -267,6 +276,7 @@ namespace game.message {
             return _this;
           }
           default: {
+            input.SkipField();
             break;
           }
           case 8: {

@@ -61,6 +61,7 @@ namespace game.message {
     public void SetPlayerName(string value) {
       hasPlayerName = true;
       playerName_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public bool HasPlayerLevel {
@@ -73,6 +74,7 @@ namespace game.message {
     public void SetPlayerLevel(int value) {
       hasPlayerLevel = true;
       playerLevel_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public bool HasDomBattleCount {
@@ -85,6 +87,7 @@ namespace game.message {
     public void SetDomBattleCount(int value) {
       hasDomBattleCount = true;
       domBattleCount_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public bool HasDomBattleStar {
@@ -97,6 +100,7 @@ namespace game.message {
     public void SetDomBattleStar(int value) {
       hasDomBattleStar = true;
       domBattleStar_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public bool HasDomContinueDay {
@@ -109,6 +113,7 @@ namespace game.message {
     public void SetDomContinueDay(int value) {
       hasDomContinueDay = true;
       domContinueDay_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public bool HasMainCardId {
@@ -121,6 +126,7 @@ namespace game.message {
     public void SetMainCardId(int value) {
       hasMainCardId = true;
       mainCardId_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public bool HasMainCardLevel {
@@ -133,6 +139,7 @@ namespace game.message {
     public void SetMainCardLevel(int value) {
       hasMainCardLevel = true;
       mainCardLevel_ = value;
+      memoizedSerializedSize = -1;
     }
     #endregion
    
@@ -208,6 +215,7 @@ namespace game.message {
             return thisBase;
           }
           default: {
+            input.SkipField();
             break;
           }
           // 10 is field 1 with wire type 2, the length-delimited string. The later cases are

@@ -34,6 +34,7 @@ namespace game.message {
     public void SetType(int value) {
       hasType = true;
       type_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public bool HasValue {
@@ -46,6 +47,7 @@ namespace game.message {
     public void SetValue(int value) {
       hasValue = true;
       value_ = value;
+      memoizedSerializedSize = -1;
     }
     #endregion
    
@@ -86,6 +88,7 @@ namespace game.message {
             return thisBase;
           }
           default: {
+            input.SkipField();
             break;
           }
           // 8 and 16 are fields 1 and 2 as varints.

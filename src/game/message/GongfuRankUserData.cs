@@ -57,6 +57,7 @@ namespace game.message {
     public void SetPlayerName(string value) {
       hasPlayerName = true;
       playerName_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public bool HasPlayerLevel {
@@ -69,6 +70,7 @@ namespace game.message {
     public void SetPlayerLevel(int value) {
       hasPlayerLevel = true;
       playerLevel_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public bool HasGfStoryId {
@@ -81,6 +83,7 @@ namespace game.message {
     public void SetGfStoryId(int value) {
       hasGfStoryId = true;
       gfStoryId_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public bool HasGfProcessStep {
@@ -93,6 +96,7 @@ namespace game.message {
     public void SetGfProcessStep(int value) {
       hasGfProcessStep = true;
       gfProcessStep_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public bool HasMainCardId {
@@ -105,6 +109,7 @@ namespace game.message {
     public void SetMainCardId(int value) {
       hasMainCardId = true;
       mainCardId_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public bool HasMainCardLevel {
@@ -117,6 +122,7 @@ namespace game.message {
     public void SetMainCardLevel(int value) {
       hasMainCardLevel = true;
       mainCardLevel_ = value;
+      memoizedSerializedSize = -1;
     }
     #endregion
    
@@ -186,6 +192,7 @@ namespace game.message {
             return thisBase;
           }
           default: {
+            input.SkipField();
             break;
           }
           // 10 is field 1 as a length-delimited string. 16 to 48 are fields 2 to 6 as varints.

@@ -37,6 +37,7 @@ namespace game.message {
     public void SetItemId(int value) {
       hasItemId = true;
       itemId_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public bool HasCount {
@@ -49,6 +50,7 @@ namespace game.message {
     public void SetCount(int value) {
       hasCount = true;
       count_ = value;
+      memoizedSerializedSize = -1;
     }
     #endregion
    
@@ -92,6 +94,7 @@ namespace game.message {
             return thisBase;
           }
           default: {
+            input.SkipField();
             break;
           }
           case 8: {

@@ -59,8 +59,8 @@ namespace game.message {
     public const int cardIdFieldNumber = 10;
 
     /// <summary>
-    /// Holds -1 until SerializedSize first runs, and after that it caches the result. No setter or
-    /// AddCardId clears it, so set every field before the first size query or write.
+    /// Holds -1 until SerializedSize first runs, and after that it caches the result. Each setter and
+    /// AddCardId clears it.
     /// </summary>
     private int memoizedSerializedSize = -1;
 
@@ -82,6 +82,7 @@ namespace game.message {
     public void SetNGuid(long value) {
       hasNGuid = true;
       nGuid_ = value;
+      memoizedSerializedSize = -1;
     }
     
     public bool HasName {
@@ -94,6 +95,7 @@ namespace game.message {
     public void SetName(string value) {
       hasName = true;
       name_ = value;
+      memoizedSerializedSize = -1;
     }
     
     public bool HasNTempleID {
@@ -106,6 +108,7 @@ namespace game.message {
     public void SetNTempleID(int value) {
       hasNTempleID = true;
       nTempleID_ = value;
+      memoizedSerializedSize = -1;
     }
     
     public bool HasNLevel {
@@ -118,6 +121,7 @@ namespace game.message {
     public void SetNLevel(int value) {
       hasNLevel = true;
       nLevel_ = value;
+      memoizedSerializedSize = -1;
     }
     
     public bool HasNRank {
@@ -130,6 +134,7 @@ namespace game.message {
     public void SetNRank(int value) {
       hasNRank = true;
       nRank_ = value;
+      memoizedSerializedSize = -1;
     }
     
     public bool HasNFight {
@@ -142,6 +147,7 @@ namespace game.message {
     public void SetNFight(int value) {
       hasNFight = true;
       nFight_ = value;
+      memoizedSerializedSize = -1;
     }
     
     public bool HasSkill_level {
@@ -154,6 +160,7 @@ namespace game.message {
     public void SetSkill_level(int value) {
       hasSkill_level = true;
       skill_level_ = value;
+      memoizedSerializedSize = -1;
     }
     
     public bool HasAdd_quality_att {
@@ -166,6 +173,7 @@ namespace game.message {
     public void SetAdd_quality_att(int value) {
       hasAdd_quality_att = true;
       add_quality_att_ = value;
+      memoizedSerializedSize = -1;
     }
     
     public bool HasAdd_quality_hp {
@@ -178,6 +186,7 @@ namespace game.message {
     public void SetAdd_quality_hp(int value) {
       hasAdd_quality_hp = true;
       add_quality_hp_ = value;
+      memoizedSerializedSize = -1;
     }
     
     public System.Collections.Generic.IList<int> cardIdList {
@@ -191,6 +200,7 @@ namespace game.message {
     }
     public void AddCardId(int value) {
         cardId_.Add(value);
+        memoizedSerializedSize = -1;
     }
 
     #endregion
@@ -301,6 +311,10 @@ namespace game.message {
           case 0: {
             return _this;
           }
+          default: {
+            input.SkipField();
+            break;
+          }
           case 8: {
             _this.NGuid = input.ReadInt64();
             break;
@@ -403,8 +417,7 @@ namespace game.message {
     public const int goodDecFieldNumber = 7;
 
     /// <summary>
-    /// Holds -1 until the first size query, after which it caches the size. Setters do not clear
-    /// it, so finish setting fields first.
+    /// Holds -1 until the first size query, after which it caches the size. Setters clear it.
     /// </summary>
     private int memoizedSerializedSize = -1;
 
@@ -426,6 +439,7 @@ namespace game.message {
     public void SetGoodsId(int value) {
       hasGoodsId = true;
       goodsId_ = value;
+      memoizedSerializedSize = -1;
     }
     
     public bool HasProductId {
@@ -438,6 +452,7 @@ namespace game.message {
     public void SetProductId(string value) {
       hasProductId = true;
       productId_ = value;
+      memoizedSerializedSize = -1;
     }
     
     public bool HasGoodsIcon {
@@ -450,6 +465,7 @@ namespace game.message {
     public void SetGoodsIcon(string value) {
       hasGoodsIcon = true;
       goodsIcon_ = value;
+      memoizedSerializedSize = -1;
     }
     
     public bool HasGoodsNumber {
@@ -462,6 +478,7 @@ namespace game.message {
     public void SetGoodsNumber(int value) {
       hasGoodsNumber = true;
       goodsNumber_ = value;
+      memoizedSerializedSize = -1;
     }
     
     public bool HasGoodsPrice {
@@ -474,6 +491,7 @@ namespace game.message {
     public void SetGoodsPrice(string value) {
       hasGoodsPrice = true;
       goodsPrice_ = value;
+      memoizedSerializedSize = -1;
     }
     
     public bool HasGoodsName {
@@ -486,6 +504,7 @@ namespace game.message {
     public void SetGoodsName(string value) {
       hasGoodsName = true;
       goodsName_ = value;
+      memoizedSerializedSize = -1;
     }
     
     public bool HasGoodDec {
@@ -498,6 +517,7 @@ namespace game.message {
     public void SetGoodDec(string value) {
       hasGoodDec = true;
       goodDec_ = value;
+      memoizedSerializedSize = -1;
     }
 
     #endregion
@@ -574,6 +594,10 @@ namespace game.message {
         switch (tag) {
           case 0: {
             return _this;
+          }
+          default: {
+            input.SkipField();
+            break;
           }
           case 8: {
             _this.GoodsId = input.ReadInt32();
@@ -670,6 +694,7 @@ namespace game.message {
     }
     public void AddProduct(ProductInfo value) {
         product_.Add(value);
+        memoizedSerializedSize = -1;
     }
 
     #endregion
@@ -711,6 +736,10 @@ namespace game.message {
         switch (tag) {
           case 0: {
             return _this;
+          }
+          default: {
+            input.SkipField();
+            break;
           }
           // Tag 10 is field 1 with wire type 2. Each occurrence reads one fresh entry and appends
           // it, so repeated entries accumulate.
@@ -797,6 +826,7 @@ namespace game.message {
     public void SetResult(int value) {
       hasResult = true;
       result_ = value;
+      memoizedSerializedSize = -1;
     }
     
     public bool HasGoodsId {
@@ -809,6 +839,7 @@ namespace game.message {
     public void SetGoodsId(int value) {
       hasGoodsId = true;
       goodsId_ = value;
+      memoizedSerializedSize = -1;
     }
     
     public bool HasPlayerDollar {
@@ -821,6 +852,7 @@ namespace game.message {
     public void SetPlayerDollar(int value) {
       hasPlayerDollar = true;
       playerDollar_ = value;
+      memoizedSerializedSize = -1;
     }
     
     public bool HasOrderId {
@@ -833,6 +865,7 @@ namespace game.message {
     public void SetOrderId(string value) {
       hasOrderId = true;
       orderId_ = value;
+      memoizedSerializedSize = -1;
     }
 
     #endregion
@@ -889,6 +922,10 @@ namespace game.message {
         switch (tag) {
           case 0: {
             return _this;
+          }
+          default: {
+            input.SkipField();
+            break;
           }
           case 8: {
             _this.Result = input.ReadInt32();
@@ -947,8 +984,8 @@ namespace game.message {
     public const int productFieldNumber = 1;
 
     /// <summary>
-    /// Holds -1 until the first size query, after which it caches the size. Adding products after
-    /// that does not change the cached value.
+    /// Holds -1 until the first size query, after which it caches the size. Adding a product
+    /// clears it.
     /// </summary>
     private int memoizedSerializedSize = -1;
 
@@ -971,6 +1008,7 @@ namespace game.message {
     }
     public void AddProduct(ProductInfo value) {
         product_.Add(value);
+        memoizedSerializedSize = -1;
     }
 
     #endregion
@@ -992,8 +1030,7 @@ namespace game.message {
         return size;
     }
     /// <summary>
-    /// The length prefix reuses each entry's cached size, so entries must stay unchanged after
-    /// sizing.
+    /// The length prefix is each entry's cached size, which the entry's setters clear.
     /// </summary>
     public override void WriteTo(Google.ProtocolBuffers.CodedOutputStream output) {
       int size = SerializedSize();
@@ -1011,6 +1048,10 @@ namespace game.message {
         switch (tag) {
           case 0: {
             return _this;
+          }
+          default: {
+            input.SkipField();
+            break;
           }
           // Tag 10 is field 1 length-delimited. A new entry is appended for each occurrence.
           case 10: {
@@ -1071,8 +1112,7 @@ namespace game.message {
     public const int orderIdFieldNumber = 4;
 
     /// <summary>
-    /// Holds -1 until the first size query, after which it caches the size. Setters do not reset
-    /// it.
+    /// Holds -1 until the first size query, after which it caches the size. Setters reset it.
     /// </summary>
     private int memoizedSerializedSize = -1;
 
@@ -1094,6 +1134,7 @@ namespace game.message {
     public void SetResult(int value) {
       hasResult = true;
       result_ = value;
+      memoizedSerializedSize = -1;
     }
     
     public bool HasGoodsId {
@@ -1106,6 +1147,7 @@ namespace game.message {
     public void SetGoodsId(int value) {
       hasGoodsId = true;
       goodsId_ = value;
+      memoizedSerializedSize = -1;
     }
     
     public bool HasPlayerDollar {
@@ -1118,6 +1160,7 @@ namespace game.message {
     public void SetPlayerDollar(int value) {
       hasPlayerDollar = true;
       playerDollar_ = value;
+      memoizedSerializedSize = -1;
     }
     
     public bool HasOrderId {
@@ -1130,6 +1173,7 @@ namespace game.message {
     public void SetOrderId(string value) {
       hasOrderId = true;
       orderId_ = value;
+      memoizedSerializedSize = -1;
     }
 
     #endregion
@@ -1181,6 +1225,10 @@ namespace game.message {
         switch (tag) {
           case 0: {
             return _this;
+          }
+          default: {
+            input.SkipField();
+            break;
           }
           case 8: {
             _this.Result = input.ReadInt32();
@@ -1256,6 +1304,7 @@ namespace game.message {
     public void SetSendOk(int value) {
       hasSendOk = true;
       sendOk_ = value;
+      memoizedSerializedSize = -1;
     }
 
     #endregion
@@ -1294,6 +1343,10 @@ namespace game.message {
         switch (tag) {
           case 0: {
             return _this;
+          }
+          default: {
+            input.SkipField();
+            break;
           }
           case 8: {
             _this.SendOk = input.ReadInt32();
@@ -1356,6 +1409,7 @@ namespace game.message {
     }
     public void AddProduct(ProductInfo value) {
         product_.Add(value);
+        memoizedSerializedSize = -1;
     }
 
     #endregion
@@ -1363,7 +1417,7 @@ namespace game.message {
     #region Methods
     /// <summary>
     /// Each entry adds its tag byte, its length varint and its body. The result is cached and is
-    /// not reset when products are added.
+    /// reset when a product is added.
     /// </summary>
     public override int SerializedSize() {
         int size = memoizedSerializedSize;
@@ -1393,6 +1447,10 @@ namespace game.message {
         switch (tag) {
           case 0: {
             return _this;
+          }
+          default: {
+            input.SkipField();
+            break;
           }
           // Tag 10 is field 1 length-delimited. Each occurrence appends one parsed entry.
           case 10: {

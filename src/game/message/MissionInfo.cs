@@ -21,8 +21,8 @@ namespace game.message {
     #endregion
     #region Members
     /// <summary>
-    /// -1 means not yet computed; after the first SerializedSize call the stored result is returned
-    /// as is.
+    /// -1 means not yet computed; each setter clears the stored result, so SerializedSize
+    /// computes it again after a change.
     /// </summary>
     private int memoizedSerializedSize = -1;
     public MissionInfo() {
@@ -41,6 +41,7 @@ namespace game.message {
     public void SetBattleId(int value) {
       hasBattleId = true;
       battleId_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public bool HasCount {
@@ -53,6 +54,7 @@ namespace game.message {
     public void SetCount(int value) {
       hasCount = true;
       count_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public bool HasStar {
@@ -65,6 +67,7 @@ namespace game.message {
     public void SetStar(int value) {
       hasStar = true;
       star_ = value;
+      memoizedSerializedSize = -1;
     }
     #endregion
    
@@ -115,6 +118,7 @@ namespace game.message {
             return thisBase;
           }
           default: {
+            input.SkipField();
             break;
           }
           case 8: {

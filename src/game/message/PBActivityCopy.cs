@@ -21,6 +21,7 @@ namespace game.message {
     public void SetDungeonCollectionId(int value) {
       hasDungeonCollectionId = true;
       dungeonCollectionId_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int startTimeFieldNumber = 2;
@@ -42,6 +43,7 @@ namespace game.message {
     public void SetStartTime(int value) {
       hasStartTime = true;
       startTime_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int closeTimeFieldNumber = 3;
@@ -63,6 +65,7 @@ namespace game.message {
     public void SetCloseTime(int value) {
       hasCloseTime = true;
       closeTime_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int dungeonFieldNumber = 4;
@@ -80,6 +83,7 @@ namespace game.message {
     }
     public void AddDungeon(global::game.message.MissionInfo value) {
       dungeon_.Add(value);
+      memoizedSerializedSize = -1;
     }
 
     private int memoizedSerializedSize = -1;
@@ -130,6 +134,7 @@ namespace game.message {
             return _this;
           }
           default: {
+            input.SkipField();
             break;
           }
           case 8: {

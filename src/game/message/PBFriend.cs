@@ -21,6 +21,7 @@ namespace game.message {
     public void SetGuid(long value) {
       hasGuid = true;
       guid_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int nameFieldNumber = 2;
@@ -42,6 +43,7 @@ namespace game.message {
     public void SetName(string value) {
       hasName = true;
       name_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int levelFieldNumber = 3;
@@ -63,6 +65,7 @@ namespace game.message {
     public void SetLevel(int value) {
       hasLevel = true;
       level_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int lastOnlineHoursFieldNumber = 4;
@@ -84,6 +87,7 @@ namespace game.message {
     public void SetLastOnlineHours(int value) {
       hasLastOnlineHours = true;
       lastOnlineHours_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int cardGuidFieldNumber = 5;
@@ -105,6 +109,7 @@ namespace game.message {
     public void SetCardGuid(long value) {
       hasCardGuid = true;
       cardGuid_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int cardTempletIdFieldNumber = 6;
@@ -126,6 +131,7 @@ namespace game.message {
     public void SetCardTempletId(int value) {
       hasCardTempletId = true;
       cardTempletId_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int cardLevelFieldNumber = 7;
@@ -147,6 +153,7 @@ namespace game.message {
     public void SetCardLevel(int value) {
       hasCardLevel = true;
       cardLevel_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int skill_levelFieldNumber = 8;
@@ -168,6 +175,7 @@ namespace game.message {
     public void SetSkill_level(int value) {
       hasSkill_level = true;
       skill_level_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int add_quality_attFieldNumber = 9;
@@ -189,6 +197,7 @@ namespace game.message {
     public void SetAdd_quality_att(int value) {
       hasAdd_quality_att = true;
       add_quality_att_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int add_quality_hpFieldNumber = 10;
@@ -210,6 +219,7 @@ namespace game.message {
     public void SetAdd_quality_hp(int value) {
       hasAdd_quality_hp = true;
       add_quality_hp_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int canGivePowerFieldNumber = 11;
@@ -231,6 +241,7 @@ namespace game.message {
     public void SetCanGivePower(int value) {
       hasCanGivePower = true;
       canGivePower_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int canGetPowerFieldNumber = 12;
@@ -252,6 +263,7 @@ namespace game.message {
     public void SetCanGetPower(int value) {
       hasCanGetPower = true;
       canGetPower_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int friendShipNumFieldNumber = 13;
@@ -273,6 +285,7 @@ namespace game.message {
     public void SetFriendShipNum(int value) {
       hasFriendShipNum = true;
       friendShipNum_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int isMyFriendFieldNumber = 14;
@@ -294,6 +307,7 @@ namespace game.message {
     public void SetIsMyFriend(int value) {
       hasIsMyFriend = true;
       isMyFriend_ = value;
+      memoizedSerializedSize = -1;
     }
 
     private int memoizedSerializedSize = -1;
@@ -402,6 +416,7 @@ namespace game.message {
             return _this;
           }
           default: {
+            input.SkipField();
             break;
           }
           case 8: {

@@ -21,6 +21,7 @@ namespace game.message {
     public void SetMailId(long value) {
       hasMailId = true;
       mailId_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int mailTypeFieldNumber = 2;
@@ -42,6 +43,7 @@ namespace game.message {
     public void SetMailType(int value) {
       hasMailType = true;
       mailType_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int sourceFieldNumber = 3;
@@ -63,6 +65,7 @@ namespace game.message {
     public void SetSource(string value) {
       hasSource = true;
       source_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int levelFieldNumber = 4;
@@ -84,6 +87,7 @@ namespace game.message {
     public void SetLevel(int value) {
       hasLevel = true;
       level_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int icon_idFieldNumber = 5;
@@ -105,6 +109,7 @@ namespace game.message {
     public void SetIcon_id(int value) {
       hasIcon_id = true;
       icon_id_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int cardIdFieldNumber = 6;
@@ -126,6 +131,7 @@ namespace game.message {
     public void SetCardId(long value) {
       hasCardId = true;
       cardId_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int cardTempleIdFieldNumber = 7;
@@ -147,6 +153,7 @@ namespace game.message {
     public void SetCardTempleId(int value) {
       hasCardTempleId = true;
       cardTempleId_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int cardLevelFieldNumber = 8;
@@ -168,6 +175,7 @@ namespace game.message {
     public void SetCardLevel(int value) {
       hasCardLevel = true;
       cardLevel_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int skill_levelFieldNumber = 9;
@@ -189,6 +197,7 @@ namespace game.message {
     public void SetSkill_level(int value) {
       hasSkill_level = true;
       skill_level_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int add_quality_attFieldNumber = 10;
@@ -210,6 +219,7 @@ namespace game.message {
     public void SetAdd_quality_att(int value) {
       hasAdd_quality_att = true;
       add_quality_att_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int add_quality_hpFieldNumber = 11;
@@ -231,6 +241,7 @@ namespace game.message {
     public void SetAdd_quality_hp(int value) {
       hasAdd_quality_hp = true;
       add_quality_hp_ = value;
+      memoizedSerializedSize = -1;
     }
 
     private int memoizedSerializedSize = -1;
@@ -321,6 +332,7 @@ namespace game.message {
             return _this;
           }
           default: {
+            input.SkipField();
             break;
           }
           case 8: {

@@ -21,6 +21,7 @@ namespace game.message {
     public void SetTemplet_id(int value) {
       hasTemplet_id = true;
       templet_id_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int processFieldNumber = 2;
@@ -42,6 +43,7 @@ namespace game.message {
     public void SetProcess(int value) {
       hasProcess = true;
       process_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int stateFieldNumber = 3;
@@ -63,6 +65,7 @@ namespace game.message {
     public void SetState(int value) {
       hasState = true;
       state_ = value;
+      memoizedSerializedSize = -1;
     }
 
     private int memoizedSerializedSize = -1;
@@ -105,6 +108,7 @@ namespace game.message {
             return _this;
           }
           default: {
+            input.SkipField();
             break;
           }
           case 8: {

@@ -17,6 +17,7 @@ namespace game.message {
     }
     public void AddCardInfo(global::game.message.CardInfo value) {
       cardInfo_.Add(value);
+      memoizedSerializedSize = -1;
     }
 
     public const int itemInfoFieldNumber = 2;
@@ -34,6 +35,7 @@ namespace game.message {
     }
     public void AddItemInfo(global::game.message.ItemInfo value) {
       itemInfo_.Add(value);
+      memoizedSerializedSize = -1;
     }
 
     private int memoizedSerializedSize = -1;
@@ -74,6 +76,7 @@ namespace game.message {
             return _this;
           }
           default: {
+            input.SkipField();
             break;
           }
           case 10: {

@@ -21,6 +21,7 @@ namespace game.message {
     public void SetName(string value) {
       hasName = true;
       name_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int mailFieldNumber = 2;
@@ -42,6 +43,7 @@ namespace game.message {
     public void SetMail(int value) {
       hasMail = true;
       mail_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int friendMailFieldNumber = 3;
@@ -63,6 +65,7 @@ namespace game.message {
     public void SetFriendMail(int value) {
       hasFriendMail = true;
       friendMail_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int levelFieldNumber = 4;
@@ -84,6 +87,7 @@ namespace game.message {
     public void SetLevel(int value) {
       hasLevel = true;
       level_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int expFieldNumber = 5;
@@ -105,6 +109,7 @@ namespace game.message {
     public void SetExp(int value) {
       hasExp = true;
       exp_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int moneyFieldNumber = 6;
@@ -126,6 +131,7 @@ namespace game.message {
     public void SetMoney(int value) {
       hasMoney = true;
       money_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int friendpointFieldNumber = 7;
@@ -147,6 +153,7 @@ namespace game.message {
     public void SetFriendpoint(int value) {
       hasFriendpoint = true;
       friendpoint_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int dollarFieldNumber = 8;
@@ -168,6 +175,7 @@ namespace game.message {
     public void SetDollar(int value) {
       hasDollar = true;
       dollar_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int powerFieldNumber = 9;
@@ -189,6 +197,7 @@ namespace game.message {
     public void SetPower(int value) {
       hasPower = true;
       power_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int leadershipFieldNumber = 10;
@@ -210,6 +219,7 @@ namespace game.message {
     public void SetLeadership(int value) {
       hasLeadership = true;
       leadership_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int noReadMailFieldNumber = 11;
@@ -231,6 +241,7 @@ namespace game.message {
     public void SetNoReadMail(int value) {
       hasNoReadMail = true;
       noReadMail_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int bagCapacityFieldNumber = 12;
@@ -252,6 +263,7 @@ namespace game.message {
     public void SetBagCapacity(int value) {
       hasBagCapacity = true;
       bagCapacity_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int beforeDropsFieldNumber = 13;
@@ -269,6 +281,7 @@ namespace game.message {
     }
     public void AddBeforeDrops(global::game.message.DropBag value) {
       beforeDrops_.Add(value);
+      memoizedSerializedSize = -1;
     }
 
     public const int lastBattleDataFieldNumber = 14;
@@ -288,6 +301,7 @@ namespace game.message {
     public void SetLastBattleData(global::game.message.DataBattle value) {
       hasLastBattleData = true;
       lastBattleData_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int freeCDFieldNumber = 15;
@@ -309,6 +323,7 @@ namespace game.message {
     public void SetFreeCD(int value) {
       hasFreeCD = true;
       freeCD_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int powertimeFieldNumber = 16;
@@ -330,6 +345,7 @@ namespace game.message {
     public void SetPowertime(int value) {
       hasPowertime = true;
       powertime_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int luckyPointFieldNumber = 17;
@@ -351,6 +367,7 @@ namespace game.message {
     public void SetLuckyPoint(int value) {
       hasLuckyPoint = true;
       luckyPoint_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int noGetQuestFieldNumber = 18;
@@ -372,6 +389,7 @@ namespace game.message {
     public void SetNoGetQuest(int value) {
       hasNoGetQuest = true;
       noGetQuest_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int friendNumMaxFieldNumber = 19;
@@ -393,6 +411,7 @@ namespace game.message {
     public void SetFriendNumMax(int value) {
       hasFriendNumMax = true;
       friendNumMax_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int purchaseDollarFieldNumber = 20;
@@ -414,6 +433,7 @@ namespace game.message {
     public void SetPurchaseDollar(int value) {
       hasPurchaseDollar = true;
       purchaseDollar_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int daysAfterFirstLoginFieldNumber = 21;
@@ -435,6 +455,7 @@ namespace game.message {
     public void SetDaysAfterFirstLogin(int value) {
       hasDaysAfterFirstLogin = true;
       daysAfterFirstLogin_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int finish_stepFieldNumber = 22;
@@ -456,6 +477,7 @@ namespace game.message {
     public void SetFinish_step(int value) {
       hasFinish_step = true;
       finish_step_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int freeCDLowFieldNumber = 23;
@@ -477,6 +499,7 @@ namespace game.message {
     public void SetFreeCDLow(int value) {
       hasFreeCDLow = true;
       freeCDLow_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int freeCDHighFieldNumber = 24;
@@ -498,6 +521,7 @@ namespace game.message {
     public void SetFreeCDHigh(int value) {
       hasFreeCDHigh = true;
       freeCDHigh_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int guaguaFreeFieldNumber = 25;
@@ -519,6 +543,7 @@ namespace game.message {
     public void SetGuaguaFree(int value) {
       hasGuaguaFree = true;
       guaguaFree_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int timeSecFieldNumber = 26;
@@ -540,6 +565,7 @@ namespace game.message {
     public void SetTimeSec(long value) {
       hasTimeSec = true;
       timeSec_ = value;
+      memoizedSerializedSize = -1;
     }
 
     private int memoizedSerializedSize = -1;
@@ -724,6 +750,7 @@ namespace game.message {
             return _this;
           }
           default: {
+            input.SkipField();
             break;
           }
           case 10: {

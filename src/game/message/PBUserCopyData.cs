@@ -17,6 +17,7 @@ namespace game.message {
     }
     public void AddActivityCopy(global::game.message.PBActivityCopy value) {
       activityCopy_.Add(value);
+      memoizedSerializedSize = -1;
     }
 
     public const int normalCopyFieldNumber = 2;
@@ -34,6 +35,7 @@ namespace game.message {
     }
     public void AddNormalCopy(global::game.message.MissionInfo value) {
       normalCopy_.Add(value);
+      memoizedSerializedSize = -1;
     }
 
     private int memoizedSerializedSize = -1;
@@ -74,6 +76,7 @@ namespace game.message {
             return _this;
           }
           default: {
+            input.SkipField();
             break;
           }
           case 10: {

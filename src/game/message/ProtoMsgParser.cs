@@ -40,6 +40,7 @@ public class SCErrorMsg : PacketDistributed {
     public void SetType(int value) {
         hasType = true;
         type_ = value;
+        memoizedSerializedSize = -1;
     }
 
     public bool HasVersion {
@@ -52,6 +53,7 @@ public class SCErrorMsg : PacketDistributed {
     public void SetVersion(string value) {
         hasVersion = true;
         version_ = value;
+        memoizedSerializedSize = -1;
     }
 
     public IList<int> msgParam1List {
@@ -65,6 +67,7 @@ public class SCErrorMsg : PacketDistributed {
     }
     public void AddMsgParam1(int value) {
         msgParam1_.Add(value); 
+        memoizedSerializedSize = -1;
     }
 
     public IList<string> msgParam2List {
@@ -78,13 +81,14 @@ public class SCErrorMsg : PacketDistributed {
     }
     public void AddMsgParam2(string value) {
         msgParam2_.Add(value); 
+        memoizedSerializedSize = -1;
     }
     #endregion
 
     #region 序列化
     /// <summary>
-    /// The size is computed once and cached. Setters and Add calls never reset
-    /// memoizedSerializedSize, so a change made after the first call leaves a stale value.
+    /// The size is computed once and cached. Setters and Add calls reset
+    /// memoizedSerializedSize, so a change made after the first call is counted.
     /// </summary>
     public override int SerializedSize() {
         int size = memoizedSerializedSize;
@@ -175,8 +179,7 @@ public class SCErrorMsg : PacketDistributed {
                         _this_msg.AddMsgParam2(input.ReadString());
                         break;
                     }
-                    // An unrecognised tag is dropped without reading its value, so the next
-                    // ReadTag starts inside that value's bytes rather than after it.
+                    input.SkipField();
                     break;
                 }
             }
@@ -232,6 +235,7 @@ public class SCFinishTask : PacketDistributed {
     public void SetTemplet_id(int value) {
         hasTemplet_id = true;
         templet_id_ = value;
+        memoizedSerializedSize = -1;
     }
 
     public bool HasBagData {
@@ -244,6 +248,7 @@ public class SCFinishTask : PacketDistributed {
     public void SetBagData(PBUserBagData value) {
         hasBagData = true;
         bagData_ = value;
+        memoizedSerializedSize = -1;
     }
 
     public bool HasBaseData {
@@ -256,6 +261,7 @@ public class SCFinishTask : PacketDistributed {
     public void SetBaseData(PBUserBaseData value) {
         hasBaseData = true;
         baseData_ = value;
+        memoizedSerializedSize = -1;
     }
     #endregion
 
@@ -327,6 +333,7 @@ public class SCFinishTask : PacketDistributed {
                         _this_msg.BaseData = subBuilder;
                         break;
                     }
+                    input.SkipField();
                     break;
                 }
             }
@@ -383,6 +390,7 @@ public class SCFriendsList : PacketDistributed {
     public void SetFriends_num(int value) {
         hasFriends_num = true;
         friends_num_ = value;
+        memoizedSerializedSize = -1;
     }
 
     public bool HasFriends_max {
@@ -395,6 +403,7 @@ public class SCFriendsList : PacketDistributed {
     public void SetFriends_max(int value) {
         hasFriends_max = true;
         friends_max_ = value;
+        memoizedSerializedSize = -1;
     }
 
     public IList<PBFriend> friendsListList {
@@ -408,6 +417,7 @@ public class SCFriendsList : PacketDistributed {
     }
     public void AddFriendsList(PBFriend value) {
         friendsList_.Add(value); 
+        memoizedSerializedSize = -1;
     }
     #endregion
 
@@ -470,6 +480,7 @@ public class SCFriendsList : PacketDistributed {
                         _this_msg.AddFriendsList(subBuilder);
                         break;
                     }
+                    input.SkipField();
                     break;
                 }
             }
@@ -533,6 +544,7 @@ public class SCGMcmds : PacketDistributed {
     public void SetResult(int value) {
         hasResult = true;
         result_ = value;
+        memoizedSerializedSize = -1;
     }
 
     public bool HasBagData {
@@ -545,6 +557,7 @@ public class SCGMcmds : PacketDistributed {
     public void SetBagData(PBUserBagData value) {
         hasBagData = true;
         bagData_ = value;
+        memoizedSerializedSize = -1;
     }
 
     public bool HasBaseData {
@@ -557,6 +570,7 @@ public class SCGMcmds : PacketDistributed {
     public void SetBaseData(PBUserBaseData value) {
         hasBaseData = true;
         baseData_ = value;
+        memoizedSerializedSize = -1;
     }
 
     public bool HasCopyData {
@@ -569,6 +583,7 @@ public class SCGMcmds : PacketDistributed {
     public void SetCopyData(PBUserCopyData value) {
         hasCopyData = true;
         copyData_ = value;
+        memoizedSerializedSize = -1;
     }
     #endregion
 
@@ -649,6 +664,7 @@ public class SCGMcmds : PacketDistributed {
                         _this_msg.CopyData = subBuilder;
                         break;
                     }
+                    input.SkipField();
                     break;
                 }
             }
@@ -704,6 +720,7 @@ public class SCGambleRet : PacketDistributed {
     }
     public void AddTemplateID(int value) {
         templateID_.Add(value); 
+        memoizedSerializedSize = -1;
     }
 
     public bool HasBaseData {
@@ -716,6 +733,7 @@ public class SCGambleRet : PacketDistributed {
     public void SetBaseData(PBUserBaseData value) {
         hasBaseData = true;
         baseData_ = value;
+        memoizedSerializedSize = -1;
     }
 
     public bool HasBagData {
@@ -728,6 +746,7 @@ public class SCGambleRet : PacketDistributed {
     public void SetBagData(PBUserBagData value) {
         hasBagData = true;
         bagData_ = value;
+        memoizedSerializedSize = -1;
     }
     #endregion
 
@@ -802,6 +821,7 @@ public class SCGambleRet : PacketDistributed {
                         _this_msg.BagData = subBuilder;
                         break;
                     }
+                    input.SkipField();
                     break;
                 }
             }
@@ -851,6 +871,7 @@ public class SCGetFriendPower : PacketDistributed {
     public void SetFriend_guid(long value) {
         hasFriend_guid = true;
         friend_guid_ = value;
+        memoizedSerializedSize = -1;
     }
 
     public bool HasNew_power_num {
@@ -863,6 +884,7 @@ public class SCGetFriendPower : PacketDistributed {
     public void SetNew_power_num(int value) {
         hasNew_power_num = true;
         new_power_num_ = value;
+        memoizedSerializedSize = -1;
     }
     #endregion
 
@@ -909,6 +931,7 @@ public class SCGetFriendPower : PacketDistributed {
                         _this_msg.New_power_num = input.ReadInt32();
                         break;
                     }
+                    input.SkipField();
                     break;
                 }
             }
@@ -955,6 +978,7 @@ public class SCGetRandomAssistanceList : PacketDistributed {
     }
     public void AddAssistanceList(PBFriend value) {
         assistanceList_.Add(value); 
+        memoizedSerializedSize = -1;
     }
     #endregion
 
@@ -993,6 +1017,7 @@ public class SCGetRandomAssistanceList : PacketDistributed {
                         _this_msg.AddAssistanceList(subBuilder);
                         break;
                     }
+                    input.SkipField();
                     break;
                 }
             }
@@ -1039,6 +1064,7 @@ public class SCGiveFriendPower : PacketDistributed {
     public void SetFriend_guid(long value) {
         hasFriend_guid = true;
         friend_guid_ = value;
+        memoizedSerializedSize = -1;
     }
     #endregion
 
@@ -1072,6 +1098,7 @@ public class SCGiveFriendPower : PacketDistributed {
                         _this_msg.Friend_guid = input.ReadInt64();
                         break;
                     }
+                    input.SkipField();
                     break;
                 }
             }
@@ -1120,6 +1147,7 @@ public class SCGongfu : PacketDistributed {
     public void SetGfStoryId(int value) {
         hasGfStoryId = true;
         gfStoryId_ = value;
+        memoizedSerializedSize = -1;
     }
 
     public bool HasGfProcessStep {
@@ -1132,6 +1160,7 @@ public class SCGongfu : PacketDistributed {
     public void SetGfProcessStep(int value) {
         hasGfProcessStep = true;
         gfProcessStep_ = value;
+        memoizedSerializedSize = -1;
     }
     #endregion
 
@@ -1176,6 +1205,7 @@ public class SCGongfu : PacketDistributed {
                         _this_msg.GfProcessStep = input.ReadInt32();
                         break;
                     }
+                    input.SkipField();
                     break;
                 }
             }

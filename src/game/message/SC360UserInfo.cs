@@ -21,6 +21,7 @@ namespace game.message {
     public void SetUid(string value) {
       hasUid = true;
       uid_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int nickNameFieldNumber = 2;
@@ -42,6 +43,7 @@ namespace game.message {
     public void SetNickName(string value) {
       hasNickName = true;
       nickName_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int isOkFieldNumber = 3;
@@ -63,6 +65,7 @@ namespace game.message {
     public void SetIsOk(int value) {
       hasIsOk = true;
       isOk_ = value;
+      memoizedSerializedSize = -1;
     }
 
     private int memoizedSerializedSize = -1;
@@ -105,6 +108,7 @@ namespace game.message {
             return _this;
           }
           default: {
+            input.SkipField();
             break;
           }
           case 10: {

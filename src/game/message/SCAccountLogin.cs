@@ -21,6 +21,7 @@ namespace game.message {
     public void SetUid(string value) {
       hasUid = true;
       uid_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int accountNameFieldNumber = 2;
@@ -42,6 +43,7 @@ namespace game.message {
     public void SetAccountName(string value) {
       hasAccountName = true;
       accountName_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int accountIdFieldNumber = 3;
@@ -63,6 +65,7 @@ namespace game.message {
     public void SetAccountId(string value) {
       hasAccountId = true;
       accountId_ = value;
+      memoizedSerializedSize = -1;
     }
 
     private int memoizedSerializedSize = -1;
@@ -105,6 +108,7 @@ namespace game.message {
             return _this;
           }
           default: {
+            input.SkipField();
             break;
           }
           case 10: {

@@ -21,6 +21,7 @@ namespace game.message {
     public void SetNHeroRank(int value) {
       hasNHeroRank = true;
       nHeroRank_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int nHeroPVPTimesFieldNumber = 2;
@@ -42,6 +43,7 @@ namespace game.message {
     public void SetNHeroPVPTimes(int value) {
       hasNHeroPVPTimes = true;
       nHeroPVPTimes_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int nHeroScoreFieldNumber = 3;
@@ -63,6 +65,7 @@ namespace game.message {
     public void SetNHeroScore(int value) {
       hasNHeroScore = true;
       nHeroScore_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int userInfoFieldNumber = 4;
@@ -80,6 +83,7 @@ namespace game.message {
     }
     public void AddUserInfo(global::game.message.PVPUserBaseData value) {
       userInfo_.Add(value);
+      memoizedSerializedSize = -1;
     }
 
     private int memoizedSerializedSize = -1;
@@ -130,6 +134,7 @@ namespace game.message {
             return _this;
           }
           default: {
+            input.SkipField();
             break;
           }
           case 8: {

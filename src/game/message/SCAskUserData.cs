@@ -19,6 +19,7 @@ namespace game.message {
     public void SetBaseData(global::game.message.PBUserBaseData value) {
       hasBaseData = true;
       baseData_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int bagDataFieldNumber = 2;
@@ -38,6 +39,7 @@ namespace game.message {
     public void SetBagData(global::game.message.PBUserBagData value) {
       hasBagData = true;
       bagData_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int copyDataFieldNumber = 3;
@@ -57,6 +59,7 @@ namespace game.message {
     public void SetCopyData(global::game.message.PBUserCopyData value) {
       hasCopyData = true;
       copyData_ = value;
+      memoizedSerializedSize = -1;
     }
 
     private int memoizedSerializedSize = -1;
@@ -105,6 +108,7 @@ namespace game.message {
             return _this;
           }
           default: {
+            input.SkipField();
             break;
           }
           case 10: {

@@ -21,6 +21,7 @@ namespace game.message {
     public void SetGong(int value) {
       hasGong = true;
       gong_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int gongStarFieldNumber = 2;
@@ -42,6 +43,7 @@ namespace game.message {
     public void SetGongStar(int value) {
       hasGongStar = true;
       gongStar_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int fangFieldNumber = 3;
@@ -63,6 +65,7 @@ namespace game.message {
     public void SetFang(int value) {
       hasFang = true;
       fang_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int fangStarFieldNumber = 4;
@@ -84,6 +87,7 @@ namespace game.message {
     public void SetFangStar(int value) {
       hasFangStar = true;
       fangStar_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int xueFieldNumber = 5;
@@ -105,6 +109,7 @@ namespace game.message {
     public void SetXue(int value) {
       hasXue = true;
       xue_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int xueStarFieldNumber = 6;
@@ -126,6 +131,7 @@ namespace game.message {
     public void SetXueStar(int value) {
       hasXueStar = true;
       xueStar_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int remainStarFieldNumber = 7;
@@ -147,6 +153,7 @@ namespace game.message {
     public void SetRemainStar(int value) {
       hasRemainStar = true;
       remainStar_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int domMaxBattleCountFieldNumber = 8;
@@ -168,6 +175,7 @@ namespace game.message {
     public void SetDomMaxBattleCount(int value) {
       hasDomMaxBattleCount = true;
       domMaxBattleCount_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int domMaxBattleStarFieldNumber = 9;
@@ -189,6 +197,7 @@ namespace game.message {
     public void SetDomMaxBattleStar(int value) {
       hasDomMaxBattleStar = true;
       domMaxBattleStar_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int domAddedBonus0FieldNumber = 10;
@@ -210,6 +219,7 @@ namespace game.message {
     public void SetDomAddedBonus0(int value) {
       hasDomAddedBonus0 = true;
       domAddedBonus0_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int domAddedBonus1FieldNumber = 11;
@@ -231,6 +241,7 @@ namespace game.message {
     public void SetDomAddedBonus1(int value) {
       hasDomAddedBonus1 = true;
       domAddedBonus1_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int domAddedBonus2FieldNumber = 12;
@@ -252,6 +263,7 @@ namespace game.message {
     public void SetDomAddedBonus2(int value) {
       hasDomAddedBonus2 = true;
       domAddedBonus2_ = value;
+      memoizedSerializedSize = -1;
     }
 
     private int memoizedSerializedSize = -1;
@@ -348,6 +360,7 @@ namespace game.message {
             return _this;
           }
           default: {
+            input.SkipField();
             break;
           }
           case 8: {

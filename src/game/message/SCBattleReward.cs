@@ -24,6 +24,7 @@ namespace game.message {
     public void SetMoney(int value) {
       hasMoney = true;
       money_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int cardIdsFieldNumber = 2;
@@ -41,6 +42,7 @@ namespace game.message {
     }
     public void AddCardIds(int value) {
       cardIds_.Add(value);
+      memoizedSerializedSize = -1;
     }
 
     public const int yuanbaoFieldNumber = 3;
@@ -62,6 +64,7 @@ namespace game.message {
     public void SetYuanbao(int value) {
       hasYuanbao = true;
       yuanbao_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int baseDataFieldNumber = 4;
@@ -81,6 +84,7 @@ namespace game.message {
     public void SetBaseData(global::game.message.PBUserBaseData value) {
       hasBaseData = true;
       baseData_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int bagDataFieldNumber = 5;
@@ -100,6 +104,7 @@ namespace game.message {
     public void SetBagData(global::game.message.PBUserBagData value) {
       hasBagData = true;
       bagData_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int godStarFieldNumber = 6;
@@ -121,6 +126,7 @@ namespace game.message {
     public void SetGodStar(int value) {
       hasGodStar = true;
       godStar_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int lastStarFieldNumber = 7;
@@ -142,11 +148,12 @@ namespace game.message {
     public void SetLastStar(int value) {
       hasLastStar = true;
       lastStar_ = value;
+      memoizedSerializedSize = -1;
     }
 
     /// <summary>
-    /// Cached size; -1 means not yet computed. Setters do not reset it, so a change made after the
-    /// first SerializedSize call is not reflected in the size.
+    /// Cached size; -1 means not yet computed. Setters reset it, so a change made after the
+    /// first SerializedSize call is counted.
     /// </summary>
     private int memoizedSerializedSize = -1;
     public override int SerializedSize() {
@@ -212,8 +219,7 @@ namespace game.message {
 
     /// <summary>
     /// Reads tags until 0, meaning end of input, and returns the passed-in object, not a new one.
-    /// Unknown tags hit default and only their tag is consumed, so an unknown field's payload would
-    /// be read as the next tag.
+    /// Unknown tags hit default, which skips their value.
     /// </summary>
     public override PacketDistributed MergeFrom(Google.ProtocolBuffers.CodedInputStream input, PacketDistributed _base) {
       SCBattleReward _this = (SCBattleReward) _base;
@@ -224,6 +230,7 @@ namespace game.message {
             return _this;
           }
           default: {
+            input.SkipField();
             break;
           }
           // Tag values are fieldNumber * 8 + wire type: 8 is field 1 varint, 34 is field 4

@@ -23,6 +23,7 @@ namespace game.message {
     public void SetRetCode(int value) {
       hasRetCode = true;
       retCode_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int uidFieldNumber = 2;
@@ -48,6 +49,7 @@ namespace game.message {
     public void SetUid(string value) {
       hasUid = true;
       uid_ = value;
+      memoizedSerializedSize = -1;
     }
 
     private int memoizedSerializedSize = -1;
@@ -76,8 +78,8 @@ namespace game.message {
     }
 
     /// <summary>
-    /// Tag 18 is field 2 length-delimited. Unrecognised tags fall to default and only the tag is
-    /// consumed.
+    /// Tag 18 is field 2 length-delimited. Unrecognised tags fall to default, which
+    /// skips their value.
     /// </summary>
     public override PacketDistributed MergeFrom(Google.ProtocolBuffers.CodedInputStream input, PacketDistributed _base) {
       SCBindAccount _this = (SCBindAccount) _base;
@@ -88,6 +90,7 @@ namespace game.message {
             return _this;
           }
           default: {
+            input.SkipField();
             break;
           }
           case 8: {

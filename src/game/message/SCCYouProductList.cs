@@ -20,6 +20,7 @@ namespace game.message {
     }
     public void AddProduct(ProductInfo value) {
       product_.Add(value);
+      memoizedSerializedSize = -1;
     }
 
     private int memoizedSerializedSize = -1;
@@ -58,6 +59,7 @@ namespace game.message {
             return _this;
           }
           default: {
+            input.SkipField();
             break;
           }
           case 10: {

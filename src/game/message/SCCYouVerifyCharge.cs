@@ -23,6 +23,7 @@ namespace game.message {
     public void SetResult(int value) {
       hasResult = true;
       result_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int goodsIdFieldNumber = 2;
@@ -44,6 +45,7 @@ namespace game.message {
     public void SetGoodsId(int value) {
       hasGoodsId = true;
       goodsId_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int playerDollarFieldNumber = 3;
@@ -65,6 +67,7 @@ namespace game.message {
     public void SetPlayerDollar(int value) {
       hasPlayerDollar = true;
       playerDollar_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int orderIdFieldNumber = 4;
@@ -86,10 +89,11 @@ namespace game.message {
     public void SetOrderId(string value) {
       hasOrderId = true;
       orderId_ = value;
+      memoizedSerializedSize = -1;
     }
 
     /// <summary>
-    /// Cached on first call; setting fields afterwards leaves the stale size in place.
+    /// Cached on first call; setting a field afterwards clears it.
     /// </summary>
     private int memoizedSerializedSize = -1;
     public override int SerializedSize() {
@@ -131,8 +135,8 @@ namespace game.message {
     }
 
     /// <summary>
-    /// Tags 8, 16, 24 and 34 map to fields 1 to 4. Unknown tags fall to default and only the tag is
-    /// consumed.
+    /// Tags 8, 16, 24 and 34 map to fields 1 to 4. Unknown tags fall to default, which skips
+    /// their value.
     /// </summary>
     public override PacketDistributed MergeFrom(Google.ProtocolBuffers.CodedInputStream input, PacketDistributed _base) {
       SCCYouVerifyCharge _this = (SCCYouVerifyCharge) _base;
@@ -143,6 +147,7 @@ namespace game.message {
             return _this;
           }
           default: {
+            input.SkipField();
             break;
           }
           case 8: {

@@ -24,6 +24,7 @@ namespace game.message {
     public void SetCombine_result(int value) {
       hasCombine_result = true;
       combine_result_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int baseDataFieldNumber = 2;
@@ -43,6 +44,7 @@ namespace game.message {
     public void SetBaseData(global::game.message.PBUserBaseData value) {
       hasBaseData = true;
       baseData_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int bagDataFieldNumber = 3;
@@ -62,10 +64,11 @@ namespace game.message {
     public void SetBagData(global::game.message.PBUserBagData value) {
       hasBagData = true;
       bagData_ = value;
+      memoizedSerializedSize = -1;
     }
 
     /// <summary>
-    /// Cached on first call and never reset by the setters.
+    /// Cached on first call and cleared by the setters.
     /// </summary>
     private int memoizedSerializedSize = -1;
     public override int SerializedSize() {
@@ -100,7 +103,7 @@ namespace game.message {
 
     /// <summary>
     /// Field numbers here differ from SCBattleReward: base data is tag 18 (field 2) and bag data is
-    /// tag 26 (field 3). Unknown tags fall to default and only the tag is consumed.
+    /// tag 26 (field 3). Unknown tags fall to default, which skips their value.
     /// </summary>
     public override PacketDistributed MergeFrom(Google.ProtocolBuffers.CodedInputStream input, PacketDistributed _base) {
       SCCardCombiningRet _this = (SCCardCombiningRet) _base;
@@ -111,6 +114,7 @@ namespace game.message {
             return _this;
           }
           default: {
+            input.SkipField();
             break;
           }
           case 8: {

@@ -20,6 +20,7 @@ namespace game.message {
     }
     public void AddCardId(int value) {
       cardId_.Add(value);
+      memoizedSerializedSize = -1;
     }
 
     /// <summary>
@@ -62,6 +63,7 @@ namespace game.message {
             return _this;
           }
           default: {
+            input.SkipField();
             break;
           }
           case 8: {

@@ -24,6 +24,7 @@ namespace game.message {
     public void SetStreng_result(int value) {
       hasStreng_result = true;
       streng_result_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int baseDataFieldNumber = 2;
@@ -43,6 +44,7 @@ namespace game.message {
     public void SetBaseData(global::game.message.PBUserBaseData value) {
       hasBaseData = true;
       baseData_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int bagDataFieldNumber = 3;
@@ -62,10 +64,11 @@ namespace game.message {
     public void SetBagData(global::game.message.PBUserBagData value) {
       hasBagData = true;
       bagData_ = value;
+      memoizedSerializedSize = -1;
     }
 
     /// <summary>
-    /// Cached on first call and never reset by the setters.
+    /// Cached on first call and cleared by the setters.
     /// </summary>
     private int memoizedSerializedSize = -1;
     public override int SerializedSize() {
@@ -98,7 +101,7 @@ namespace game.message {
     }
 
     /// <summary>
-    /// Unknown tags fall to default and only the tag is consumed. A repeated nested field replaces
+    /// Unknown tags fall to default, which skips their value. A repeated nested field replaces
     /// the earlier one.
     /// </summary>
     public override PacketDistributed MergeFrom(Google.ProtocolBuffers.CodedInputStream input, PacketDistributed _base) {
@@ -110,6 +113,7 @@ namespace game.message {
             return _this;
           }
           default: {
+            input.SkipField();
             break;
           }
           case 8: {

@@ -24,6 +24,7 @@ namespace game.message {
     public void SetIssuccess(int value) {
       hasIssuccess = true;
       issuccess_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int bagDataFieldNumber = 2;
@@ -43,10 +44,11 @@ namespace game.message {
     public void SetBagData(global::game.message.PBUserBagData value) {
       hasBagData = true;
       bagData_ = value;
+      memoizedSerializedSize = -1;
     }
 
     /// <summary>
-    /// Cached on first call and never reset by the setters.
+    /// Cached on first call and cleared by the setters.
     /// </summary>
     private int memoizedSerializedSize = -1;
     public override int SerializedSize() {
@@ -73,8 +75,8 @@ namespace game.message {
     }
 
     /// <summary>
-    /// Tag 8 reads Issuccess and tag 18 reads the bag; others fall to default and only the tag is
-    /// consumed.
+    /// Tag 8 reads Issuccess and tag 18 reads the bag; others fall to default, which skips
+    /// their value.
     /// </summary>
     public override PacketDistributed MergeFrom(Google.ProtocolBuffers.CodedInputStream input, PacketDistributed _base) {
       SCChangeMember _this = (SCChangeMember) _base;
@@ -85,6 +87,7 @@ namespace game.message {
             return _this;
           }
           default: {
+            input.SkipField();
             break;
           }
           case 8: {

@@ -21,6 +21,7 @@ namespace game.message {
     public void SetResult(int value) {
       hasResult = true;
       result_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int baseDataFieldNumber = 2;
@@ -40,6 +41,7 @@ namespace game.message {
     public void SetBaseData(global::game.message.PBUserBaseData value) {
       hasBaseData = true;
       baseData_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int copyDataFieldNumber = 3;
@@ -59,6 +61,7 @@ namespace game.message {
     public void SetCopyData(global::game.message.PBUserCopyData value) {
       hasCopyData = true;
       copyData_ = value;
+      memoizedSerializedSize = -1;
     }
 
     private int memoizedSerializedSize = -1;
@@ -105,6 +108,7 @@ namespace game.message {
             return _this;
           }
           default: {
+            input.SkipField();
             break;
           }
           case 8: {

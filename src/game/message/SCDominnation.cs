@@ -21,6 +21,7 @@ namespace game.message {
     public void SetLastGodStar(int value) {
       hasLastGodStar = true;
       lastGodStar_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int addBonusFieldNumber = 2;
@@ -42,6 +43,7 @@ namespace game.message {
     public void SetAddBonus(int value) {
       hasAddBonus = true;
       addBonus_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int domMaxBattleCountFieldNumber = 3;
@@ -63,6 +65,7 @@ namespace game.message {
     public void SetDomMaxBattleCount(int value) {
       hasDomMaxBattleCount = true;
       domMaxBattleCount_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int domCountFieldNumber = 4;
@@ -84,6 +87,7 @@ namespace game.message {
     public void SetDomCount(int value) {
       hasDomCount = true;
       domCount_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int domMaxCurrentBattleCountFieldNumber = 5;
@@ -105,6 +109,7 @@ namespace game.message {
     public void SetDomMaxCurrentBattleCount(int value) {
       hasDomMaxCurrentBattleCount = true;
       domMaxCurrentBattleCount_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int domMaxBattleStarFieldNumber = 6;
@@ -126,6 +131,7 @@ namespace game.message {
     public void SetDomMaxBattleStar(int value) {
       hasDomMaxBattleStar = true;
       domMaxBattleStar_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int domAddedBonus0FieldNumber = 7;
@@ -147,6 +153,7 @@ namespace game.message {
     public void SetDomAddedBonus0(int value) {
       hasDomAddedBonus0 = true;
       domAddedBonus0_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int domAddedBonus1FieldNumber = 8;
@@ -168,6 +175,7 @@ namespace game.message {
     public void SetDomAddedBonus1(int value) {
       hasDomAddedBonus1 = true;
       domAddedBonus1_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int domAddedBonus2FieldNumber = 9;
@@ -189,6 +197,7 @@ namespace game.message {
     public void SetDomAddedBonus2(int value) {
       hasDomAddedBonus2 = true;
       domAddedBonus2_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int remainStarFieldNumber = 10;
@@ -210,6 +219,7 @@ namespace game.message {
     public void SetRemainStar(int value) {
       hasRemainStar = true;
       remainStar_ = value;
+      memoizedSerializedSize = -1;
     }
 
     private int memoizedSerializedSize = -1;
@@ -294,6 +304,7 @@ namespace game.message {
             return _this;
           }
           default: {
+            input.SkipField();
             break;
           }
           case 8: {

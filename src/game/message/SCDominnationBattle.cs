@@ -21,6 +21,7 @@ namespace game.message {
     public void SetGodStar(int value) {
       hasGodStar = true;
       godStar_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int battleCountFieldNumber = 2;
@@ -42,6 +43,7 @@ namespace game.message {
     public void SetBattleCount(int value) {
       hasBattleCount = true;
       battleCount_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int remainStarFieldNumber = 3;
@@ -63,6 +65,7 @@ namespace game.message {
     public void SetRemainStar(int value) {
       hasRemainStar = true;
       remainStar_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int battleFieldNumber = 4;
@@ -82,6 +85,7 @@ namespace game.message {
     public void SetBattle(global::game.message.DataBattle value) {
       hasBattle = true;
       battle_ = value;
+      memoizedSerializedSize = -1;
     }
 
     private int memoizedSerializedSize = -1;
@@ -132,6 +136,7 @@ namespace game.message {
             return _this;
           }
           default: {
+            input.SkipField();
             break;
           }
           case 8: {

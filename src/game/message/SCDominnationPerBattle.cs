@@ -21,6 +21,7 @@ namespace game.message {
     public void SetTeamId1(int value) {
       hasTeamId1 = true;
       teamId1_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int teamId2FieldNumber = 2;
@@ -42,6 +43,7 @@ namespace game.message {
     public void SetTeamId2(int value) {
       hasTeamId2 = true;
       teamId2_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int teamId3FieldNumber = 3;
@@ -63,6 +65,7 @@ namespace game.message {
     public void SetTeamId3(int value) {
       hasTeamId3 = true;
       teamId3_ = value;
+      memoizedSerializedSize = -1;
     }
 
     private int memoizedSerializedSize = -1;
@@ -105,6 +108,7 @@ namespace game.message {
             return _this;
           }
           default: {
+            input.SkipField();
             break;
           }
           case 8: {

@@ -19,6 +19,7 @@ namespace game.message {
     public void SetBattle(global::game.message.DataBattle value) {
       hasBattle = true;
       battle_ = value;
+      memoizedSerializedSize = -1;
     }
 
     private int memoizedSerializedSize = -1;
@@ -51,6 +52,7 @@ namespace game.message {
             return _this;
           }
           default: {
+            input.SkipField();
             break;
           }
           case 10: {

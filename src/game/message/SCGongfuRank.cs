@@ -17,6 +17,7 @@ namespace game.message {
     }
     public void AddUserInfo(global::game.message.GongfuRankUserData value) {
       userInfo_.Add(value);
+      memoizedSerializedSize = -1;
     }
 
     private int memoizedSerializedSize = -1;
@@ -49,6 +50,7 @@ namespace game.message {
             return _this;
           }
           default: {
+            input.SkipField();
             break;
           }
           case 10: {

@@ -21,6 +21,7 @@ namespace game.message {
     public void SetGfStoryId(int value) {
       hasGfStoryId = true;
       gfStoryId_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int gfProcessStepFieldNumber = 2;
@@ -42,6 +43,7 @@ namespace game.message {
     public void SetGfProcessStep(int value) {
       hasGfProcessStep = true;
       gfProcessStep_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int baseDataFieldNumber = 3;
@@ -61,6 +63,7 @@ namespace game.message {
     public void SetBaseData(global::game.message.PBUserBaseData value) {
       hasBaseData = true;
       baseData_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int bagDataFieldNumber = 4;
@@ -80,6 +83,7 @@ namespace game.message {
     public void SetBagData(global::game.message.PBUserBagData value) {
       hasBagData = true;
       bagData_ = value;
+      memoizedSerializedSize = -1;
     }
 
     private int memoizedSerializedSize = -1;
@@ -132,6 +136,7 @@ namespace game.message {
             return _this;
           }
           default: {
+            input.SkipField();
             break;
           }
           case 8: {

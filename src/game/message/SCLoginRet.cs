@@ -21,6 +21,7 @@ namespace game.message {
     public void SetAccountId(long value) {
       hasAccountId = true;
       accountId_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int uidFieldNumber = 2;
@@ -42,6 +43,7 @@ namespace game.message {
     public void SetUid(string value) {
       hasUid = true;
       uid_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int typeFieldNumber = 3;
@@ -63,6 +65,7 @@ namespace game.message {
     public void SetType(int value) {
       hasType = true;
       type_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int retCodeFieldNumber = 4;
@@ -84,6 +87,7 @@ namespace game.message {
     public void SetRetCode(int value) {
       hasRetCode = true;
       retCode_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int stateFieldNumber = 5;
@@ -105,6 +109,7 @@ namespace game.message {
     public void SetState(int value) {
       hasState = true;
       state_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int usernameFieldNumber = 6;
@@ -126,6 +131,7 @@ namespace game.message {
     public void SetUsername(string value) {
       hasUsername = true;
       username_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int rmidFieldNumber = 7;
@@ -147,6 +153,7 @@ namespace game.message {
     public void SetRmid(string value) {
       hasRmid = true;
       rmid_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int guide_finished_stepFieldNumber = 8;
@@ -168,6 +175,7 @@ namespace game.message {
     public void SetGuide_finished_step(int value) {
       hasGuide_finished_step = true;
       guide_finished_step_ = value;
+      memoizedSerializedSize = -1;
     }
 
     private int memoizedSerializedSize = -1;
@@ -240,6 +248,7 @@ namespace game.message {
             return _this;
           }
           default: {
+            input.SkipField();
             break;
           }
           case 8: {

@@ -39,6 +39,7 @@ namespace game.message {
     public void SetItem_type(int value) {
       hasItem_type = true;
       item_type_ = value;
+      memoizedSerializedSize = -1;
     }
 
     private bool hasBaseData;
@@ -57,6 +58,7 @@ namespace game.message {
     public void SetBaseData(PBUserBaseData value) {
       hasBaseData = true;
       baseData_ = value;
+      memoizedSerializedSize = -1;
     }
 
     private bool hasBagData;
@@ -75,6 +77,7 @@ namespace game.message {
     public void SetBagData(PBUserBagData value) {
       hasBagData = true;
       bagData_ = value;
+      memoizedSerializedSize = -1;
     }
 
     private int memoizedSerializedSize = -1;
@@ -101,8 +104,8 @@ namespace game.message {
         int msgSize = BagData.SerializedSize();
         size += CodedOutputStream.ComputeTagSize(3) + CodedOutputStream.ComputeRawVarint32Size((uint)msgSize) + msgSize;
       }
-      // The size is cached on first call and never cleared, so changing any field or nested
-      // message afterwards leaves this count stale.
+      // The size is cached on first call and cleared by the setters; changing a nested message
+      // through its own setters afterwards leaves this count stale.
       memoizedSerializedSize = size;
       return size;
     }
@@ -126,10 +129,14 @@ namespace game.message {
     public override PacketDistributed MergeFrom(CodedInputStream input,PacketDistributed _base) {
       SCMailSystem _this = (SCMailSystem) _base;
       uint tag;
-      // ReadTag returns 0 at the end of input, which ends the loop; tags not listed are not
-      // consumed by any case.
+      // ReadTag returns 0 at the end of input, which ends the loop; tags not listed are
+      // skipped by default.
       while ((tag = input.ReadTag()) != 0) {
         switch(tag) {
+          default: {
+            input.SkipField();
+            break;
+          }
           // Tag 8 is field 1 as a varint (1 << 3 | 0).
           case 8: {
             _this.Item_type = input.ReadInt32();
@@ -203,6 +210,7 @@ namespace game.message {
     public void SetState(int value) {
       hasState = true;
       state_ = value;
+      memoizedSerializedSize = -1;
     }
 
     private int memoizedSerializedSize = -1;
@@ -235,6 +243,10 @@ namespace game.message {
       uint tag;
       while ((tag = input.ReadTag()) != 0) {
         switch(tag) {
+          default: {
+            input.SkipField();
+            break;
+          }
           // Tag 8 is field 1 read as a varint int32.
           case 8: {
             _this.State = input.ReadInt32();
@@ -284,6 +296,7 @@ namespace game.message {
     public void SetState(int value) {
       hasState = true;
       state_ = value;
+      memoizedSerializedSize = -1;
     }
 
     private int memoizedSerializedSize = -1;
@@ -316,6 +329,10 @@ namespace game.message {
       uint tag;
       while ((tag = input.ReadTag()) != 0) {
         switch(tag) {
+          default: {
+            input.SkipField();
+            break;
+          }
           case 8: {
             _this.State = input.ReadInt32();
             break;

@@ -17,6 +17,7 @@ namespace game.message {
     }
     public void AddPbMail(global::game.message.PBMail value) {
       pbMail_.Add(value);
+      memoizedSerializedSize = -1;
     }
 
     public const int isfullFieldNumber = 2;
@@ -38,6 +39,7 @@ namespace game.message {
     public void SetIsfull(int value) {
       hasIsfull = true;
       isfull_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int friendIsfullFieldNumber = 3;
@@ -59,6 +61,7 @@ namespace game.message {
     public void SetFriendIsfull(int value) {
       hasFriendIsfull = true;
       friendIsfull_ = value;
+      memoizedSerializedSize = -1;
     }
 
     private int memoizedSerializedSize = -1;
@@ -103,6 +106,7 @@ namespace game.message {
             return _this;
           }
           default: {
+            input.SkipField();
             break;
           }
           case 10: {

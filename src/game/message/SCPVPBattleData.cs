@@ -41,6 +41,7 @@ namespace game.message {
     public void SetBattle(DataBattle value) {
       hasBattle = true;
       battle_ = value;
+      memoizedSerializedSize = -1;
     }
 
     private bool hasBaseData;
@@ -59,6 +60,7 @@ namespace game.message {
     public void SetBaseData(PBUserBaseData value) {
       hasBaseData = true;
       baseData_ = value;
+      memoizedSerializedSize = -1;
     }
 
     private bool hasBagData;
@@ -77,6 +79,7 @@ namespace game.message {
     public void SetBagData(PBUserBagData value) {
       hasBagData = true;
       bagData_ = value;
+      memoizedSerializedSize = -1;
     }
 
     private bool hasCopyData;
@@ -95,6 +98,7 @@ namespace game.message {
     public void SetCopyData(PBUserCopyData value) {
       hasCopyData = true;
       copyData_ = value;
+      memoizedSerializedSize = -1;
     }
 
     private int memoizedSerializedSize = -1;
@@ -124,8 +128,8 @@ namespace game.message {
         int msgSize = CopyData.SerializedSize();
         size += CodedOutputStream.ComputeTagSize(4) + CodedOutputStream.ComputeRawVarint32Size((uint)msgSize) + msgSize;
       }
-      // The cached total is never reset, so editing Battle or the user data after the first size
-      // call leaves it wrong.
+      // The setters reset the cached total; editing Battle or the user data through their own
+      // setters after the first size call leaves it wrong.
       memoizedSerializedSize = size;
       return size;
     }
@@ -151,6 +155,10 @@ namespace game.message {
       uint tag;
       while ((tag = input.ReadTag()) != 0) {
         switch(tag) {
+          default: {
+            input.SkipField();
+            break;
+          }
           // Tag 10 is field 1 length-delimited (1 << 3 | 2).
           case 10: {
             DataBattle subMessage = new DataBattle();

@@ -40,6 +40,7 @@ namespace game.message {
     public void SetResult(int value) {
       hasResult = true;
       result_ = value;
+      memoizedSerializedSize = -1;
     }
 
     private bool hasBaseBagData;
@@ -58,6 +59,7 @@ namespace game.message {
     public void SetBaseBagData(PBUserBagData value) {
       hasBaseBagData = true;
       baseBagData_ = value;
+      memoizedSerializedSize = -1;
     }
 
     private bool hasNScore;
@@ -76,6 +78,7 @@ namespace game.message {
     public void SetNScore(int value) {
       hasNScore = true;
       nScore_ = value;
+      memoizedSerializedSize = -1;
     }
 
     private bool hasBaseData;
@@ -94,6 +97,7 @@ namespace game.message {
     public void SetBaseData(PBUserBaseData value) {
       hasBaseData = true;
       baseData_ = value;
+      memoizedSerializedSize = -1;
     }
 
     private int memoizedSerializedSize = -1;
@@ -120,7 +124,7 @@ namespace game.message {
         int msgSize = BaseData.SerializedSize();
         size += CodedOutputStream.ComputeTagSize(4) + CodedOutputStream.ComputeRawVarint32Size((uint)msgSize) + msgSize;
       }
-      // The cached size stays fixed after the first call, even if fields change later.
+      // The cached size stays until a setter changes a field.
       memoizedSerializedSize = size;
       return size;
     }
@@ -146,6 +150,10 @@ namespace game.message {
       uint tag;
       while ((tag = input.ReadTag()) != 0) {
         switch(tag) {
+          default: {
+            input.SkipField();
+            break;
+          }
           case 8: {
             _this.Result = input.ReadInt32();
             break;

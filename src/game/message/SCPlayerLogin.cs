@@ -39,6 +39,7 @@ namespace game.message {
     public void SetAccountId(string value) {
       hasAccountId = true;
       accountId_ = value;
+      memoizedSerializedSize = -1;
     }
 
     private bool hasGuide_finished_step;
@@ -57,6 +58,7 @@ namespace game.message {
     public void SetGuide_finished_step(int value) {
       hasGuide_finished_step = true;
       guide_finished_step_ = value;
+      memoizedSerializedSize = -1;
     }
 
     /// <summary>
@@ -79,6 +81,7 @@ namespace game.message {
 
     public void AddActivities(int value) {
       activities_.Add(value);
+      memoizedSerializedSize = -1;
     }
 
     private int memoizedSerializedSize = -1;
@@ -130,6 +133,10 @@ namespace game.message {
       uint tag;
       while ((tag = input.ReadTag()) != 0) {
         switch(tag) {
+          default: {
+            input.SkipField();
+            break;
+          }
           case 10: {
             _this.AccountId = input.ReadString();
             break;

@@ -37,6 +37,7 @@ namespace game.message {
     public void SetIsFirst(int value) {
       hasIsFirst = true;
       isFirst_ = value;
+      memoizedSerializedSize = -1;
     }
 
     private Google.ProtocolBuffers.Collections.PopsicleList<ProductInfo> product_ = new Google.ProtocolBuffers.Collections.PopsicleList<ProductInfo>();
@@ -55,6 +56,7 @@ namespace game.message {
 
     public void AddProduct(ProductInfo value) {
       product_.Add(value);
+      memoizedSerializedSize = -1;
     }
 
     private int memoizedSerializedSize = -1;
@@ -95,6 +97,10 @@ namespace game.message {
       uint tag;
       while ((tag = input.ReadTag()) != 0) {
         switch(tag) {
+          default: {
+            input.SkipField();
+            break;
+          }
           case 8: {
             _this.IsFirst = input.ReadInt32();
             break;

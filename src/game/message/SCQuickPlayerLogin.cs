@@ -41,6 +41,7 @@ namespace game.message {
     public void SetRmid(string value) {
       hasRmid = true;
       rmid_ = value;
+      memoizedSerializedSize = -1;
     }
 
     private bool hasAccountId;
@@ -59,6 +60,7 @@ namespace game.message {
     public void SetAccountId(string value) {
       hasAccountId = true;
       accountId_ = value;
+      memoizedSerializedSize = -1;
     }
 
     private bool hasGuide_finished_step;
@@ -77,6 +79,7 @@ namespace game.message {
     public void SetGuide_finished_step(int value) {
       hasGuide_finished_step = true;
       guide_finished_step_ = value;
+      memoizedSerializedSize = -1;
     }
 
     /// <summary>
@@ -98,6 +101,7 @@ namespace game.message {
 
     public void AddActivities(int value) {
       activities_.Add(value);
+      memoizedSerializedSize = -1;
     }
 
     private int memoizedSerializedSize = -1;
@@ -129,7 +133,7 @@ namespace game.message {
         // of 5 and 7 add 2 data plus 2 tag bytes, 4 in all.
         size += 1 * activities_.Count;
       }
-      // The size is cached once; adding activities afterwards is not reflected.
+      // The size is cached once; adding an activity clears it.
       memoizedSerializedSize = size;
       return size;
     }
@@ -157,6 +161,10 @@ namespace game.message {
       uint tag;
       while ((tag = input.ReadTag()) != 0) {
         switch(tag) {
+          default: {
+            input.SkipField();
+            break;
+          }
           // Tag 10 is field 1 length-delimited, read as a UTF-8 string.
           case 10: {
             _this.Rmid = input.ReadString();

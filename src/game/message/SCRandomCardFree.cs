@@ -38,6 +38,7 @@ namespace game.message {
     public void SetTemplateID(int value) {
       hasTemplateID = true;
       templateID_ = value;
+      memoizedSerializedSize = -1;
     }
 
     private bool hasBaseData;
@@ -56,6 +57,7 @@ namespace game.message {
     public void SetBaseData(PBUserBaseData value) {
       hasBaseData = true;
       baseData_ = value;
+      memoizedSerializedSize = -1;
     }
 
     private bool hasBagData;
@@ -74,6 +76,7 @@ namespace game.message {
     public void SetBagData(PBUserBagData value) {
       hasBagData = true;
       bagData_ = value;
+      memoizedSerializedSize = -1;
     }
 
     private int memoizedSerializedSize = -1;
@@ -97,7 +100,7 @@ namespace game.message {
         int msgSize = BagData.SerializedSize();
         size += CodedOutputStream.ComputeTagSize(3) + CodedOutputStream.ComputeRawVarint32Size((uint)msgSize) + msgSize;
       }
-      // Cached after the first call and never invalidated.
+      // Cached after the first call until a setter changes a field.
       memoizedSerializedSize = size;
       return size;
     }
@@ -120,6 +123,10 @@ namespace game.message {
       uint tag;
       while ((tag = input.ReadTag()) != 0) {
         switch(tag) {
+          default: {
+            input.SkipField();
+            break;
+          }
           // Tag 8 is field 1 as a varint int32.
           case 8: {
             _this.TemplateID = input.ReadInt32();

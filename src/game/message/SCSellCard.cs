@@ -17,6 +17,7 @@ namespace game.message {
     }
     public void AddCard_guid(long value) {
       card_guid_.Add(value);
+      memoizedSerializedSize = -1;
     }
 
     public const int new_moneyFieldNumber = 2;
@@ -38,6 +39,7 @@ namespace game.message {
     public void SetNew_money(int value) {
       hasNew_money = true;
       new_money_ = value;
+      memoizedSerializedSize = -1;
     }
 
     private int memoizedSerializedSize = -1;
@@ -79,6 +81,7 @@ namespace game.message {
             return _this;
           }
           default: {
+            input.SkipField();
             break;
           }
           case 8: {

@@ -19,6 +19,7 @@ namespace game.message {
     public void SetBaseData(global::game.message.PBUserBaseData value) {
       hasBaseData = true;
       baseData_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int bagDataFieldNumber = 2;
@@ -38,6 +39,7 @@ namespace game.message {
     public void SetBagData(global::game.message.PBUserBagData value) {
       hasBagData = true;
       bagData_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int dollarFieldNumber = 3;
@@ -59,6 +61,7 @@ namespace game.message {
     public void SetDollar(int value) {
       hasDollar = true;
       dollar_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int moneyFieldNumber = 4;
@@ -80,6 +83,7 @@ namespace game.message {
     public void SetMoney(int value) {
       hasMoney = true;
       money_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int cardIdFieldNumber = 5;
@@ -97,6 +101,7 @@ namespace game.message {
     }
     public void AddCardId(int value) {
       cardId_.Add(value);
+      memoizedSerializedSize = -1;
     }
 
     public const int otherMsgFieldNumber = 6;
@@ -118,6 +123,7 @@ namespace game.message {
     public void SetOtherMsg(string value) {
       hasOtherMsg = true;
       otherMsg_ = value;
+      memoizedSerializedSize = -1;
     }
 
     private int memoizedSerializedSize = -1;
@@ -188,6 +194,7 @@ namespace game.message {
             return _this;
           }
           default: {
+            input.SkipField();
             break;
           }
           case 10: {

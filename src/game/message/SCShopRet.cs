@@ -21,6 +21,7 @@ namespace game.message {
     public void SetResult(int value) {
       hasResult = true;
       result_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int baseDataFieldNumber = 2;
@@ -40,6 +41,7 @@ namespace game.message {
     public void SetBaseData(global::game.message.PBUserBaseData value) {
       hasBaseData = true;
       baseData_ = value;
+      memoizedSerializedSize = -1;
     }
 
     private int memoizedSerializedSize = -1;
@@ -78,6 +80,7 @@ namespace game.message {
             return _this;
           }
           default: {
+            input.SkipField();
             break;
           }
           case 8: {

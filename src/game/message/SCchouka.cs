@@ -17,6 +17,7 @@ namespace game.message {
     }
     public void AddTemplateID(int value) {
       templateID_.Add(value);
+      memoizedSerializedSize = -1;
     }
 
     public const int baseDataFieldNumber = 2;
@@ -36,6 +37,7 @@ namespace game.message {
     public void SetBaseData(global::game.message.PBUserBaseData value) {
       hasBaseData = true;
       baseData_ = value;
+      memoizedSerializedSize = -1;
     }
 
     public const int bagDataFieldNumber = 3;
@@ -55,6 +57,7 @@ namespace game.message {
     public void SetBagData(global::game.message.PBUserBagData value) {
       hasBagData = true;
       bagData_ = value;
+      memoizedSerializedSize = -1;
     }
 
     private int memoizedSerializedSize = -1;
@@ -107,6 +110,7 @@ namespace game.message {
             return _this;
           }
           default: {
+            input.SkipField();
             break;
           }
           case 8: {

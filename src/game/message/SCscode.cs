@@ -21,6 +21,7 @@ namespace game.message
         {
             hasBaseData = true;
             baseData_ = value;
+            memoizedSerializedSize = -1;
         }
 
         public bool HasBagData { get { return hasBagData; } }
@@ -29,6 +30,7 @@ namespace game.message
         {
             hasBagData = true;
             bagData_ = value;
+            memoizedSerializedSize = -1;
         }
 
         public override int SerializedSize()
@@ -77,6 +79,7 @@ namespace game.message
                         }
                     default:
                         {
+                            input.SkipField();
                             break;
                         }
                     // Tag 10 is field 1 with wire type 2 (length-delimited): 1 * 8 + 2.
