@@ -88,7 +88,7 @@ public class BattleMovieController : MonoBehaviour
     private TalkingDialog currentDialogState = TalkingDialog.None;
 
     /// <summary>
-    /// Real time of the last forward press, used as its debounce.
+    /// Real time of the last forward press that sent a request, used as its debounce.
     /// </summary>
     private float realTimeCounter = 0f;
 
@@ -175,9 +175,8 @@ public class BattleMovieController : MonoBehaviour
     {
         SetMovieState(MovieState.PLAY);
 
-        // Resumes at the raw acceleration value (e.g. 3.0), not the 2.6 that SetBattleAccelerate
-        // would give for speed 3.
-        Time.timeScale = Obj_MyselfPlayer.GetMe().acceleration;
+        // Resumes at the time scale of the chosen speed (2.6 for speed 3).
+        SetBattleAccelerate(Obj_MyselfPlayer.GetMe().acceleration);
     }
 
     // 设置战斗状态（暂停或继续）
@@ -214,6 +213,9 @@ public class BattleMovieController : MonoBehaviour
         turnCount = 0;
         stepCount = 0;
 
+        // Cleared before setBattleData, which adds a last battle's earlier drops to it.
+        battleInfo.Rest();
+
         // Runs before the roundCount overrides below; for a last battle it sets roundCount from
         // battleData, which the branches below may then replace with 3.
         this.setBattleData();
@@ -226,8 +228,6 @@ public class BattleMovieController : MonoBehaviour
         BattleCardManager.GetMe().battleCardPrefab = BattleCard;
         BattleCardManager.GetMe().greenTextMesh = greenText;
         BattleCardManager.GetMe().redTextMesh = redText;
-
-        battleInfo.Rest();
 
         if (Games.CharacterLogic.Obj_MyselfPlayer.GetMe().curDungeon != null)
         {
@@ -689,9 +689,8 @@ public class BattleMovieController : MonoBehaviour
         BattleCardManager.GetMe().ResetSelfCardSkill();
         BattleCardManager.GetMe().ShowOtherCards();
 
-        // Plays the boss sound when turnCount is 3. It is reset to 0 in ResetPlayer before each
-        // round, so this only holds if something else changes it first.
-        if (turnCount == 3)  // battle end
+        // Plays the boss sound when the last round (roundCount 3) begins.
+        if (roundCount == 3)  // battle end
         {
             SoundManager.Instance.PlayEffectSound(SoundResource.SoundRes.battle_boss.ToString(), false, 0.0f, Obj_MyselfPlayer.GetMe().acceleration);
         }
@@ -1085,8 +1084,8 @@ public class BattleMovieController : MonoBehaviour
         if (stateTime > 0.2f && Obj_MyselfPlayer.GetMe().autoMove)
         {
             // With autoMove on, this fires every frame after 0.2s; the 3-second debounce in
-            // OnForwardBtnPressed is what keeps it from sending a request per frame while the
-            // reply is pending.
+            // OnForwardBtnPressed keeps it to one request every 3 seconds while no reply has
+            // moved play on, so a failed request is sent again.
             OnForwardBtnPressed();
         }
 
@@ -1107,12 +1106,11 @@ public class BattleMovieController : MonoBehaviour
     // 点击进入下一回合
     public void OnForwardBtnPressed()
     {
-        // Debounce: any press within 3 real-time seconds of the previous one is dropped and also
-        // restarts the 3-second window, so repeated presses keep blocking. Real time is used so
-        // the window does not shrink when Time.timeScale is 2.6 or grow when it is 0.
+        // Debounce: any press within 3 real-time seconds of the last sent one is dropped. Real
+        // time is used so the window does not shrink when Time.timeScale is 2.6 or grow when it
+        // is 0.
         if (Time.realtimeSinceStartup - realTimeCounter < 3)
         {
-            realTimeCounter = Time.realtimeSinceStartup;
             return;
         }
 

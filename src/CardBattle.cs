@@ -273,7 +273,7 @@ public class CardBattle : MonoBehaviour
 		{
 			mBox = Instantiate(cardBox) as GameObject;
 			
-			cardBox.transform.FindChild("CardBack").GetComponent<UISprite>().spriteName = "renwuka";
+			mBox.transform.FindChild("CardBack").GetComponent<UISprite>().spriteName = "renwuka";
 
 			// The drop is placed under the card's parent at the card's local position, so it
 			// appears where the card stood.
@@ -290,7 +290,7 @@ public class CardBattle : MonoBehaviour
 		{
 			mBox = Instantiate(itemBox) as GameObject;
 			
-			cardBox.transform.FindChild("CardBack").GetComponent<UISprite>().spriteName = "zhuangbeika";
+			mBox.transform.FindChild("CardBack").GetComponent<UISprite>().spriteName = "zhuangbeika";
 			
 			mBox.transform.parent = this.gameObject.transform.parent;
 			mBox.transform.localPosition = this.gameObject.transform.localPosition;
@@ -510,7 +510,7 @@ public class CardBattle : MonoBehaviour
 		
 		revive.SetActive(false);
 		
-		Destroy(sprite);
+		Destroy(sprite.gameObject);
 		
 		mOwner.Reset();
 		

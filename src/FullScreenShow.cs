@@ -78,8 +78,8 @@ public class FullScreenShow : MonoBehaviour
         skillObject.animationCompleteDelegate += SkillAnimationCompleteHandler;
 
 		skillObject.transform.parent = parentTransform;
-		// The sprite is placed 100 units in front of the parent's local position on z.
-		skillObject.transform.localPosition = parentTransform.localPosition + new Vector3(0, 0, -100);
+		// The sprite is placed on the parent, 100 units in front of it on z.
+		skillObject.transform.localPosition = new Vector3(0, 0, -100);
 
 		skillObject.Play();
     }

@@ -8,6 +8,8 @@ public class ShakeCamera : MonoBehaviour
     //外部调用次数
     private int mCount = 0;
     private bool isUp = true;
+    //开始震动时的位置
+    private Vector3 mOriginPos;
 
     // Use this for initialization
     void Start()
@@ -29,12 +31,12 @@ public class ShakeCamera : MonoBehaviour
             mCount = 0;
             if (isUp)
             {
-                // Sets x and z to 0 on every move.
-                gameObject.transform.localPosition = new Vector3(0, 2, 0);
+                // Moves 2 up or down from where the shake started.
+                gameObject.transform.localPosition = mOriginPos + new Vector3(0, 2, 0);
             }
             else
             {
-                gameObject.transform.localPosition = new Vector3(0, -2, 0);
+                gameObject.transform.localPosition = mOriginPos + new Vector3(0, -2, 0);
             }
             isUp = !isUp;
         }
@@ -46,12 +48,14 @@ public class ShakeCamera : MonoBehaviour
         isShake = true;
         isUp = true;
         mCount = 0;
+        mOriginPos = gameObject.transform.localPosition;
     }
 
     //停止震动
     public void StopShake()
     {
-        // The camera stays at the last offset, +2 or -2 in y.
+        // The camera goes back to where the shake started.
         isShake = false;
+        gameObject.transform.localPosition = mOriginPos;
     }
 }

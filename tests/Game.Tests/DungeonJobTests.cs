@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using card.net;
 using Games.CharacterLogic;
 using UnityEngine;
 using Xunit;
@@ -105,7 +106,7 @@ namespace Game.Tests {
       RunUntil(() => Exists(Battle + "talkingDialog/ContentPanel/lastDialog"), "the tutorial's story", 600);
       Assert.Equal("Halt! Nobody passes this bridge.", Label(Battle + "talkingDialog/ContentPanel/lastDialog"));
       string enemy = Battle + "TopSlots/1/BattleCard-7";
-      RunUntil(() => Exists(enemy + "/Buff_2"), "the poison on the second enemy", 3000);
+      RunUntil(() => Exists(enemy + "/Buff_2") && Find(enemy + "/Buff_2").transform.localPosition.x == 0, "the poison on the second enemy, on the card", 3000);
       RunUntil(() => !Exists(enemy + "/Buff_2"), "the poison gone with its card");
       Assert.Equal("0", Label(Battle + "TopSlots/1/hpLabel"));
       RunUntil(() => Shown(Battle + "battleResult/win"), "the win banner");
@@ -126,6 +127,16 @@ namespace Game.Tests {
       RunUntil(() => Shown(forward), "the end of round 1", 3000);
       Send("BattleLogic", "OnForwardBtnPressed");
       RunUntil(() => !Shown(forward), "round 2");
+      Assert.NotEqual("0", Label("BattleInfo/moneyLabel"));
+      string dropped = Label("BattleInfo/moneyLabel");
+
+      // The game is closed and opened again in round 2: the login resumes it with round 1's drops.
+      NewDevice(dir);
+      EngineHost.LoadScene("LoginScene");
+      RunUntil(() => Exists("ServerListItem(Clone)#2"), "the server list");
+      Send("GateController(Clone)", "onStartGame");
+      RunUntil(() => Application.loadedLevelName == "BattleScene", "round 2 resumed", 600);
+      Assert.Equal(dropped, Label("BattleInfo/moneyLabel"));
       RunUntil(() => Shown(forward), "the end of round 2", 3000);
       Assert.Equal("0", Label(Battle + "BottomSlots/0/hpLabel"));
 
@@ -134,6 +145,7 @@ namespace Game.Tests {
       Assert.True(UIEventListener.Get(TipsManager.getYesButton()).Click());
       Assert.Equal(4000, Obj_MyselfPlayer.GetMe().money);
       RunUntil(() => Label(Battle + "BottomSlots/0/hpLabel") == "800", "the revived card");
+      Assert.False(Exists(Battle + "BottomSlots/0/ReviveAnimation(Clone)"));
       Assert.True(UIEventListener.Get(Find(own)).Drag(new Vector2(300, 0)));
       Assert.True(Exists(Battle + "BottomSlots/2/BattleCard-0"));
       Send("BattleLogic", "OnAutoMoveClick");
@@ -160,6 +172,10 @@ namespace Game.Tests {
       Gm("card:1099 pass:1 pass:2 exp:80 battle:3");
       Relogin(() => Application.loadedLevelName == "BattleScene", "the next unfinished battle");
       Send("BattleLogic", "OnAutoMoveClick");
+      Uri server = HTTPClientAPI.uri;
+      HTTPClientAPI.uri = new Uri("http://127.0.0.1:" + Loopback.FreePort() + "/game");
+      RunUntil(() => Tip() == "ERROR: NETWORK_ERROR", "the refused request for round 2", 3000);
+      HTTPClientAPI.uri = server;  // auto mode asks again
       RunUntil(() => Shown("SettleController(Clone)"), "the settlement of the won battle", 6000);
       RunUntil(() => Label(Settle + "levelValue") == "2", "the exp bar over the new level");
       Assert.Equal("Chapter 1", Label(Settle + "DungeonCollection"));

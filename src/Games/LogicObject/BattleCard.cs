@@ -101,6 +101,9 @@ namespace Games.LogicObject
 
         public void ResetSkill()
         {
+            SkillManager.GetMe().DestroySkill(commskill);
+            SkillManager.GetMe().DestroySkill(volskill);
+            SkillManager.GetMe().DestroySkill(fullscreenskill);
             StartCoroutine("createSkill");
         }
 
@@ -136,9 +139,9 @@ namespace Games.LogicObject
         }
 
         /// <summary>
-        /// hp_to is a 0..1 fraction. It first snaps both shader thresholds to the previous target
-        /// so a new animation starts from a settled bar, then stores the new target and the
-        /// per-frame step.
+        /// hp_to is a 0..1 fraction. It first snaps both shader thresholds and HpSum to the
+        /// previous target so a new animation starts from a settled bar, then stores the new target
+        /// and the per-frame step.
         /// </summary>
         public void DisplayHp(float hp_to, bool is_animate)
         {
@@ -166,6 +169,7 @@ namespace Games.LogicObject
                 hp_to = 0.1F;
             }
 
+            HpSum = hpTo;
             hpCur = hpTo;
             hpTo = hp_to;
             if (hpTo - hpCur == 0.0)
@@ -426,6 +430,7 @@ namespace Games.LogicObject
                 gameObject.GetComponent<CardLarge>().SetBattleCardTemplateID(cardID);
                 this.transform.FindChild("Card").GetComponent<UITexture>().material.SetFloat("_Threshold", 1.0f);
                 this.transform.FindChild("Card").GetComponent<UITexture>().material.SetFloat("_RedThreshold", 1.0f);
+                hpTo = 1.0F;
                 battleSlot.SetTotalHp(totalHp);
                 gameObject.SetActive(true);
 

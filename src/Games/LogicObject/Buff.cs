@@ -99,11 +99,9 @@ namespace Games.LogicObject
             
             //设置动画精灵的父结点
             sprite.transform.parent = buffOwner.transform;
-            // The effect uses z -19, while the floating number uses z -25.
+            // The effect sits on the card itself at z -19, while the floating number uses z -25.
             Vector3 position = new Vector3(0.0f, 0.0f, -19.0f);
             //设置坐标
-            position.x = buffOwner.transform.localPosition.x;
-            position.y = buffOwner.transform.localPosition.y;
             sprite.transform.localPosition = position;
             //设置缩放
             sprite.transform.localScale = new Vector3(1.0f, 1.0f, 1.0f);
