@@ -127,8 +127,8 @@ namespace Game.Tests {
       RunUntil(() => Shown(forward), "the end of round 1", 3000);
       Send("BattleLogic", "OnForwardBtnPressed");
       RunUntil(() => !Shown(forward), "round 2");
-      Assert.NotEqual("0", Label("BattleInfo/moneyLabel"));
       string dropped = Label("BattleInfo/moneyLabel");
+      Assert.NotEqual("0", dropped);
 
       // The game is closed and opened again in round 2: the login resumes it with round 1's drops.
       NewDevice(dir);
