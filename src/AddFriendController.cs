@@ -238,12 +238,13 @@ public class AddFriendController : MonoBehaviour {
         else
         {
             //好友id为不符合要求的格式
-            if (!CompID(inputObj.text))
+            long friendID;
+            if (!CompID(inputObj.text) || !long.TryParse(inputObj.text, out friendID))
             {
                 TipsManager.showMessageByID(50);
                 return;
             }
-            NetworkSender.Instance().SearchFriendsList(SearchFriendDone, long.Parse(inputObj.text));
+            NetworkSender.Instance().SearchFriendsList(SearchFriendDone, friendID);
         }
     }
 

@@ -139,9 +139,9 @@ public class AllPictureShowController : MonoBehaviour {
 		GameObject gridContent = ResourceManager.Instance.loadWidget("HeadItem");
         gridContent.transform.parent = uiGrid.transform;
 
-        // Rows are spaced by collider height times nIndex. With a height of 100, rows "1", "5" and
-        // "9" sit at y -100, -500 and -900.
-        gridContent.transform.localPosition = Vector3.zero + new Vector3(0, -gridContent.GetComponent<BoxCollider>().size.y * nIndex, 0);
+        // Rows are spaced by collider height times the row number. With a height of 100, rows "1",
+        // "5" and "9" sit at y -100, -200 and -300.
+        gridContent.transform.localPosition = Vector3.zero + new Vector3(0, -gridContent.GetComponent<BoxCollider>().size.y * ((nIndex + 3) / 4), 0);
         gridContent.transform.localScale = Vector3.one;
 
         gridContent.name = nIndex.ToString();

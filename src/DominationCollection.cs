@@ -343,15 +343,18 @@ public class DominationCollection : MonoBehaviour
                 starOneTeam = item;
             }
         }
+        if (starThreeTeam == null || starTwoTeam == null || starOneTeam == null)
+        {
+            UnityEngine.Debug.Log("receive team Id error!!!");
+            return;
+        }
 
         // Slot 1 on screen shows the three-star team and slot 3 the one-star team, the reverse of
         // the star order.
         UITexture leaderIcon1 = ChallengeProcess.transform.FindChild("Challenge1/Icon").GetComponent<UITexture>();
         UITexture leaderIcon2 = ChallengeProcess.transform.FindChild("Challenge2/Icon").GetComponent<UITexture>();
         UITexture leaderIcon3 = ChallengeProcess.transform.FindChild("Challenge3/Icon").GetComponent<UITexture>();
-        // starThreeTeam stays null when no entry in the three-star list matches nChallengeTeamID3,
-        // and this line dereferences it. A leader template ID of -1 means the table has no leader
-        // card for that slot.
+        // A leader template ID of -1 means the table has no leader card for that slot.
         if (-1 != starThreeTeam.teamTempleteIDList[starThreeTeam.teamLeaderIndex])
         {
             int templeteID = starThreeTeam.teamTempleteIDList[starThreeTeam.teamLeaderIndex];

@@ -802,8 +802,8 @@ public class DungeonController : MonoBehaviour
     /// <param name="button"></param>
     public void BuySthSure(GameObject button)
     {
-        // The funds check uses the fixed value 50, not the scaled price shown in the dialog.
-        if (Obj_MyselfPlayer.GetMe().dollar < 50)
+        // The funds check uses the scaled price shown in the dialog.
+        if (Obj_MyselfPlayer.GetMe().dollar < 50*Obj_MyselfPlayer.GetMe().TodayEnergyTime)
         {
             TipsManager.showMessageByID(73);
             UIEventListener.Get(TipsManager.getYesButton()).onClick += GoRecharge;

@@ -81,7 +81,8 @@ public class FSMManager
 	
 	/// <summary>
 	/// From no state, an unregistered target is ignored. Otherwise the current state's leave
-	/// callback always runs before the next state's entry callback.
+	/// callback always runs before the next state's entry callback, and an unregistered target
+	/// leaves no state current.
 	/// </summary>
 	public void EnterState (StateID NextState)
 	{
@@ -95,6 +96,8 @@ public class FSMManager
 			curStateID = NextState;
 			if (mMap.TryGetValue (curStateID, out curFSMState)) {
 				curFSMState.GetBeforeFun.Invoke ();
+			} else {
+				curStateID = StateID.NullStateID;
 			}
 		}
 	}

@@ -82,6 +82,8 @@ public class GongFuResultController : MonoBehaviour {
 	
 	void SetDropCard()
 	{
+				goodsItems.Clear();
+				goodIndex = 0;
 				for (int i = 0; i<TrophyItems.Length; i++) 
 				{
 						TrophyItems[i].gameObject.SetActive(false);
@@ -110,8 +112,8 @@ public class GongFuResultController : MonoBehaviour {
 						TrophyItems[i].transform.FindChild("Item").gameObject.SetActive(false);
 						TrophyItems[i].GetComponent<CardIcon>().SetCardTemplateID(dropID,0);
 						
-						// goodsItems is never cleared, so re-enabling this screen appends the same
-						// slot again and Update fades it in again.
+						// goodsItems is cleared above, so after a re-enable it holds this one slot
+						// and Update's reveal starts again from it.
 						goodsItems.Add(TrophyItems[i]);
 		
 				}

@@ -114,7 +114,7 @@ public class HeroController : MonoBehaviour
 			tweenAlpha = gameObject.GetComponent<TweenAlpha>();
 			tweenAlpha.delay = 0.0f;
 			gameObject.GetComponent<UIPanel>().alpha = 1;
-			TweenAlpha.Begin(gameObject, 0.4f, 1);
+			TweenAlpha.Begin(gameObject, 0.4f, 0);
 		}
 	}
 	

@@ -204,8 +204,8 @@ public class LimitController : MonoBehaviour {
 
     /// <summary>
     /// After a drag settles, the page index is taken back from the panel offset. For example, x =
-    /// -1275 gives round(1275/640) = 2. The highlight and curLimitClick are then set to match,
-    /// without the level check.
+    /// -1275 gives round(1275/640) = 2. The highlight, curLimitClick and curLimitCollection are
+    /// then set to match and the page is asked to load, without the level check.
     /// </summary>
     private void LimitDragFinished() {
         int currentID = Mathf.RoundToInt(Mathf.Abs(GridActivity.transform.parent.localPosition.x / WindowSize));
@@ -218,7 +218,9 @@ public class LimitController : MonoBehaviour {
             if (limitCollections[i].listOrder == currentID) {
                 Obj_MyselfPlayer.GetMe().curLimitClick = limitCollections[i].LimitCollectionID;
                 mainLimitCollection = limitCollections[i];
+                Obj_MyselfPlayer.GetMe().curLimitCollection = mainLimitCollection;
                 GridLimit.transform.GetChild(mainLimitCollection.listOrder).FindChild("background").GetComponent<UISprite>().spriteName = "anniu_5";
+                GridActivity.transform.FindChild(currentID.ToString()).SendMessage("Request");
                 Debug.Log("currentID: " + currentID + "Obj_MyselfPlayer.GetMe().curLimitClick " + Obj_MyselfPlayer.GetMe().curLimitClick);
             }
         }

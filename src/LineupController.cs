@@ -106,9 +106,9 @@ public class LineupController : MonoBehaviour {
 	{
 		string gObjName = gObj.transform.parent.FindChild ("LabelRank").gameObject.GetComponent<UILabel> ().text;
 
-				// Everything after the "排名：" prefix is taken as the rank; if the prefix is absent,
-				// IndexOf gives -1 and the offset of 3 drops the first two characters.
-				gObjName = gObjName.Substring(gObjName.IndexOf("排名：") + 3);
+				// Everything after a "排名：" prefix is taken as the rank; the label written above holds
+				// the number alone, and then IndexOf gives -1 and the whole text is kept.
+				gObjName = gObjName.Substring(gObjName.IndexOf("：") + 1);
 
 				Debug.Log("gobjName = " + gObjName);
 

@@ -210,7 +210,7 @@ public class LotteryController : MonoBehaviour
 		}
 		else
 		{
-			double hightTimer = Games.CharacterLogic.Obj_MyselfPlayer.GetMe().freeLowCD;
+			double hightTimer = Games.CharacterLogic.Obj_MyselfPlayer.GetMe().freeHighCD;
 			FreeLabels[2].text = ((int)hightTimer/ 3600).ToString("00") + "小时" + ((int)hightTimer % 3600  / 60 + 1).ToString("00") + "分后开启";
 		}
 	}

@@ -239,14 +239,17 @@ public class MainController : MonoBehaviour
 		userDollar.text = player.dollar.ToString();
 		
 		
-		// Adds one HeroInfo per card-table entry to the player's heroList on every call, so the
-		// list grows each time the top bar is refreshed.
+		// Fills the player's heroList with one HeroInfo per card-table entry on the first call
+		// only, so later refreshes keep the states that ChangeHeroInfoState raised.
 		Hashtable heroList = TableManager.GetCard();
-		foreach(DictionaryEntry tmpHero in heroList)
+		if (Obj_MyselfPlayer.GetMe().heroList.Count == 0)
 		{
-			HeroInfo heroInfo=new HeroInfo();
-			heroInfo.templateId=Convert.ToInt32(tmpHero.Key);
-			Obj_MyselfPlayer.GetMe().heroList.Add(heroInfo);
+			foreach(DictionaryEntry tmpHero in heroList)
+			{
+				HeroInfo heroInfo=new HeroInfo();
+				heroInfo.templateId=Convert.ToInt32(tmpHero.Key);
+				Obj_MyselfPlayer.GetMe().heroList.Add(heroInfo);
+			}
 		}
 			
 			

@@ -166,8 +166,10 @@ public class MainUILogic : MonoBehaviour
                     ActiveWindow(MainUILogic.ChildIndex.SettleController);
                 }
                 // Set in every branch that handles a played battle, so the notice and the team
-                // screen are skipped whenever a result screen opened.
+                // screen are skipped whenever a result screen opened. The result screen has read
+                // the played flag on enable, so it is cleared for later visits.
                 isAfterBattle = true;
+                Obj_MyselfPlayer.GetMe().battleData.isPlayed = false;
             }
         }
         else {

@@ -84,7 +84,7 @@ public class RewardController : UIContorller
             tweenAlpha = gameObject.GetComponent<TweenAlpha>();
             tweenAlpha.delay = 0;
             gameObject.GetComponent<UIPanel>().alpha = 1;
-            TweenAlpha.Begin(gameObject, 0.4f, 1.0f);
+            TweenAlpha.Begin(gameObject, 0.4f, 0.0f);
         }
     }
     void Update()

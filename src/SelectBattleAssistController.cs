@@ -112,7 +112,7 @@ public class SelectBattleAssistController : UIContorller
             tweenAlpha = this.gameObject.GetComponent<TweenAlpha>();
             tweenAlpha.delay = 0;
             this.gameObject.GetComponent<UIPanel>().alpha = 1;
-            TweenAlpha.Begin(this.gameObject, 0.4f, 1);
+            TweenAlpha.Begin(this.gameObject, 0.4f, 0);
         }
         else
             return;

@@ -209,6 +209,12 @@ public class SoundManager : MonoBehaviour
 
     public void PauseSound(string SoundName)
     {
+        // Music and effects are played through AudioController, so they are paused through it.
+        foreach (AudioObject audObject in AudioController.GetPlayingAudioObjects(SoundName))
+        {
+            audObject.Pause();
+        }
+
         if (audBgSource != null && audBgSource.clip != null)
         {
             // Matches on the AudioSource object name, not the clip name.

@@ -706,7 +706,8 @@ public class TipsManager
     
     public static void BuyPower(GameObject button)
     {
-        if (Games.CharacterLogic.Obj_MyselfPlayer.GetMe().dollar < 50)
+        // The price checked is the one the offer quoted: 50 per purchase of the day.
+        if (Games.CharacterLogic.Obj_MyselfPlayer.GetMe().dollar < 50 * Games.CharacterLogic.Obj_MyselfPlayer.GetMe().TodayEnergyTime)
         {
             showMessageByID(73);
             UIEventListener.Get(getYesButton()).onClick += GoRecharge;

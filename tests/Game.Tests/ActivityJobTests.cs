@@ -76,6 +76,10 @@ namespace Game.Tests {
       Assert.True(UIEventListener.Get(Find("GridActivity/0")).Drag(new Vector2(-640, 0)));
       Assert.Equal("anniu_5", SpriteName("GridLimit/1/background"));
       Assert.Equal(3, Obj_MyselfPlayer.GetMe().curLimitClick);
+
+      // A drag back asks the domination page to load again (its request marks the player in it).
+      Assert.True(UIEventListener.Get(Find("GridActivity/1")).Drag(new Vector2(640, 0)));
+      Assert.True(Obj_MyselfPlayer.GetMe().bInControlWorld);
     }
 
     [Fact]

@@ -68,6 +68,8 @@ namespace Game.Tests {
       EngineHost.RunFrame();
       Assert.Equal("32/32", Label("MainController/userPower"));
       Assert.False(Shown("MainController/labelTime"));
+      // The refreshes keep one hero entry per card of the table.
+      Assert.Equal(GCGame.Table.TableManager.GetCard().Count, Obj_MyselfPlayer.GetMe().heroList.Count);
 
       Send("MainController", "OnShopClick");
       RunUntil(() => Shown("LotteryController(Clone)"), "the shop page");
@@ -227,6 +229,8 @@ namespace Game.Tests {
       Send("SystemSettingController(Clone)", "OnAllHead");
       RunUntil(() => Shown("AllPictureShowController(Clone)"), "the gallery");
       Assert.Equal(3, Items("AllPictureShowController(Clone)/mClipeView/UIGrid").Length);
+      // Rows one collider height apart: row "5" (cards 5-8) right under row "1".
+      Assert.Equal(Find("AllPictureShowController(Clone)/mClipeView/UIGrid/1").transform.localPosition.y - 1, Find("AllPictureShowController(Clone)/mClipeView/UIGrid/5").transform.localPosition.y);
       Assert.Equal("head_1026", Find("1026/Icon").GetComponent<UISprite>().spriteName);
       Assert.True(Shown("1026/LabelName"));
       Assert.Equal("9999_icon_unknow", Find("1008/Icon").GetComponent<UISprite>().spriteName);

@@ -188,6 +188,31 @@ namespace Game.Tests {
       me.LoadbattleArray();
       Assert.Equal(new long[] { -1, -1, -1, -1, -1, -1 }, me.battleArray);
       Assert.Equal(-1, me.nfightFriendPos);
+
+      // A helper in the first slot leaves the saved lineup after the battle.
+      me.battleArray = new long[] { 77, 11, 12, -1, -1, -1 };
+      me.nfightFriendPos = 0;
+      me.SavebattleArray();
+      me.RemoveFriendFromBattleArray();
+      me.LoadbattleArray();
+      Assert.Equal(new long[] { -1, 11, 12, -1, -1, -1 }, me.battleArray);
+
+      // A card off the team in the next bag data is off the team slots too.
+      me.SetUserBagData(Bag(0));
+      Assert.Equal(21L, me.teamMemberArray[0]);
+      me.SetUserBagData(Bag(-1));
+      Assert.Equal(-1L, me.teamMemberArray[0]);
+    }
+
+    static PBUserBagData Bag(int member) {
+      CardInfo card = new CardInfo();
+      card.SetCardId(21);
+      card.SetTemplateId(1026);
+      card.SetLevel(1);
+      card.SetMemberID(member);
+      PBUserBagData bag = new PBUserBagData();
+      bag.AddCardInfo(card);
+      return bag;
     }
   }
 }

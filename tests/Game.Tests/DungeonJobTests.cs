@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using card.net;
 using Games.CharacterLogic;
 using UnityEngine;
 using Xunit;
@@ -75,6 +76,15 @@ namespace Game.Tests {
       Assert.Equal("Not enough diamonds. Recharge now?", Tip());
       Assert.Equal("10", Label("MainController/userDollar"));
       Assert.Equal("0/32", Label("MainController/userPower"));
+
+      // The battle request of the formation window (a placeholder) refused for stamina: the server's offer quotes 100 too.
+      Gm("dollar:70", () => Label("MainController/userDollar") == "70");
+      NetworkSender.Instance().AskBattleData(ok => { }, 1, 1);
+      RunUntil(() => Tip() == "Buy stamina for 100 diamonds?", "the offer after the refusal");
+      UIEventListener.Get(TipsManager.getYesButton()).Click();
+      EngineHost.RunFrames(30);
+      Assert.Equal("Not enough diamonds. Recharge now?", Tip());
+      Assert.Equal("70", Label("MainController/userDollar"));
     }
 
     [Fact]

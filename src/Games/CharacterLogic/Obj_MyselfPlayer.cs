@@ -669,14 +669,18 @@ namespace Games.CharacterLogic
         }
 
         /// <summary>
-        /// Rebuilds the bag from scratch, because both lists are cleared first. So passing bag data
-        /// with no cards or items empties the bag. Callers that may get empty bag data check the
-        /// counts before calling.
+        /// Rebuilds the bag from scratch, because both lists and the team slots are cleared first.
+        /// So passing bag data with no cards or items empties the bag. Callers that may get empty
+        /// bag data check the counts before calling.
         /// </summary>
         public void SetUserBagData(game.message.PBUserBagData msg)
         {
             cardBagList.Clear();
             itemList.Clear();
+            for (int i = 0; i < teamMemberArray.Length; i++)
+            {
+                teamMemberArray[i] = -1;
+            }
 
             string[] protectedCardIDs = GameManager.getProtectedCardsID();
 
@@ -1144,7 +1148,7 @@ namespace Games.CharacterLogic
             LoadbattleArray();
             if (CheckSetState())
             {
-                if (nfightFriendPos > 0)
+                if (nfightFriendPos >= 0)
                     battleArray[nfightFriendPos] = -1;
             }
             SavebattleArray();

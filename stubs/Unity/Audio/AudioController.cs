@@ -23,11 +23,19 @@ public static class AudioController
             if (obj != null && obj.name == audioID) { obj.Stop(); found = true; }
         return found;
     }
+
+    public static List<AudioObject> GetPlayingAudioObjects(string audioID)
+    {
+        playing.RemoveAll(o => o == null);
+        return playing.FindAll(o => o.name == audioID);
+    }
 }
 
 public class AudioObject : MonoBehaviour
 {
     public void Stop() { Destroy(gameObject); }
+
+    public void Pause() { GetComponent<AudioSource>().Pause(); }
 
     void Update()
     {
