@@ -70,13 +70,13 @@ public class AccountBindController : MonoBehaviour {
 	{
 		if(bSuccess)
 		{
-			// On success the plain typed text is saved as the account login, and later logins use
-			// the account.
-			PlayerAccountManager.Instance().CurrentAccount.account = userNameInput.text;
-			PlayerAccountManager.Instance().CurrentAccount.password = passwordInput.text;
+			// On success the plain text that was sent is saved as the account login, and later
+			// logins use the account.
+			PlayerAccountManager.Instance().CurrentAccount.account = userName;
+			PlayerAccountManager.Instance().CurrentAccount.password = password;
 			PlayerAccountManager.Instance().LastURL = HTTPClientAPI.uri.ToString();
-	        PlayerAccountManager.Instance().AccountName = userNameInput.text;
-	        PlayerAccountManager.Instance().AccountPassword = passwordInput.text;
+	        PlayerAccountManager.Instance().AccountName = userName;
+	        PlayerAccountManager.Instance().AccountPassword = password;
 	        PlayerAccountManager.Instance().IsLoginByAccount = true;
 			TipsManager.showMessageByID(25);
 		}

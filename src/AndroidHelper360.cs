@@ -291,7 +291,8 @@ public class AndroidHelper360 : MonoBehaviour {
 	public void OnGetUserInfoDone(bool bSuccess)
 	{
 		if( bSuccess ) {
-		MainUILogic mainUILogic = GameObject.Find( "MainUILogic" ).GetComponent<MainUILogic>();
+		GameObject mainUIObject = GameObject.Find( "MainUILogic" );
+		MainUILogic mainUILogic = mainUIObject != null ? mainUIObject.GetComponent<MainUILogic>() : null;
 			
 		if(mainUILogic != null) {
 			GameObject paymentController = mainUILogic.getController(MainUILogic.ChildIndex.PaymentController);

@@ -204,7 +204,7 @@ public class AndroidHelper91 : MonoBehaviour {
     private bool mIsIn91Shop;
     /// <summary>
     /// Counted in one-second ticks: 300 ticks is roughly five minutes in the shop before the
-    /// timeout message appears. It is set back to 300 only in PayResultDiamond.
+    /// timeout message appears. It is set back to 300 in PayResultDiamond and when it runs out.
     /// </summary>
     private int mTimeOut = 300;
 
@@ -267,6 +267,7 @@ public class AndroidHelper91 : MonoBehaviour {
                 // Clearing the flag stops further ticks. The tip shown next replaces any message
                 // still on screen.
                 mIsIn91Shop = false;
+                mTimeOut = 300;
                 TipsManager.removeMessage();
 
                 TipsManager.showMessage("91商店访问超时", "91购买");
@@ -724,7 +725,8 @@ public class AndroidHelper91 : MonoBehaviour {
     {
         if (bSuccess)
         {
-            MainUILogic _MainUILogic = GameObject.Find("MainUILogic").GetComponent<MainUILogic>();
+            GameObject _MainUIObject = GameObject.Find("MainUILogic");
+            MainUILogic _MainUILogic = _MainUIObject != null ? _MainUIObject.GetComponent<MainUILogic>() : null;
             if (_MainUILogic != null)
             {
                 GameObject _PaymentController = _MainUILogic.getController(MainUILogic.ChildIndex.PaymentController);

@@ -123,13 +123,12 @@ public class GateController : MonoBehaviour {
 		string inforURL = string.Empty;
 		string currentName = curSelectServerItem.GetComponentInChildren<UILabel>().text;
 		Debug.Log ("currentName = " + currentName);
-		// The URL is found again from the label text: the first server whose name appears anywhere
-		// in the label wins. With names like "S1" and "S10", the label "S10" also matches "S1",
-		// and that one wins if it is listed first.
+		// The URL is found again from the label text: the server whose name, in the colour marks
+		// the list puts around it, appears in the label.
 		if (!string.IsNullOrEmpty (currentName)) {
 			foreach (ServerInfo svrInfo in infoObj) {
 				Debug.Log ("infoObj.m_sName = " + svrInfo.m_sName);
-				int nPos = currentName.IndexOf(svrInfo.m_sName);
+				int nPos = currentName.IndexOf("[ffffff]" + svrInfo.m_sName + "[-]");
 				Debug.Log ("nPos = " + nPos);
 				if(nPos >= 0)
 				{

@@ -70,10 +70,13 @@ public class ServerListDownload : MonoBehaviour
                     {
 
                         yield return wwwasset;
-						using (FileStream cache = new FileStream(ruFilePath,FileMode.Create))
+						if (string.IsNullOrEmpty(wwwasset.error))
 						{
-							cache.Write(wwwasset.bytes,0,wwwasset.bytes.Length);
-							cache.Close ();
+							using (FileStream cache = new FileStream(ruFilePath,FileMode.Create))
+							{
+								cache.Write(wwwasset.bytes,0,wwwasset.bytes.Length);
+								cache.Close ();
+							}
 						}						
 					}
                     Debug.Log("WebMediator:" + ruFilePath);
@@ -173,7 +176,7 @@ public class ServerListDownload : MonoBehaviour
 				totalProg = (TIMEOUTTIMER - LoadDataTimer - 3.0f) / (TIMEOUTTIMER-3.0f);
 			}
 
-            if (totalProg > 0.0f && IsBeginDownLoad == false)
+            if (Progress > 0.0f && IsBeginDownLoad == false)
             {
                 IsBeginDownLoad = true; 
             }
@@ -221,7 +224,7 @@ public class ServerListDownload : MonoBehaviour
 				SetSliderValue(0.95f);
 				SetFileNoBackupFlag(new DirectoryInfo(Application.persistentDataPath));
 				beginDownloadserverList();
-			}else if(LoadDataTimer <= 0)
+			}else if(LoadDataTimer <= 0 && !IsBeginDownLoad)
 			{
                 Debug.LogError("update res error : can not downloadfile");
                 ForceFinishUpdate();

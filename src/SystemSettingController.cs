@@ -108,6 +108,7 @@ public class SystemSettingController : MonoBehaviour {
         // waits for bindComplete.
         if (string.IsNullOrEmpty(PlayerAccountManager.Instance().AccountName)) {
             mainLogic.SendMessage("OnBindAccount");
+            PlayerAccountManager.Instance().bindComplete -= new PlayerAccountManager.BindComplete(OnBindComplete);
             PlayerAccountManager.Instance().bindComplete += new PlayerAccountManager.BindComplete(OnBindComplete);
         } else {
             mainLogic.SendMessage("OnBindSuccess");
@@ -116,9 +117,12 @@ public class SystemSettingController : MonoBehaviour {
 
     }
     void OnBindComplete() {
-        if (string.IsNullOrEmpty(PlayerAccountManager.Instance().AccountName)) {
+        if (!string.IsNullOrEmpty(PlayerAccountManager.Instance().AccountName)) {
             mainLogic.SendMessage("OnBindSuccess");
         }
+    }
+    void OnDestroy() {
+        PlayerAccountManager.Instance().bindComplete -= new PlayerAccountManager.BindComplete(OnBindComplete);
     }
     //公告
     public void OnNoticeClick() {

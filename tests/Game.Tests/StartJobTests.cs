@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Net.Http;
+using System.Threading;
 using card.net;
 using card.PlayerAccount;
 using Games.CharacterLogic;
@@ -31,6 +33,45 @@ namespace Game.Tests {
       Assert.True(Shown("StartButton"));
       Assert.Equal(1f, Find("Progress Bar").GetComponent<UISlider>().sliderValue);
       Assert.False(File.Exists(Path.Combine(dir, "TableData", "Card.txt")));
+    }
+
+    [Fact]
+    public void AnUpdatePackageSlowerThanTheTimeoutIsWaitedFor() {
+      int update = Loopback.FreePort();
+      ManualResetEventSlim release = new ManualResetEventSlim();
+      using (HttpClient client = new HttpClient())
+      using (Loopback.Serve(update, r => {
+        byte[] body = client.GetByteArrayAsync("http://127.0.0.1:" + port + r.Url.AbsolutePath).Result;
+        if (r.Url.AbsolutePath.EndsWith(".zip")) release.Wait();
+        return body;
+      })) {
+        Environment.SetEnvironmentVariable("UPDATE_SERVER_URL", "http://127.0.0.1:" + update + "/");
+        try {
+          EngineHost.LoadScene("LoginScene");
+          for (int i = 0; i < 60 && ResourceUpdateManager.Instance.GetProgress == 0f; i++) EngineHost.RunFrame();
+          // The version file is in; the package takes more frames than the update's ten seconds.
+          Environment.SetEnvironmentVariable("UNITY_REQUEST_WAIT", "0");
+          EngineHost.RunFrames(400);
+          release.Set();
+          RunUntil(() => { Thread.Sleep(10); return Exists("ServerListItem(Clone)#2"); }, "the server list");
+        } finally {
+          release.Set();
+          Environment.SetEnvironmentVariable("UNITY_REQUEST_WAIT", null);
+          Environment.SetEnvironmentVariable("UPDATE_SERVER_URL", null);
+        }
+      }
+      Assert.True(File.Exists(Path.Combine(dir, "TableData", "Card.txt")));
+    }
+
+    [Fact]
+    public void StartKeepsTheChosenServerWhoseNameStartsWithAnother() {
+      EngineHost.LoadScene("LoginScene");
+      RunUntil(() => Exists("ServerListItem(Clone)#2"), "the server list");
+      string url = "http://127.0.0.1:" + port + "/game/10";
+      Find("ServerListPanel").GetComponent<ServerList>().serverInfos.Add(new ServerInfo(new string[] { "10", "Server 10", url, "2" }));
+      Find("GateController(Clone)").GetComponent<GateController>().OnSelectServer(10, "[ffffff]Server 10[-][00ee00][流畅][-]");
+      Send("GateController(Clone)", "onStartGame");
+      Assert.Equal(url, PlayerAccountManager.Instance().LastURL);
     }
 
     [Fact]
