@@ -67,7 +67,7 @@ namespace Game.Tests {
     public void StartKeepsTheChosenServerWhoseNameStartsWithAnother() {
       EngineHost.LoadScene("LoginScene");
       RunUntil(() => Exists("ServerListItem(Clone)#2"), "the server list");
-      string url = "http://127.0.0.1:" + port + "/game/10";
+      string url = "http://127.0.0.1:" + Loopback.FreePort() + "/game";
       Find("ServerListPanel").GetComponent<ServerList>().serverInfos.Add(new ServerInfo(new string[] { "10", "Server 10", url, "2" }));
       Find("GateController(Clone)").GetComponent<GateController>().OnSelectServer(10, "[ffffff]Server 10[-][00ee00][流畅][-]");
       Send("GateController(Clone)", "onStartGame");
