@@ -93,7 +93,7 @@ public class GameLogin : MonoBehaviour {
                 }
         }
 
-		// Only the Base64 forms go to the server; the plain input is kept for OnLoginEnd.
+		// Only the Base64 forms go to the server; OnLoginEnd saves them decoded.
 		account = AccountInfo.Base64Encode(accountInput.text); 
 		password = AccountInfo.Base64Encode(passwordInput.text);
 
@@ -104,14 +104,14 @@ public class GameLogin : MonoBehaviour {
     {
         if (bSuccess)
         {
-            // The plain text is read again from the inputs, so editing them while the request is
-            // pending changes what gets saved.
-            card.PlayerAccount.PlayerAccountManager.Instance().CurrentAccount.account = accountInput.text;
-            card.PlayerAccount.PlayerAccountManager.Instance().CurrentAccount.password = passwordInput.text;
+            // The plain text of what was sent is saved, so editing the inputs while the request is
+            // pending changes nothing.
+            card.PlayerAccount.PlayerAccountManager.Instance().CurrentAccount.account = AccountInfo.Base64Decode(account);
+            card.PlayerAccount.PlayerAccountManager.Instance().CurrentAccount.password = AccountInfo.Base64Decode(password);
             card.PlayerAccount.PlayerAccountManager.Instance().LastURL = card.net.HTTPClientAPI.uri.ToString();
 
-            card.PlayerAccount.PlayerAccountManager.Instance().AccountName = accountInput.text;
-            card.PlayerAccount.PlayerAccountManager.Instance().AccountPassword = passwordInput.text;
+            card.PlayerAccount.PlayerAccountManager.Instance().AccountName = AccountInfo.Base64Decode(account);
+            card.PlayerAccount.PlayerAccountManager.Instance().AccountPassword = AccountInfo.Base64Decode(password);
 
             // This flag makes GateController.onStartGame on the Alipay platform log in with the
             // stored name and password.

@@ -2,6 +2,7 @@ using UnityEngine;
 using GCGame.Table;
 using card.PlayerAccount;
 using card.net;
+using Games.CharacterLogic;
 
 /// <summary>
 /// Registration screen: checks the two password fields, checks name and password format,
@@ -122,15 +123,15 @@ public class RegisterController : MonoBehaviour {
     }
 
     /// <summary>
-    /// Runs asynchronously. It stores the input text as it is when the reply arrives, unencoded. A
+    /// Runs asynchronously. It stores what was sent, decoded twice back to the plain text. A
     /// failed registration does nothing here.
     /// </summary>
     private void OnRegisterRet(bool bSuccess)
     {
         if (bSuccess)
         {
-            PlayerAccountManager.Instance().AccountName = userNameInput.text;
-            PlayerAccountManager.Instance().AccountPassword = passwordInput_1.text;
+            PlayerAccountManager.Instance().AccountName = AccountInfo.Base64Decode(AccountInfo.Base64Decode(userName));
+            PlayerAccountManager.Instance().AccountPassword = AccountInfo.Base64Decode(AccountInfo.Base64Decode(password));
             PlayerAccountManager.Instance().IsLoginByAccount = true;
             TipsManager.showMessageByID(153);
             mainLogic.SendMessage("OnBindSuccess");
