@@ -1114,7 +1114,7 @@ namespace GameServer
         void DominationRank(byte[] data)
         {
             SCDomRank r = new SCDomRank();
-            foreach (Player p in store.Players.Values.OrderByDescending(p => p.DomBestLevels).ThenByDescending(p => p.DomBestStars).ThenBy(p => p.Id).Take(20))
+            foreach (Player p in store.Players.Values.Where(p => p.Leader != null).OrderByDescending(p => p.DomBestLevels).ThenByDescending(p => p.DomBestStars).ThenBy(p => p.Id).Take(20))
             {
                 Card leader = p.Leader;
                 DomRankUserData u = new DomRankUserData();
